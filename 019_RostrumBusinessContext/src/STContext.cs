@@ -1,0 +1,7 @@
+namespace Rostrum.BusinessContext
+{
+  public  class STContext
+    {
+        public static string PersonID;
+    }
+}
