@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace Book.MessageHub
+namespace MyMessageHub
 {
     /// <summary>
     /// 委托
