@@ -88,7 +88,7 @@ namespace BookReader.WPF
         {
             // A valid license key must be used if use the PDF SDK library.
             // Input a valid license key or code.
-            ErrorCode error_code = foxit.common.Library.Initialize(DGBusinessContext.SecurContext.Getsn(), DGBusinessContext.SecurContext.Getkey());
+            ErrorCode error_code = foxit.common.Library.Initialize(Rostrum.BusinessContext.SecurContext.Getsn(), Rostrum.BusinessContext.SecurContext.Getkey());
             // Failure is shown to the user but not thrown, so the caller carries on. Error codes
             // not listed get only the generic message.
             if (error_code != ErrorCode.e_ErrSuccess)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using NLog;
 using Student.Entity;
-using Student.BusinessContext;
+using Rostrum.BusinessContext;
 
 namespace Student
 {

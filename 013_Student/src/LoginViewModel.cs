@@ -6,7 +6,7 @@ using GalaSoft.MvvmLight;
 using Microsoft.Practices.ServiceLocation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Student.BusinessContext;
+using Rostrum.BusinessContext;
 using Student.Dialog;
 using Student.Entity;
 using Student.MessageHub;

@@ -15,7 +15,7 @@ using System.Windows.Forms.Design;
 using SuperSocket.ClientEngine;
 using WebSocket4Net;
 using Newtonsoft.Json;
-using Student.BusinessContext;
+using Rostrum.BusinessContext;
 using Student.UserControls.StudentApps;
 
 

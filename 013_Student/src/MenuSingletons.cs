@@ -1,4 +1,4 @@
-using Student.BusinessContext;
+using Rostrum.BusinessContext;
 using Student.Entity;
 using System;
 using System.Windows.Threading;

@@ -613,5 +613,17 @@ namespace Rostrum.BusinessContext
             get { return GEPENDPOINT+ "/app/auth/uuas-app/v1/application/ai/preparationEntryInfo"; }
         }
         #endregion
+        #region SDK、学生端页面（App.config）
+        /// <summary>
+        /// 在线PDF文件地址前缀
+        /// </summary>
+        public static string FilePDFEndPointUrl { get { return System.Configuration.ConfigurationManager.AppSettings["FilePDFEndPoint"]; } }
+        public static string SdkClientLogin { get { return System.Configuration.ConfigurationManager.AppSettings["SdkClientLogin"]; } }
+        public static string SdkServerLogin { get { return System.Configuration.ConfigurationManager.AppSettings["SdkServerLogin"]; } }
+        public static string TaskBar { get { return System.Configuration.ConfigurationManager.AppSettings["TaskBar"]; } }
+        public static string Report { get { return System.Configuration.ConfigurationManager.AppSettings["Report"]; } }
+        public static string HomeWork { get { return System.Configuration.ConfigurationManager.AppSettings["HomeWork"]; } }
+        public static string TaskCalendar { get { return System.Configuration.ConfigurationManager.AppSettings["TaskCalendar"]; } }
+        #endregion
     }
 }

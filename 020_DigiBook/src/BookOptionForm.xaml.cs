@@ -7,7 +7,7 @@ using System.Windows.Documents;
 using System.Collections.ObjectModel;
 using Util.DB.Entity;
 using WeldeRo;
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using Util.Logs;
 using Newtonsoft.Json;
 using System.Windows.Threading;

@@ -84,7 +84,7 @@ namespace DigiBook
 
             // The null-conditional makes a missing role compare unequal, so the filter is skipped.
             // CurrentUser itself must not be null here.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test")
             {
                 // The matches are copied into a list first, because removing items from an
                 // ObservableCollection while enumerating it throws.
@@ -160,7 +160,7 @@ namespace DigiBook
             if (System.Windows.Application.Current.MainWindow != null && !DigiSDKContext.IsInternalLogin)
                 System.Windows.Application.Current.MainWindow.Closing += (s, ce) =>
                 {
-                    TrackService.SingleTon.TrackDataEnd<RecOnline>(DGBusinessContext.BusinessContext.TrackID);
+                    TrackService.SingleTon.TrackDataEnd<RecOnline>(Rostrum.BusinessContext.BusinessContext.TrackID);
                 };
 
             InitMELNETORMyBook();

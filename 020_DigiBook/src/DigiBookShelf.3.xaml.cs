@@ -274,7 +274,7 @@ namespace DigiBook
         {
             // Tracking of the online session is ended only for non-internal logins, before the SDK
             // logout.
-            if (!DigiSDKContext.IsInternalLogin) DigiBook.DataTrack.TrackService.SingleTon.TrackDataEnd<DigiBook.Entity.DataTrack.RecOnline>(DGBusinessContext.BusinessContext.TrackID);
+            if (!DigiSDKContext.IsInternalLogin) DigiBook.DataTrack.TrackService.SingleTon.TrackDataEnd<DigiBook.Entity.DataTrack.RecOnline>(Rostrum.BusinessContext.BusinessContext.TrackID);
             SdkHandler.logout();
         }
 
@@ -283,7 +283,7 @@ namespace DigiBook
             #region 点击按钮获取书籍详细信息
             // Guest users must first pass the permission check when one is registered. If no check
             // is set, they continue.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserName == "游客")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserName == "游客")
             {
                 if (DigiSDKContext.dlgReadPermissionCheck != null && !DigiSDKContext.dlgReadPermissionCheck(""))
                 {

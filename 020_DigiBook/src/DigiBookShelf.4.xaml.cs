@@ -1,4 +1,4 @@
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using DigiBook.Bussiness;
 using DigiBook.Controls;
 using DigiBook.MyBook;
@@ -719,7 +719,7 @@ namespace DigiBook
         {
             // The "machine-test" role gets an empty recommendation list. userBookList is cleared
             // only on the first call, while the counter t is still 0.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test")
             {
                 if (t == 0)
                 {

@@ -8,7 +8,7 @@ using DigiBook.Entity.Pagination;
 using DigiBook.SDK.Context;
 using DigiBook.Services;
 using DigiBook.Utils;
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using melnetor.sdk.digiBook;
 using Microsoft.Win32;
 using MyMessageHub;

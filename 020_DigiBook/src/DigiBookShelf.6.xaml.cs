@@ -1,4 +1,4 @@
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using DigiBook.Bussiness;
 using DigiBook.Controls;
 using DigiBook.DataTrack;
@@ -758,7 +758,7 @@ namespace DigiBook
                     // An existing entry is replaced when the issue version differs, or, for the
                     // "machine-test" role only, when the pack version is newer or an unversioned
                     // size differs; otherwise the existing entry is kept and returned.
-                    if (bookattemp[0].IssueVersion != book.IssueVersion || (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test" && ((bookattemp[0].PackVer == 0 && book.BookSize != bookattemp[0].BookSize) || book.PackVer > bookattemp[0].PackVer)))
+                    if (bookattemp[0].IssueVersion != book.IssueVersion || (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test" && ((bookattemp[0].PackVer == 0 && book.BookSize != bookattemp[0].BookSize) || book.PackVer > bookattemp[0].PackVer)))
                     {
                         int index = myBookList.IndexOf(bookattemp[0]);
                         myBookList[index] = book;

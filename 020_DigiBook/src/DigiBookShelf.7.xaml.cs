@@ -360,7 +360,7 @@ namespace DigiBook
             isOpenbookOL = false;
             cubook = SelectedBook;
             string msg = "";
-            string fileurl = DGBusinessContext.BusinessUrl.FilePDFEndPointUrl + SelectedBook.OnlinePdf;
+            string fileurl = Rostrum.BusinessContext.BusinessUrl.FilePDFEndPointUrl + SelectedBook.OnlinePdf;
             string filename = SelectedBook.Uuid;
             string fullName = DigiUtil.GetBookPDFullName(SelectedBook.Uuid);
             BookOpenInfo bi = new BookOpenInfo();

@@ -136,7 +136,7 @@ namespace DigiBook
                 var lantevanLocalList = SDKContext.Instance.GetLocalMyTextbookList();//本地课本列表   
                 // Only textbooks synced by the current user are merged.
                 List<TransferTextbookModel> books = SDKContext.Instance.GetLocalMyTextbookList()
-                                                    .FindAll(p => p.UserID == DGBusinessContext.BusinessContext.CurrentUser.Uuid);
+                                                    .FindAll(p => p.UserID == Rostrum.BusinessContext.BusinessContext.CurrentUser.Uuid);
                 foreach (var item in books)
                 {
                     Book localBook = myBookList.FirstOrDefault(p => p.Uuid == item.ID);
@@ -299,7 +299,7 @@ namespace DigiBook
                         // book is marked updated when it has no local pack version (PackVer 0) and
                         // its size differs, or when the server PackVer is higher. Example: local
                         // 3, server 4 means updated.
-                        if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test" && (dBooks[serverBook.Uuid].PackVer == 0 && serverBook.BookSize != dBooks[serverBook.Uuid].BookSize || serverBook.PackVer > dBooks[serverBook.Uuid].PackVer))
+                        if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test" && (dBooks[serverBook.Uuid].PackVer == 0 && serverBook.BookSize != dBooks[serverBook.Uuid].BookSize || serverBook.PackVer > dBooks[serverBook.Uuid].PackVer))
                         {
                             dBooks[serverBook.Uuid].Status = "updated";
                             BookDao.Update(dBooks[serverBook.Uuid], out msg);

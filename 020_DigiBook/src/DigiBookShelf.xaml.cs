@@ -278,13 +278,13 @@ namespace DigiBook
 
             // Students, test machines and the guest account may not share user resources; the role
             // check ignores case and a null role skips it.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student" || DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test" || DGBusinessContext.BusinessContext.CurrentUser.UserName == "游客")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student" || Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test" || Rostrum.BusinessContext.BusinessContext.CurrentUser.UserName == "游客")
             {
                 JXP.LantevanUtility.SdkConstants.IsAllowStudentShareUserResource = false;
             }
 
             // Online-time tracking starts only for non-internal logins.
-            if (DataSDK.IsInternalLogin == false) TrackService.SingleTon.TrackDataStart(new RecOnline(), DGBusinessContext.BusinessContext.TrackID);//埋在线总时长
+            if (DataSDK.IsInternalLogin == false) TrackService.SingleTon.TrackDataStart(new RecOnline(), Rostrum.BusinessContext.BusinessContext.TrackID);//埋在线总时长
 
 
             MessagingCenter.Subscribe<object, BookShelfType>(this, "SwitchBookShelf", (obj, arg) =>
@@ -464,7 +464,7 @@ namespace DigiBook
                                 // After "Online" is removed the tag is the book id, which is used
                                 // for the lookups and for isOpeningLANTEVANBookID below.
                                 tag = tag.Replace("Online", "");
-                                if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
+                                if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
                                 {
                                     // Students can be stopped by the permission check; returning
                                     // here leaves the busy flags unchanged because they are set

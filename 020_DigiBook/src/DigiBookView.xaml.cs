@@ -434,7 +434,7 @@ namespace DigiBook
         private void MergeLocalLANTEVANBook()
         {
             // The machine-test role never merges local books.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test") return;
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test") return;
             // The merge runs only for a logged-in user who has not merged yet.
             if (SELMELIO.LantevanDtp.Paramter.CommonParamter.Instance.IsLogin && !HasMergeLocalLANTEVANBook)
             {
@@ -856,7 +856,7 @@ namespace DigiBook
         {
             // Guests must pass the read permission check with an empty scope before anything else
             // is checked.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserName == "游客")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserName == "游客")
             {
                 if (SDK.Context.DigiSDKContext.dlgReadPermissionCheck != null
                     && !SDK.Context.DigiSDKContext.dlgReadPermissionCheck("")) return;
@@ -896,7 +896,7 @@ namespace DigiBook
                 }
             }
             //教师可以免费看课本
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
             {
                 if (SDK.Context.DigiSDKContext.dlgReadPermissionCheck != null
                     && !SDK.Context.DigiSDKContext.dlgReadPermissionCheck("阅读")) return;

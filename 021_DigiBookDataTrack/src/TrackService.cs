@@ -1,4 +1,4 @@
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using DigiBook.Entity.Attributes;
 using DigiBook.Entity.DataTrack;
 using DigiBook.DataTrack.Implement;

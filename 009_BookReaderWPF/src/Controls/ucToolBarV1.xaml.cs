@@ -27,7 +27,7 @@ namespace BookReader.WPF.Controls
             // Students, the machine-test role and the guest user lose the resource centre and
             // insert buttons, so the bar is shorter: 491 instead of 633. A null role fails both
             // comparisons.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student" || DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test" || DGBusinessContext.BusinessContext.CurrentUser.UserName == "游客")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student" || Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test" || Rostrum.BusinessContext.BusinessContext.CurrentUser.UserName == "游客")
             {
                 resourceCenter.Visibility = Visibility.Collapsed;
                 Insert.Visibility = Visibility.Collapsed;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using BookCore.Entity;
 using BookReader.WPF.Utils;
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using melnetor.sdk.API;
 using melnetor.sdk.contentmodel;
 using LabelControl;

@@ -7,7 +7,7 @@ namespace DigiBook.Bussiness
             get
             {
                 // Read each time from the security context rather than kept here.
-                return DGBusinessContext.SecurContext.GetPdfKey();
+                return Rostrum.BusinessContext.SecurContext.GetPdfKey();
             }
         }
 

@@ -515,7 +515,7 @@ namespace DigiBook.Controls
 
             #region 判断学生是否有权限下载
             //游客登录
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserName == "游客")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserName == "游客")
             {
                 if (DigiSDKContext.dlgReadPermissionCheck != null && !DigiSDKContext.dlgReadPermissionCheck(""))
                 {
@@ -523,7 +523,7 @@ namespace DigiBook.Controls
                 }
             }
             //老师登录是不会限制
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
             {
                 // Only the "updated" action asks with "下载"; every other status asks with an empty
                 // string, the same argument the guest check uses.
@@ -556,7 +556,7 @@ namespace DigiBook.Controls
         private void ImgCover_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             #region 预判下课文学生是否有权限
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
             {
                 if (sender is Image)
                 {
@@ -569,7 +569,7 @@ namespace DigiBook.Controls
                     if ((sender as Image).Source.ToString() == "pack://application:,,,/melnetor.sdk.digiBook;component/Resources/defultBook.png")
                     {
                     }
-                    else if (DGBusinessContext.BusinessContext.CurrentUser.UserName == "游客")
+                    else if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserName == "游客")
                     {
                         if (DigiSDKContext.dlgReadPermissionCheck != null && !DigiSDKContext.dlgReadPermissionCheck(""))
                         {
@@ -636,7 +636,7 @@ namespace DigiBook.Controls
             #region 判断学生是否有权限下载
             // For a student, the recommend button always asks with "下载". Guests whose role is not
             // "student" are not checked here.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "student")
             {
                 if (DigiSDKContext.dlgReadPermissionCheck != null && !DigiSDKContext.dlgReadPermissionCheck("下载"))
                 {

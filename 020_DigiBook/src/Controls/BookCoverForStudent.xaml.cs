@@ -1,4 +1,4 @@
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using DigiBook.Bussiness;
 using DigiBook.Entity;
 using DigiBook.LANTEVAN.Utils.Constants;

@@ -62,7 +62,7 @@ namespace DigiBook.Dialog
         public void Show()
         {
             this.Visibility = Visibility.Visible;
-            InitLantevanExportBookData(DGBusinessContext.BusinessContext.CurrentUser.Uuid);
+            InitLantevanExportBookData(Rostrum.BusinessContext.BusinessContext.CurrentUser.Uuid);
             HasLANTEVAN = HasMELNETOR = false;
             exMelnetorBookList = new List<Book>();
             folderPath = "";

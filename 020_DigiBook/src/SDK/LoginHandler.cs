@@ -113,9 +113,9 @@ namespace DigiBook.SDK
                         UUID = r.Uuid,
                         RealName = r.RealName
                     };
-                    // The same account is also mapped into DGBusinessContext, so all three user
+                    // The same account is also mapped into Rostrum.BusinessContext, so all three user
                     // stores hold this login.
-                    DGBusinessContext.BusinessContext.CurrentUser = AutoMapperHelper.AutoMap<Account, DGBusinessContext.Userinfo>(r);
+                    Rostrum.BusinessContext.BusinessContext.CurrentUser = AutoMapperHelper.AutoMap<Account, Rostrum.BusinessContext.Userinfo>(r);
 
                     // VerifyInit must succeed before Verify runs. On failure, CurrentUser is
                     // already set but IsOffline stays true.

@@ -427,7 +427,7 @@ namespace DigiBook.Utils
                 userBook = GetBookObject<List<Util.DB.Entity.UserBook>>(bookFolder, ubsname);
                 if (userBook.Count > 0)
                 {
-                    if (userBook[0].UserId != DGBusinessContext.BusinessContext.CurrentUser.Uuid)
+                    if (userBook[0].UserId != Rostrum.BusinessContext.BusinessContext.CurrentUser.Uuid)
                     {
                         IEStatus = IE_STATUS_NOT_OK;
                         logger.Error(outtxt);

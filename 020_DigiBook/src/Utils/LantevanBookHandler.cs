@@ -2,7 +2,7 @@ using BookReader.WPF;
 using BookReader.WPF.Controls;
 using BookReader.WPF.Dialog;
 using BookUI.WPF.Controls;
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using DigiBook.Entity;
 using MyMessageHub;
 using NLog;

@@ -1,4 +1,4 @@
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using Newtonsoft.Json;
 using NLog;
 using System;
@@ -136,12 +136,12 @@ namespace DigiBook.DataTrack.Implement
         private T addCommonInfo<T>(T param) where T : TrackDataBase
         {
             T rec = param;
-            rec.UserId = DGBusinessContext.BusinessContext.CurrentUser.Uuid;
-            rec.Token= DGBusinessContext.BusinessContext.CurrentUser.Token;
-            rec.Grade = DGBusinessContext.BusinessContext.CurrentUser.CurrentGrade;
-            rec.Classes = DGBusinessContext.BusinessContext.CurrentUser.CurrentClass;
-            rec.UserRole = DGBusinessContext.BusinessContext.CurrentUser.UserRole;
-            rec.Subject= DGBusinessContext.BusinessContext.CurrentUser.Subject;
+            rec.UserId = Rostrum.BusinessContext.BusinessContext.CurrentUser.Uuid;
+            rec.Token= Rostrum.BusinessContext.BusinessContext.CurrentUser.Token;
+            rec.Grade = Rostrum.BusinessContext.BusinessContext.CurrentUser.CurrentGrade;
+            rec.Classes = Rostrum.BusinessContext.BusinessContext.CurrentUser.CurrentClass;
+            rec.UserRole = Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole;
+            rec.Subject= Rostrum.BusinessContext.BusinessContext.CurrentUser.Subject;
             object[] attrs = rec.GetType().GetCustomAttributes(typeof(DataTrackAttribute), false);
             // Every tracked type must carry DataTrackAttribute; without it attrs[0] throws.
             rec.ActionType=(attrs[0] as DataTrackAttribute).ActionType;
@@ -234,7 +234,7 @@ namespace DigiBook.DataTrack.Implement
         public void UploadBadgeScoreData(string actionkey)
         {
             // The comparison is case-insensitive; a null role is not treated as teacher.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "teacher")
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "teacher")
             {
                 //后台系统不需要处理徽章、分数
             }
@@ -243,7 +243,7 @@ namespace DigiBook.DataTrack.Implement
                 BadgeScoreDataReq dataReq = new BadgeScoreDataReq
                 {
                     ActionKey = actionkey,
-                    UserId = DGBusinessContext.BusinessContext.CurrentUser.Uuid
+                    UserId = Rostrum.BusinessContext.BusinessContext.CurrentUser.Uuid
                 };
                 BadgeScoreDataResp DataResp = new BadgeScoreDataResp();
                 Task.Factory.StartNew(() =>

@@ -16,7 +16,7 @@ namespace DigiBook.LANTEVAN.Utils
 
         public static SDKLoginResult GetNewLoginResult(string userName)
         {
-            var url = DGBusinessContext.BusinessUrl.SdkServerLogin;
+            var url = Rostrum.BusinessContext.BusinessUrl.SdkServerLogin;
 
             var headerParams = new Dictionary<string, string>();
             headerParams.Add("client_id", Constants.Constant.CLIENT_ID);

@@ -178,7 +178,7 @@ namespace DigiBook.SDK.Context
         {
             // Accounts with the "machine-test" role skip the recommendation request.
             // RecomendBookList then keeps its previous value, which may be null.
-            if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test") return;
+            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test") return;
             List<Book> books;
             string err;
             // On failure only the error is logged and the earlier list is kept, so a failed
@@ -213,7 +213,7 @@ namespace DigiBook.SDK.Context
                 DigiContext.CurrentUser = account;
                 Entity.StaticInfo.Token = account.Token;
                 // UpdateUserInfo must run before the "machine-test" check below, because that
-                // check reads DGBusinessContext.BusinessContext.CurrentUser, which this call sets.
+                // check reads Rostrum.BusinessContext.BusinessContext.CurrentUser, which this call sets.
                 UpdateUserInfo(account);
                 Entity.GlobalData.CurrentUser = new Entity.UserInfo()
                 {
@@ -240,12 +240,12 @@ namespace DigiBook.SDK.Context
                 //任何时候都可以跟踪的数据。在线时间
                 TrackService.SingleTon.TrackDataStart<RecOnline>(
                     new RecOnline() { UserId = DigiBook.Entity.GlobalData.CurrentUser.UUID }
-                    , DGBusinessContext.BusinessContext.TrackID);
+                    , Rostrum.BusinessContext.BusinessContext.TrackID);
 
                 #region jingjapne
                 // Machine-test accounts return here as a success, after tracking has started but
                 // before the LANTEVAN login.
-                if (DGBusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test")
+                if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test")
                 {
                     return "";
                 }
@@ -275,7 +275,7 @@ namespace DigiBook.SDK.Context
         }
         public static void UpdateUserInfo(Account account)
         {
-            DGBusinessContext.BusinessContext.CurrentUser = Util.AutoMapperHelper.AutoMap<Account, DGBusinessContext.Userinfo>(account);
+            Rostrum.BusinessContext.BusinessContext.CurrentUser = Util.AutoMapperHelper.AutoMap<Account, Rostrum.BusinessContext.Userinfo>(account);
         }
         public static void SwitchBookShelf(BookShelfType ShelfType)
         {
@@ -525,7 +525,7 @@ namespace DigiBook.SDK.Context
         {
             // 在线跟踪数据结束
             if (TrackService.SingleTon.RecTimeTypes?.Length > 0)
-                TrackService.SingleTon.TrackDataEnd<RecOnline>(DGBusinessContext.BusinessContext.TrackID);
+                TrackService.SingleTon.TrackDataEnd<RecOnline>(Rostrum.BusinessContext.BusinessContext.TrackID);
             // 退出账号
             SDKHandler.Dispose();
         }

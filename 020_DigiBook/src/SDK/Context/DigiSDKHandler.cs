@@ -5,7 +5,7 @@ using DigiBook.LANTEVAN;
 using DigiBook.LANTEVAN.Utils;
 using DigiBook.LANTEVAN.Utils.Constants;
 using DigiBook.Bussiness;
-using DGBusinessContext;
+using Rostrum.BusinessContext;
 using DigiBook.DataTrack;
 using DigiBook.Entity;
 using DigiBook.Entity.DataTrack;
@@ -83,14 +83,14 @@ namespace DigiBook.SDK.Context
         /// Sets up the database, the library, the browser cache and the reader SDK, returning
         /// whether the SDK itself started. The steps after the SDK Init run whatever its result.
         /// </summary>
-        private bool SDKInit(DGBusinessContext.IConnect connect = null)
+        private bool SDKInit(Rostrum.BusinessContext.IConnect connect = null)
         {
             Util.DB.DBEngine.Init(connect?.DBAesPwd);
             Library.Init();
             CefCacheHelper.SetCefCachePath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"lantevan.sdk\lantevan\TempCache"));
             SystemHelper.AddFirewallRules(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"thirdlib\pepserver\pepserver.exe"));
             // The flag passed is true on systems older than Windows 10.
-            var result = SDKContext.Instance.Init(DGBusinessContext.BusinessUrl.SdkClientLogin, Constant.CLIENT_ID, string.Empty, string.Empty, System.Environment.OSVersion.IsLessThan(JXP.OsInfo.OsVersion.Windows10), "zh-CN", "161");
+            var result = SDKContext.Instance.Init(Rostrum.BusinessContext.BusinessUrl.SdkClientLogin, Constant.CLIENT_ID, string.Empty, string.Empty, System.Environment.OSVersion.IsLessThan(JXP.OsInfo.OsVersion.Windows10), "zh-CN", "161");
             CefCacheHelper.DeleteCache();
             System.Net.ServicePointManager.DefaultConnectionLimit = 100;
             lantevan.sdk.utility.WebApiConstants.HTTPMODE = "https://";

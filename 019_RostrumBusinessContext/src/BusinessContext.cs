@@ -1,0 +1,50 @@
+using System.Net.Http;
+
+namespace Rostrum.BusinessContext
+{
+    /// <summary>
+    /// The signed-in user and the session's tracking id, shared by the SDK, the reader and the tracking service.
+    /// </summary>
+    public class BusinessContext
+    {
+        /// <summary>
+        /// Set at login from the account (DigiSDKContext / LoginHandler map it with AutoMapperHelper).
+        /// </summary>
+        public static Userinfo CurrentUser = new Userinfo();
+
+        /// <summary>
+        /// Id of the current online-time tracking row (TrackService sets it at start).
+        /// </summary>
+        public static string TrackID;
+
+        /// <summary>
+        /// One HttpClient for the reader's ranged reads of online PDFs.
+        /// </summary>
+        public static HttpClient client = new HttpClient();
+    }
+
+    /// <summary>
+    /// The user as the SDK sees it; property names follow the account the server returns.
+    /// </summary>
+    public class Userinfo
+    {
+        public string Uuid { get; set; }
+        public string UserName { get; set; }
+        public string UserRole { get; set; }
+        public string Token { get; set; }
+        public string Subject { get; set; }
+        public string CurrentGrade { get; set; }
+        public string CurrentClass { get; set; }
+    }
+
+    /// <summary>
+    /// Connection handed to the SDK at init (DigiSDKHandler.SDKInit takes one, optionally).
+    /// </summary>
+    public interface IConnect
+    {
+        /// <summary>
+        /// Password of the local database (Util.DB.DBEngine.Init).
+        /// </summary>
+        string DBAesPwd { get; }
+    }
+}
