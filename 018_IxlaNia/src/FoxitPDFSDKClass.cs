@@ -15,7 +15,7 @@ namespace IxlaNia {
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(_DFoxitPDFSDKEvents))]
     [Guid("F53B7748-643C-4A78-8DBC-01A4855D1A10")]
-    public class FoxitPDFSDKClass : _DFoxitPDFSDK, FoxitPDFSDK, _DFoxitPDFSDKEvents_Event {
+    public partial class FoxitPDFSDKClass : _DFoxitPDFSDK, FoxitPDFSDK, _DFoxitPDFSDKEvents_Event {
         /// <summary>
         /// Every member follows the same pattern: extern with InternalCall and
         /// MethodCodeType.Runtime. The runtime supplies the body and forwards the call to the COM

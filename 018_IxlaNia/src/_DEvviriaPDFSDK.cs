@@ -11,7 +11,7 @@ namespace IxlaNia
     /// cast from the control object fails.
     /// </summary>
     [ComImport, Guid("161B8DB0-9947-4919-BBAA-42289A0D9C9C"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DEvviriaPDFSDK
+    public partial interface _DFoxitPDFSDK
     {
         /// <summary>
         /// The runtime supplies all bodies through COM interop (InternalCall/Runtime), so no

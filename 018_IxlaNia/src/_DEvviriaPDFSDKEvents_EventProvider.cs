@@ -5,10 +5,10 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace IxlaNia
 {
-	#region _DEvviriaPDFSDKEvents EventProvider Class
+	#region _DFoxitPDFSDKEvents EventProvider Class
 
 	[ComVisible(false)]
-	internal sealed partial class _DEvviriaPDFSDKEvents_EventProvider : _DEvviriaPDFSDKEvents_Event, IDisposable
+	internal sealed partial class _DFoxitPDFSDKEvents_EventProvider : _DFoxitPDFSDKEvents_Event, IDisposable
 	{
 		/// <summary>
 		/// Keeps one sink helper per subscription, for every event, in a single list that shares
@@ -34,7 +34,7 @@ namespace IxlaNia
 		/// Only stores the source; no COM call happens here, so a provider whose events are never
 		/// subscribed never touches the connection point.
 		/// </summary>
-		public _DEvviriaPDFSDKEvents_EventProvider(Object objSource)
+		public _DFoxitPDFSDKEvents_EventProvider(Object objSource)
 		{
 			// A source that does not implement IConnectionPointContainer fails here with
 			// InvalidCastException, not later on the first subscription.
@@ -72,13 +72,13 @@ namespace IxlaNia
 		/// a handler already subscribed; adding the same handler twice means it runs twice per
 		/// event and needs two removals.
 		/// </summary>
-		public void add_OnKeyUp(_DEvviriaPDFSDKEvents_OnKeyUpEventHandler Handler)
+		public void add_OnKeyUp(_DFoxitPDFSDKEvents_OnKeyUpEventHandler Handler)
 		{
 			// The same lock guards every add and remove, so Init cannot run twice and a concurrent
 			// removal cannot release the connection point between this null check and Advise.
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					// Runs on the first subscription, and again after the last removal has
@@ -88,7 +88,7 @@ namespace IxlaNia
 
                 // One helper per subscription rather than one per provider, so each subscription
                 // owns its own cookie and can be unadvised alone.
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				// If Advise throws, the helper was never added to the list and nothing needs
@@ -112,7 +112,7 @@ namespace IxlaNia
 		/// Removes one subscription of Handler from OnKeyUp. Removing a handler that was never
 		/// added, or one already removed, changes nothing.
 		/// </summary>
-		public void remove_OnKeyUp(_DEvviriaPDFSDKEvents_OnKeyUpEventHandler Handler)
+		public void remove_OnKeyUp(_DFoxitPDFSDKEvents_OnKeyUpEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -125,8 +125,8 @@ namespace IxlaNia
 				// subscription is removed first.
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					// Equals compares delegate target and method, so a new delegate built from the
 					// same method on the same object still matches. The null check skips helpers
 					// that serve other events.
@@ -170,17 +170,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnMouseDown through a new helper and cookie; the first
 		/// subscription of any event also runs Init.
 		/// </summary>
-		public void add_OnMouseDown(_DEvviriaPDFSDKEvents_OnMouseDownEventHandler Handler)
+		public void add_OnMouseDown(_DFoxitPDFSDKEvents_OnMouseDownEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -198,7 +198,7 @@ namespace IxlaNia
 		/// Undoes one OnMouseDown subscription of Handler; the last removal across all events
 		/// releases the shared connection point.
 		/// </summary>
-		public void remove_OnMouseDown(_DEvviriaPDFSDKEvents_OnMouseDownEventHandler Handler)
+		public void remove_OnMouseDown(_DFoxitPDFSDKEvents_OnMouseDownEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -207,8 +207,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnMouseDownDelegate != null) && (SinkHelper.m_OnMouseDownDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -231,17 +231,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnMouseMove; each call adds a separate Advise, so a duplicate
 		/// handler is called once per subscription.
 		/// </summary>
-		public void add_OnMouseMove(_DEvviriaPDFSDKEvents_OnMouseMoveEventHandler Handler)
+		public void add_OnMouseMove(_DFoxitPDFSDKEvents_OnMouseMoveEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -259,7 +259,7 @@ namespace IxlaNia
 		/// Removes the earliest OnMouseMove subscription equal to Handler; an unknown handler
 		/// leaves the list and connection unchanged.
 		/// </summary>
-		public void remove_OnMouseMove(_DEvviriaPDFSDKEvents_OnMouseMoveEventHandler Handler)
+		public void remove_OnMouseMove(_DFoxitPDFSDKEvents_OnMouseMoveEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -268,8 +268,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnMouseMoveDelegate != null) && (SinkHelper.m_OnMouseMoveDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -292,17 +292,17 @@ namespace IxlaNia
 		/// Follows the same steps as add_OnKeyUp, storing Handler in the OnMouseUp field of a fresh
 		/// helper.
 		/// </summary>
-		public void add_OnMouseUp(_DEvviriaPDFSDKEvents_OnMouseUpEventHandler Handler)
+		public void add_OnMouseUp(_DFoxitPDFSDKEvents_OnMouseUpEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -320,7 +320,7 @@ namespace IxlaNia
 		/// Follows the same steps as remove_OnKeyUp, matching only helpers whose OnMouseUp delegate
 		/// equals Handler.
 		/// </summary>
-		public void remove_OnMouseUp(_DEvviriaPDFSDKEvents_OnMouseUpEventHandler Handler)
+		public void remove_OnMouseUp(_DFoxitPDFSDKEvents_OnMouseUpEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -329,8 +329,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnMouseUpDelegate != null) && (SinkHelper.m_OnMouseUpDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -353,17 +353,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotResizing; if Advise throws, the helper list is left exactly
 		/// as it was.
 		/// </summary>
-		public void add_OnAnnotResizing(_DEvviriaPDFSDKEvents_OnAnnotResizingEventHandler Handler)
+		public void add_OnAnnotResizing(_DFoxitPDFSDKEvents_OnAnnotResizingEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -381,7 +381,7 @@ namespace IxlaNia
 		/// Removes one OnAnnotResizing subscription; helpers for other events stay advised while
 		/// any remain.
 		/// </summary>
-		public void remove_OnAnnotResizing(_DEvviriaPDFSDKEvents_OnAnnotResizingEventHandler Handler)
+		public void remove_OnAnnotResizing(_DFoxitPDFSDKEvents_OnAnnotResizingEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -390,8 +390,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotResizingDelegate != null) && (SinkHelper.m_OnAnnotResizingDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -414,17 +414,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnDrawLineAnnot; because Init is lazy, the connection point exists
 		/// only while something is subscribed.
 		/// </summary>
-		public void add_OnDrawLineAnnot(_DEvviriaPDFSDKEvents_OnDrawLineAnnotEventHandler Handler)
+		public void add_OnDrawLineAnnot(_DFoxitPDFSDKEvents_OnDrawLineAnnotEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -442,7 +442,7 @@ namespace IxlaNia
 		/// Undoes one OnDrawLineAnnot subscription; with no subscriptions at all it returns at the
 		/// null check.
 		/// </summary>
-		public void remove_OnDrawLineAnnot(_DEvviriaPDFSDKEvents_OnDrawLineAnnotEventHandler Handler)
+		public void remove_OnDrawLineAnnot(_DFoxitPDFSDKEvents_OnDrawLineAnnotEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -451,8 +451,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnDrawLineAnnotDelegate != null) && (SinkHelper.m_OnDrawLineAnnotDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -475,17 +475,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnGetIconFilePath with its own cookie, independent of every other
 		/// subscription.
 		/// </summary>
-		public void add_OnGetIconFilePath(_DEvviriaPDFSDKEvents_OnGetIconFilePathEventHandler Handler)
+		public void add_OnGetIconFilePath(_DFoxitPDFSDKEvents_OnGetIconFilePathEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -503,7 +503,7 @@ namespace IxlaNia
 		/// Removes one OnGetIconFilePath subscription of Handler; the cookie saved at Advise time
 		/// identifies the connection to drop.
 		/// </summary>
-		public void remove_OnGetIconFilePath(_DEvviriaPDFSDKEvents_OnGetIconFilePathEventHandler Handler)
+		public void remove_OnGetIconFilePath(_DFoxitPDFSDKEvents_OnGetIconFilePathEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -512,8 +512,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnGetIconFilePathDelegate != null) && (SinkHelper.m_OnGetIconFilePathDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -536,17 +536,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnBeforeAnnotDeleted; adding the same delegate twice requires two
 		/// removals.
 		/// </summary>
-		public void add_OnBeforeAnnotDeleted(_DEvviriaPDFSDKEvents_OnBeforeAnnotDeletedEventHandler Handler)
+		public void add_OnBeforeAnnotDeleted(_DFoxitPDFSDKEvents_OnBeforeAnnotDeletedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -564,7 +564,7 @@ namespace IxlaNia
 		/// Removes the first OnBeforeAnnotDeleted subscription matching Handler by delegate
 		/// equality, not by reference identity.
 		/// </summary>
-		public void remove_OnBeforeAnnotDeleted(_DEvviriaPDFSDKEvents_OnBeforeAnnotDeletedEventHandler Handler)
+		public void remove_OnBeforeAnnotDeleted(_DFoxitPDFSDKEvents_OnBeforeAnnotDeletedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -573,8 +573,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnBeforeAnnotDeletedDelegate != null) && (SinkHelper.m_OnBeforeAnnotDeletedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -597,17 +597,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnFormFieldModified; serialised with all other adds and removes by
 		/// the provider lock.
 		/// </summary>
-		public void add_OnFormFieldModified(_DEvviriaPDFSDKEvents_OnFormFieldModifiedEventHandler Handler)
+		public void add_OnFormFieldModified(_DFoxitPDFSDKEvents_OnFormFieldModifiedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -625,7 +625,7 @@ namespace IxlaNia
 		/// Undoes one OnFormFieldModified subscription; if it was the last entry of any event, the
 		/// connection point is released.
 		/// </summary>
-		public void remove_OnFormFieldModified(_DEvviriaPDFSDKEvents_OnFormFieldModifiedEventHandler Handler)
+		public void remove_OnFormFieldModified(_DFoxitPDFSDKEvents_OnFormFieldModifiedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -634,8 +634,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnFormFieldModifiedDelegate != null) && (SinkHelper.m_OnFormFieldModifiedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -658,17 +658,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotReplyDeleted through a dedicated helper holding its own
 		/// cookie.
 		/// </summary>
-		public void add_OnAnnotReplyDeleted(_DEvviriaPDFSDKEvents_OnAnnotReplyDeletedEventHandler Handler)
+		public void add_OnAnnotReplyDeleted(_DFoxitPDFSDKEvents_OnAnnotReplyDeletedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -686,7 +686,7 @@ namespace IxlaNia
 		/// Removes one OnAnnotReplyDeleted subscription; only helpers whose OnAnnotReplyDeleted
 		/// delegate is set can match.
 		/// </summary>
-		public void remove_OnAnnotReplyDeleted(_DEvviriaPDFSDKEvents_OnAnnotReplyDeletedEventHandler Handler)
+		public void remove_OnAnnotReplyDeleted(_DFoxitPDFSDKEvents_OnAnnotReplyDeletedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -695,8 +695,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotReplyDeletedDelegate != null) && (SinkHelper.m_OnAnnotReplyDeletedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -719,17 +719,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotReplyModified; the first subscription after a full teardown
 		/// runs Init again.
 		/// </summary>
-		public void add_OnAnnotReplyModified(_DEvviriaPDFSDKEvents_OnAnnotReplyModifiedEventHandler Handler)
+		public void add_OnAnnotReplyModified(_DFoxitPDFSDKEvents_OnAnnotReplyModifiedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -747,7 +747,7 @@ namespace IxlaNia
 		/// Removes the earliest OnAnnotReplyModified subscription equal to Handler and unadvises
 		/// its cookie.
 		/// </summary>
-		public void remove_OnAnnotReplyModified(_DEvviriaPDFSDKEvents_OnAnnotReplyModifiedEventHandler Handler)
+		public void remove_OnAnnotReplyModified(_DFoxitPDFSDKEvents_OnAnnotReplyModifiedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -756,8 +756,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotReplyModifiedDelegate != null) && (SinkHelper.m_OnAnnotReplyModifiedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -779,17 +779,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnAnnotLButtonDown with a separate Advise per call.
 		/// </summary>
-		public void add_OnAnnotLButtonDown(_DEvviriaPDFSDKEvents_OnAnnotLButtonDownEventHandler Handler)
+		public void add_OnAnnotLButtonDown(_DFoxitPDFSDKEvents_OnAnnotLButtonDownEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -807,7 +807,7 @@ namespace IxlaNia
 		/// Undoes one OnAnnotLButtonDown subscription; calling it again removes the next duplicate,
 		/// if any.
 		/// </summary>
-		public void remove_OnAnnotLButtonDown(_DEvviriaPDFSDKEvents_OnAnnotLButtonDownEventHandler Handler)
+		public void remove_OnAnnotLButtonDown(_DFoxitPDFSDKEvents_OnAnnotLButtonDownEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -816,8 +816,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotLButtonDownDelegate != null) && (SinkHelper.m_OnAnnotLButtonDownDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -840,17 +840,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotPosChanged; the helper joins the list only after Advise has
 		/// succeeded.
 		/// </summary>
-		public void add_OnAnnotPosChanged(_DEvviriaPDFSDKEvents_OnAnnotPosChangedEventHandler Handler)
+		public void add_OnAnnotPosChanged(_DFoxitPDFSDKEvents_OnAnnotPosChangedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -868,7 +868,7 @@ namespace IxlaNia
 		/// Removes one OnAnnotPosChanged subscription; a handler never added is ignored without
 		/// error.
 		/// </summary>
-		public void remove_OnAnnotPosChanged(_DEvviriaPDFSDKEvents_OnAnnotPosChangedEventHandler Handler)
+		public void remove_OnAnnotPosChanged(_DFoxitPDFSDKEvents_OnAnnotPosChangedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -877,8 +877,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotPosChangedDelegate != null) && (SinkHelper.m_OnAnnotPosChangedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -900,17 +900,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnAnnotLButtonUp through a new helper and its own cookie.
 		/// </summary>
-		public void add_OnAnnotLButtonUp(_DEvviriaPDFSDKEvents_OnAnnotLButtonUpEventHandler Handler)
+		public void add_OnAnnotLButtonUp(_DFoxitPDFSDKEvents_OnAnnotLButtonUpEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -928,7 +928,7 @@ namespace IxlaNia
 		/// Removes one OnAnnotLButtonUp subscription; the connection point stays while any other
 		/// helper remains.
 		/// </summary>
-		public void remove_OnAnnotLButtonUp(_DEvviriaPDFSDKEvents_OnAnnotLButtonUpEventHandler Handler)
+		public void remove_OnAnnotLButtonUp(_DFoxitPDFSDKEvents_OnAnnotLButtonUpEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -937,8 +937,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotLButtonUpDelegate != null) && (SinkHelper.m_OnAnnotLButtonUpDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -961,17 +961,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotRButtonDown; each call is a separate connection on the
 		/// shared connection point.
 		/// </summary>
-		public void add_OnAnnotRButtonDown(_DEvviriaPDFSDKEvents_OnAnnotRButtonDownEventHandler Handler)
+		public void add_OnAnnotRButtonDown(_DFoxitPDFSDKEvents_OnAnnotRButtonDownEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -988,7 +988,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Undoes one OnAnnotRButtonDown subscription of Handler, earliest first.
 		/// </summary>
-		public void remove_OnAnnotRButtonDown(_DEvviriaPDFSDKEvents_OnAnnotRButtonDownEventHandler Handler)
+		public void remove_OnAnnotRButtonDown(_DFoxitPDFSDKEvents_OnAnnotRButtonDownEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -997,8 +997,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotRButtonDownDelegate != null) && (SinkHelper.m_OnAnnotRButtonDownDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1021,17 +1021,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotRButtonUp; runs Init first when no connection point is
 		/// held.
 		/// </summary>
-		public void add_OnAnnotRButtonUp(_DEvviriaPDFSDKEvents_OnAnnotRButtonUpEventHandler Handler)
+		public void add_OnAnnotRButtonUp(_DFoxitPDFSDKEvents_OnAnnotRButtonUpEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1049,7 +1049,7 @@ namespace IxlaNia
 		/// Removes one OnAnnotRButtonUp subscription; the last removal of any event nulls both
 		/// fields.
 		/// </summary>
-		public void remove_OnAnnotRButtonUp(_DEvviriaPDFSDKEvents_OnAnnotRButtonUpEventHandler Handler)
+		public void remove_OnAnnotRButtonUp(_DFoxitPDFSDKEvents_OnAnnotRButtonUpEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1058,8 +1058,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotRButtonUpDelegate != null) && (SinkHelper.m_OnAnnotRButtonUpDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1081,17 +1081,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnAnnotLButtonDbClick with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnAnnotLButtonDbClick(_DEvviriaPDFSDKEvents_OnAnnotLButtonDbClickEventHandler Handler)
+		public void add_OnAnnotLButtonDbClick(_DFoxitPDFSDKEvents_OnAnnotLButtonDbClickEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1108,7 +1108,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnAnnotLButtonDbClick subscription matching Handler by target and method.
 		/// </summary>
-		public void remove_OnAnnotLButtonDbClick(_DEvviriaPDFSDKEvents_OnAnnotLButtonDbClickEventHandler Handler)
+		public void remove_OnAnnotLButtonDbClick(_DFoxitPDFSDKEvents_OnAnnotLButtonDbClickEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1117,8 +1117,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotLButtonDbClickDelegate != null) && (SinkHelper.m_OnAnnotLButtonDbClickDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1141,17 +1141,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotMoving; duplicates are not merged, so each add needs its
 		/// own remove.
 		/// </summary>
-		public void add_OnAnnotMoving(_DEvviriaPDFSDKEvents_OnAnnotMovingEventHandler Handler)
+		public void add_OnAnnotMoving(_DFoxitPDFSDKEvents_OnAnnotMovingEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1169,7 +1169,7 @@ namespace IxlaNia
 		/// Undoes one OnAnnotMoving subscription; returns immediately when nothing at all is
 		/// subscribed.
 		/// </summary>
-		public void remove_OnAnnotMoving(_DEvviriaPDFSDKEvents_OnAnnotMovingEventHandler Handler)
+		public void remove_OnAnnotMoving(_DFoxitPDFSDKEvents_OnAnnotMovingEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1178,8 +1178,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotMovingDelegate != null) && (SinkHelper.m_OnAnnotMovingDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1202,17 +1202,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotMouseEnter through a fresh helper advised on the shared
 		/// connection point.
 		/// </summary>
-		public void add_OnAnnotMouseEnter(_DEvviriaPDFSDKEvents_OnAnnotMouseEnterEventHandler Handler)
+		public void add_OnAnnotMouseEnter(_DFoxitPDFSDKEvents_OnAnnotMouseEnterEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1229,7 +1229,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnAnnotMouseEnter subscription and unadvises exactly its cookie.
 		/// </summary>
-		public void remove_OnAnnotMouseEnter(_DEvviriaPDFSDKEvents_OnAnnotMouseEnterEventHandler Handler)
+		public void remove_OnAnnotMouseEnter(_DFoxitPDFSDKEvents_OnAnnotMouseEnterEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1238,8 +1238,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotMouseEnterDelegate != null) && (SinkHelper.m_OnAnnotMouseEnterDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1262,17 +1262,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotMouseExit; the helper is listed only after Advise returns a
 		/// cookie.
 		/// </summary>
-		public void add_OnAnnotMouseExit(_DEvviriaPDFSDKEvents_OnAnnotMouseExitEventHandler Handler)
+		public void add_OnAnnotMouseExit(_DFoxitPDFSDKEvents_OnAnnotMouseExitEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1290,7 +1290,7 @@ namespace IxlaNia
 		/// Removes the earliest OnAnnotMouseExit subscription equal to Handler; others stay
 		/// attached.
 		/// </summary>
-		public void remove_OnAnnotMouseExit(_DEvviriaPDFSDKEvents_OnAnnotMouseExitEventHandler Handler)
+		public void remove_OnAnnotMouseExit(_DFoxitPDFSDKEvents_OnAnnotMouseExitEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1299,8 +1299,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotMouseExitDelegate != null) && (SinkHelper.m_OnAnnotMouseExitDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1322,17 +1322,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnSetSignatureInfo with its own Advise and cookie.
 		/// </summary>
-		public void add_OnSetSignatureInfo(_DEvviriaPDFSDKEvents_OnSetSignatureInfoEventHandler Handler)
+		public void add_OnSetSignatureInfo(_DFoxitPDFSDKEvents_OnSetSignatureInfoEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1350,7 +1350,7 @@ namespace IxlaNia
 		/// Undoes one OnSetSignatureInfo subscription; if the list empties, the connection point is
 		/// released.
 		/// </summary>
-		public void remove_OnSetSignatureInfo(_DEvviriaPDFSDKEvents_OnSetSignatureInfoEventHandler Handler)
+		public void remove_OnSetSignatureInfo(_DFoxitPDFSDKEvents_OnSetSignatureInfoEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1359,8 +1359,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnSetSignatureInfoDelegate != null) && (SinkHelper.m_OnSetSignatureInfoDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1383,17 +1383,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnSigning; the lock keeps Init and Advise from racing a concurrent
 		/// removal.
 		/// </summary>
-		public void add_OnSigning(_DEvviriaPDFSDKEvents_OnSigningEventHandler Handler)
+		public void add_OnSigning(_DFoxitPDFSDKEvents_OnSigningEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1410,7 +1410,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnSigning subscription of Handler; a handler never added changes nothing.
 		/// </summary>
-		public void remove_OnSigning(_DEvviriaPDFSDKEvents_OnSigningEventHandler Handler)
+		public void remove_OnSigning(_DFoxitPDFSDKEvents_OnSigningEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1419,8 +1419,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnSigningDelegate != null) && (SinkHelper.m_OnSigningDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1443,17 +1443,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnVerifying through a new helper; repeated adds create repeated
 		/// deliveries.
 		/// </summary>
-		public void add_OnVerifying(_DEvviriaPDFSDKEvents_OnVerifyingEventHandler Handler)
+		public void add_OnVerifying(_DFoxitPDFSDKEvents_OnVerifyingEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1470,7 +1470,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnVerifying subscription, earliest first, and unadvises its cookie.
 		/// </summary>
-		public void remove_OnVerifying(_DEvviriaPDFSDKEvents_OnVerifyingEventHandler Handler)
+		public void remove_OnVerifying(_DFoxitPDFSDKEvents_OnVerifyingEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1479,8 +1479,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnVerifyingDelegate != null) && (SinkHelper.m_OnVerifyingDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1502,17 +1502,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnShowSignaturePropertyDialog with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnShowSignaturePropertyDialog(_DEvviriaPDFSDKEvents_OnShowSignaturePropertyDialogEventHandler Handler)
+		public void add_OnShowSignaturePropertyDialog(_DFoxitPDFSDKEvents_OnShowSignaturePropertyDialogEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1530,7 +1530,7 @@ namespace IxlaNia
 		/// Undoes one OnShowSignaturePropertyDialog subscription; only helpers with that delegate
 		/// set can match.
 		/// </summary>
-		public void remove_OnShowSignaturePropertyDialog(_DEvviriaPDFSDKEvents_OnShowSignaturePropertyDialogEventHandler Handler)
+		public void remove_OnShowSignaturePropertyDialog(_DFoxitPDFSDKEvents_OnShowSignaturePropertyDialogEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1539,8 +1539,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnShowSignaturePropertyDialogDelegate != null) && (SinkHelper.m_OnShowSignaturePropertyDialogDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1563,17 +1563,17 @@ namespace IxlaNia
 		/// Subscribes Handler to CreateImpression; the first subscription of any event triggers
 		/// Init.
 		/// </summary>
-		public void add_CreateImpression(_DEvviriaPDFSDKEvents_CreateImpressionEventHandler Handler)
+		public void add_CreateImpression(_DFoxitPDFSDKEvents_CreateImpressionEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1591,7 +1591,7 @@ namespace IxlaNia
 		/// Removes one CreateImpression subscription; the last removal of any event releases the
 		/// connection point.
 		/// </summary>
-		public void remove_CreateImpression(_DEvviriaPDFSDKEvents_CreateImpressionEventHandler Handler)
+		public void remove_CreateImpression(_DFoxitPDFSDKEvents_CreateImpressionEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1600,8 +1600,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_CreateImpressionDelegate != null) && (SinkHelper.m_CreateImpressionDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1624,17 +1624,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnFetchAsyncFileData through a fresh helper advised on the shared
 		/// connection point.
 		/// </summary>
-		public void add_OnFetchAsyncFileData(_DEvviriaPDFSDKEvents_OnFetchAsyncFileDataEventHandler Handler)
+		public void add_OnFetchAsyncFileData(_DFoxitPDFSDKEvents_OnFetchAsyncFileDataEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1651,7 +1651,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnFetchAsyncFileData subscription matching Handler by delegate equality.
 		/// </summary>
-		public void remove_OnFetchAsyncFileData(_DEvviriaPDFSDKEvents_OnFetchAsyncFileDataEventHandler Handler)
+		public void remove_OnFetchAsyncFileData(_DFoxitPDFSDKEvents_OnFetchAsyncFileDataEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1660,8 +1660,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnFetchAsyncFileDataDelegate != null) && (SinkHelper.m_OnFetchAsyncFileDataDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1683,17 +1683,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnCurPageIndexChanged; each call is advised separately.
 		/// </summary>
-		public void add_OnCurPageIndexChanged(_DEvviriaPDFSDKEvents_OnCurPageIndexChangedEventHandler Handler)
+		public void add_OnCurPageIndexChanged(_DFoxitPDFSDKEvents_OnCurPageIndexChangedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1711,7 +1711,7 @@ namespace IxlaNia
 		/// Undoes one OnCurPageIndexChanged subscription; returns early when the helper list is
 		/// null.
 		/// </summary>
-		public void remove_OnCurPageIndexChanged(_DEvviriaPDFSDKEvents_OnCurPageIndexChangedEventHandler Handler)
+		public void remove_OnCurPageIndexChanged(_DFoxitPDFSDKEvents_OnCurPageIndexChangedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1720,8 +1720,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnCurPageIndexChangedDelegate != null) && (SinkHelper.m_OnCurPageIndexChangedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1743,17 +1743,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnSigContextMenuIndex with its own cookie.
 		/// </summary>
-		public void add_OnSigContextMenuIndex(_DEvviriaPDFSDKEvents_OnSigContextMenuIndexEventHandler Handler)
+		public void add_OnSigContextMenuIndex(_DFoxitPDFSDKEvents_OnSigContextMenuIndexEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1770,7 +1770,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes the earliest OnSigContextMenuIndex subscription equal to Handler.
 		/// </summary>
-		public void remove_OnSigContextMenuIndex(_DEvviriaPDFSDKEvents_OnSigContextMenuIndexEventHandler Handler)
+		public void remove_OnSigContextMenuIndex(_DFoxitPDFSDKEvents_OnSigContextMenuIndexEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1779,8 +1779,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnSigContextMenuIndexDelegate != null) && (SinkHelper.m_OnSigContextMenuIndexDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1803,17 +1803,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnPagesContextMenuIndex; the helper is listed only after a
 		/// successful Advise.
 		/// </summary>
-		public void add_OnPagesContextMenuIndex(_DEvviriaPDFSDKEvents_OnPagesContextMenuIndexEventHandler Handler)
+		public void add_OnPagesContextMenuIndex(_DFoxitPDFSDKEvents_OnPagesContextMenuIndexEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1830,7 +1830,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnPagesContextMenuIndex subscription and unadvises its cookie.
 		/// </summary>
-		public void remove_OnPagesContextMenuIndex(_DEvviriaPDFSDKEvents_OnPagesContextMenuIndexEventHandler Handler)
+		public void remove_OnPagesContextMenuIndex(_DFoxitPDFSDKEvents_OnPagesContextMenuIndexEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1839,8 +1839,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnPagesContextMenuIndexDelegate != null) && (SinkHelper.m_OnPagesContextMenuIndexDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1862,17 +1862,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnBookmarkContextMenuIndex through a new helper.
 		/// </summary>
-		public void add_OnBookmarkContextMenuIndex(_DEvviriaPDFSDKEvents_OnBookmarkContextMenuIndexEventHandler Handler)
+		public void add_OnBookmarkContextMenuIndex(_DFoxitPDFSDKEvents_OnBookmarkContextMenuIndexEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1890,7 +1890,7 @@ namespace IxlaNia
 		/// Undoes one OnBookmarkContextMenuIndex subscription; the connection stays while other
 		/// helpers remain.
 		/// </summary>
-		public void remove_OnBookmarkContextMenuIndex(_DEvviriaPDFSDKEvents_OnBookmarkContextMenuIndexEventHandler Handler)
+		public void remove_OnBookmarkContextMenuIndex(_DFoxitPDFSDKEvents_OnBookmarkContextMenuIndexEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1899,8 +1899,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnBookmarkContextMenuIndexDelegate != null) && (SinkHelper.m_OnBookmarkContextMenuIndexDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1923,17 +1923,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnFormFieldClick; a duplicate add means a duplicate call per
 		/// event.
 		/// </summary>
-		public void add_OnFormFieldClick(_DEvviriaPDFSDKEvents_OnFormFieldClickEventHandler Handler)
+		public void add_OnFormFieldClick(_DFoxitPDFSDKEvents_OnFormFieldClickEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -1950,7 +1950,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnFormFieldClick subscription of Handler, earliest first.
 		/// </summary>
-		public void remove_OnFormFieldClick(_DEvviriaPDFSDKEvents_OnFormFieldClickEventHandler Handler)
+		public void remove_OnFormFieldClick(_DFoxitPDFSDKEvents_OnFormFieldClickEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -1959,8 +1959,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnFormFieldClickDelegate != null) && (SinkHelper.m_OnFormFieldClickDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -1982,17 +1982,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnFormFieldKeyDown with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnFormFieldKeyDown(_DEvviriaPDFSDKEvents_OnFormFieldKeyDownEventHandler Handler)
+		public void add_OnFormFieldKeyDown(_DFoxitPDFSDKEvents_OnFormFieldKeyDownEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2010,7 +2010,7 @@ namespace IxlaNia
 		/// Removes one OnFormFieldKeyDown subscription; an unknown handler leaves everything
 		/// unchanged.
 		/// </summary>
-		public void remove_OnFormFieldKeyDown(_DEvviriaPDFSDKEvents_OnFormFieldKeyDownEventHandler Handler)
+		public void remove_OnFormFieldKeyDown(_DFoxitPDFSDKEvents_OnFormFieldKeyDownEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2019,8 +2019,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnFormFieldKeyDownDelegate != null) && (SinkHelper.m_OnFormFieldKeyDownDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2042,17 +2042,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnFormFieldKeyUp; runs Init when no connection point is held.
 		/// </summary>
-		public void add_OnFormFieldKeyUp(_DEvviriaPDFSDKEvents_OnFormFieldKeyUpEventHandler Handler)
+		public void add_OnFormFieldKeyUp(_DFoxitPDFSDKEvents_OnFormFieldKeyUpEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2070,7 +2070,7 @@ namespace IxlaNia
 		/// Undoes one OnFormFieldKeyUp subscription; the last removal of any event releases the
 		/// connection point.
 		/// </summary>
-		public void remove_OnFormFieldKeyUp(_DEvviriaPDFSDKEvents_OnFormFieldKeyUpEventHandler Handler)
+		public void remove_OnFormFieldKeyUp(_DFoxitPDFSDKEvents_OnFormFieldKeyUpEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2079,8 +2079,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnFormFieldKeyUpDelegate != null) && (SinkHelper.m_OnFormFieldKeyUpDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2102,17 +2102,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnSetFocus through a fresh helper and its own Advise.
 		/// </summary>
-		public void add_OnSetFocus(_DEvviriaPDFSDKEvents_OnSetFocusEventHandler Handler)
+		public void add_OnSetFocus(_DFoxitPDFSDKEvents_OnSetFocusEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2129,7 +2129,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnSetFocus subscription matching Handler by target and method.
 		/// </summary>
-		public void remove_OnSetFocus(_DEvviriaPDFSDKEvents_OnSetFocusEventHandler Handler)
+		public void remove_OnSetFocus(_DFoxitPDFSDKEvents_OnSetFocusEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2138,8 +2138,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnSetFocusDelegate != null) && (SinkHelper.m_OnSetFocusDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2161,17 +2161,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnKillFocus; each call creates an independent connection.
 		/// </summary>
-		public void add_OnKillFocus(_DEvviriaPDFSDKEvents_OnKillFocusEventHandler Handler)
+		public void add_OnKillFocus(_DFoxitPDFSDKEvents_OnKillFocusEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2188,7 +2188,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnKillFocus subscription; returns at once if nothing is subscribed.
 		/// </summary>
-		public void remove_OnKillFocus(_DEvviriaPDFSDKEvents_OnKillFocusEventHandler Handler)
+		public void remove_OnKillFocus(_DFoxitPDFSDKEvents_OnKillFocusEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2197,8 +2197,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnKillFocusDelegate != null) && (SinkHelper.m_OnKillFocusDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2220,17 +2220,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnDbClickEx with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnDbClickEx(_DEvviriaPDFSDKEvents_OnDbClickExEventHandler Handler)
+		public void add_OnDbClickEx(_DFoxitPDFSDKEvents_OnDbClickExEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2247,7 +2247,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes the earliest OnDbClickEx subscription equal to Handler and unadvises it.
 		/// </summary>
-		public void remove_OnDbClickEx(_DEvviriaPDFSDKEvents_OnDbClickExEventHandler Handler)
+		public void remove_OnDbClickEx(_DFoxitPDFSDKEvents_OnDbClickExEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2256,8 +2256,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnDbClickExDelegate != null) && (SinkHelper.m_OnDbClickExDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2280,17 +2280,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnRButtonClickEx; the helper joins the list only after Advise
 		/// succeeds.
 		/// </summary>
-		public void add_OnRButtonClickEx(_DEvviriaPDFSDKEvents_OnRButtonClickExEventHandler Handler)
+		public void add_OnRButtonClickEx(_DFoxitPDFSDKEvents_OnRButtonClickExEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2307,7 +2307,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Undoes one OnRButtonClickEx subscription; other events keep the connection alive.
 		/// </summary>
-		public void remove_OnRButtonClickEx(_DEvviriaPDFSDKEvents_OnRButtonClickExEventHandler Handler)
+		public void remove_OnRButtonClickEx(_DFoxitPDFSDKEvents_OnRButtonClickExEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2316,8 +2316,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnRButtonClickExDelegate != null) && (SinkHelper.m_OnRButtonClickExDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2340,17 +2340,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnDoGoToEAction through a new helper advised on the shared
 		/// connection point.
 		/// </summary>
-		public void add_OnDoGoToEAction(_DEvviriaPDFSDKEvents_OnDoGoToEActionEventHandler Handler)
+		public void add_OnDoGoToEAction(_DFoxitPDFSDKEvents_OnDoGoToEActionEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2367,7 +2367,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnDoGoToEAction subscription of Handler; repeat the call for each duplicate.
 		/// </summary>
-		public void remove_OnDoGoToEAction(_DEvviriaPDFSDKEvents_OnDoGoToEActionEventHandler Handler)
+		public void remove_OnDoGoToEAction(_DFoxitPDFSDKEvents_OnDoGoToEActionEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2376,8 +2376,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnDoGoToEActionDelegate != null) && (SinkHelper.m_OnDoGoToEActionDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2399,17 +2399,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnDrawCtrlBackground with its own cookie.
 		/// </summary>
-		public void add_OnDrawCtrlBackground(_DEvviriaPDFSDKEvents_OnDrawCtrlBackgroundEventHandler Handler)
+		public void add_OnDrawCtrlBackground(_DFoxitPDFSDKEvents_OnDrawCtrlBackgroundEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2427,7 +2427,7 @@ namespace IxlaNia
 		/// Removes one OnDrawCtrlBackground subscription; only helpers with that delegate set can
 		/// match.
 		/// </summary>
-		public void remove_OnDrawCtrlBackground(_DEvviriaPDFSDKEvents_OnDrawCtrlBackgroundEventHandler Handler)
+		public void remove_OnDrawCtrlBackground(_DFoxitPDFSDKEvents_OnDrawCtrlBackgroundEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2436,8 +2436,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnDrawCtrlBackgroundDelegate != null) && (SinkHelper.m_OnDrawCtrlBackgroundDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2459,17 +2459,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnCriticalError; the first subscription of any event runs Init.
 		/// </summary>
-		public void add_OnCriticalError(_DEvviriaPDFSDKEvents_OnCriticalErrorEventHandler Handler)
+		public void add_OnCriticalError(_DFoxitPDFSDKEvents_OnCriticalErrorEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2487,7 +2487,7 @@ namespace IxlaNia
 		/// Undoes one OnCriticalError subscription; if the list empties, both fields return to
 		/// null.
 		/// </summary>
-		public void remove_OnCriticalError(_DEvviriaPDFSDKEvents_OnCriticalErrorEventHandler Handler)
+		public void remove_OnCriticalError(_DFoxitPDFSDKEvents_OnCriticalErrorEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2496,8 +2496,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnCriticalErrorDelegate != null) && (SinkHelper.m_OnCriticalErrorDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2520,17 +2520,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnKeyDown through a fresh helper, independent of OnKeyUp
 		/// subscriptions.
 		/// </summary>
-		public void add_OnKeyDown(_DEvviriaPDFSDKEvents_OnKeyDownEventHandler Handler)
+		public void add_OnKeyDown(_DFoxitPDFSDKEvents_OnKeyDownEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2548,7 +2548,7 @@ namespace IxlaNia
 		/// Removes one OnKeyDown subscription; OnKeyUp helpers never match because their OnKeyDown
 		/// delegate is not set here.
 		/// </summary>
-		public void remove_OnKeyDown(_DEvviriaPDFSDKEvents_OnKeyDownEventHandler Handler)
+		public void remove_OnKeyDown(_DFoxitPDFSDKEvents_OnKeyDownEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2557,8 +2557,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnKeyDownDelegate != null) && (SinkHelper.m_OnKeyDownDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2580,17 +2580,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to BeforeDraw with a dedicated Advise and cookie.
 		/// </summary>
-		public void add_BeforeDraw(_DEvviriaPDFSDKEvents_BeforeDrawEventHandler Handler)
+		public void add_BeforeDraw(_DFoxitPDFSDKEvents_BeforeDrawEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2607,7 +2607,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes the earliest BeforeDraw subscription equal to Handler.
 		/// </summary>
-		public void remove_BeforeDraw(_DEvviriaPDFSDKEvents_BeforeDrawEventHandler Handler)
+		public void remove_BeforeDraw(_DFoxitPDFSDKEvents_BeforeDrawEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2616,8 +2616,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_BeforeDrawDelegate != null) && (SinkHelper.m_BeforeDrawDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2639,17 +2639,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to AfterDraw; duplicates are kept as separate subscriptions.
 		/// </summary>
-		public void add_AfterDraw(_DEvviriaPDFSDKEvents_AfterDrawEventHandler Handler)
+		public void add_AfterDraw(_DFoxitPDFSDKEvents_AfterDrawEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2667,7 +2667,7 @@ namespace IxlaNia
 		/// Undoes one AfterDraw subscription; the connection point stays while other helpers
 		/// remain.
 		/// </summary>
-		public void remove_AfterDraw(_DEvviriaPDFSDKEvents_AfterDrawEventHandler Handler)
+		public void remove_AfterDraw(_DFoxitPDFSDKEvents_AfterDrawEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2676,8 +2676,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_AfterDrawDelegate != null) && (SinkHelper.m_AfterDrawDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2699,17 +2699,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnZoomChange through a new helper and its own cookie.
 		/// </summary>
-		public void add_OnZoomChange(_DEvviriaPDFSDKEvents_OnZoomChangeEventHandler Handler)
+		public void add_OnZoomChange(_DFoxitPDFSDKEvents_OnZoomChangeEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2726,7 +2726,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnZoomChange subscription matching Handler by delegate equality.
 		/// </summary>
-		public void remove_OnZoomChange(_DEvviriaPDFSDKEvents_OnZoomChangeEventHandler Handler)
+		public void remove_OnZoomChange(_DFoxitPDFSDKEvents_OnZoomChangeEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2735,8 +2735,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnZoomChangeDelegate != null) && (SinkHelper.m_OnZoomChangeDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2758,17 +2758,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnPageChange; the helper is listed only after a successful Advise.
 		/// </summary>
-		public void add_OnPageChange(_DEvviriaPDFSDKEvents_OnPageChangeEventHandler Handler)
+		public void add_OnPageChange(_DFoxitPDFSDKEvents_OnPageChangeEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2786,7 +2786,7 @@ namespace IxlaNia
 		/// Removes one OnPageChange subscription; with nothing subscribed it returns at the null
 		/// check.
 		/// </summary>
-		public void remove_OnPageChange(_DEvviriaPDFSDKEvents_OnPageChangeEventHandler Handler)
+		public void remove_OnPageChange(_DFoxitPDFSDKEvents_OnPageChangeEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2795,8 +2795,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnPageChangeDelegate != null) && (SinkHelper.m_OnPageChangeDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2818,17 +2818,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnOpenPassword with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnOpenPassword(_DEvviriaPDFSDKEvents_OnOpenPasswordEventHandler Handler)
+		public void add_OnOpenPassword(_DFoxitPDFSDKEvents_OnOpenPasswordEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2845,7 +2845,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Undoes one OnOpenPassword subscription of Handler, earliest first.
 		/// </summary>
-		public void remove_OnOpenPassword(_DEvviriaPDFSDKEvents_OnOpenPasswordEventHandler Handler)
+		public void remove_OnOpenPassword(_DFoxitPDFSDKEvents_OnOpenPasswordEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2854,8 +2854,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnOpenPasswordDelegate != null) && (SinkHelper.m_OnOpenPasswordDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2877,17 +2877,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnHyperLink; runs Init when no connection point is held.
 		/// </summary>
-		public void add_OnHyperLink(_DEvviriaPDFSDKEvents_OnHyperLinkEventHandler Handler)
+		public void add_OnHyperLink(_DFoxitPDFSDKEvents_OnHyperLinkEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2905,7 +2905,7 @@ namespace IxlaNia
 		/// Removes one OnHyperLink subscription; the last removal of any event releases the
 		/// connection point.
 		/// </summary>
-		public void remove_OnHyperLink(_DEvviriaPDFSDKEvents_OnHyperLinkEventHandler Handler)
+		public void remove_OnHyperLink(_DFoxitPDFSDKEvents_OnHyperLinkEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2914,8 +2914,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnHyperLinkDelegate != null) && (SinkHelper.m_OnHyperLinkDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2938,17 +2938,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnSearchProgress through a fresh helper advised on the shared
 		/// connection point.
 		/// </summary>
-		public void add_OnSearchProgress(_DEvviriaPDFSDKEvents_OnSearchProgressEventHandler Handler)
+		public void add_OnSearchProgress(_DFoxitPDFSDKEvents_OnSearchProgressEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -2965,7 +2965,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnSearchProgress subscription and unadvises exactly its cookie.
 		/// </summary>
-		public void remove_OnSearchProgress(_DEvviriaPDFSDKEvents_OnSearchProgressEventHandler Handler)
+		public void remove_OnSearchProgress(_DFoxitPDFSDKEvents_OnSearchProgressEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -2974,8 +2974,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnSearchProgressDelegate != null) && (SinkHelper.m_OnSearchProgressDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -2997,17 +2997,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnOpenDocument; each call creates a separate connection.
 		/// </summary>
-		public void add_OnOpenDocument(_DEvviriaPDFSDKEvents_OnOpenDocumentEventHandler Handler)
+		public void add_OnOpenDocument(_DFoxitPDFSDKEvents_OnOpenDocumentEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3024,7 +3024,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes the earliest OnOpenDocument subscription equal to Handler.
 		/// </summary>
-		public void remove_OnOpenDocument(_DEvviriaPDFSDKEvents_OnOpenDocumentEventHandler Handler)
+		public void remove_OnOpenDocument(_DFoxitPDFSDKEvents_OnOpenDocumentEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3033,8 +3033,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnOpenDocumentDelegate != null) && (SinkHelper.m_OnOpenDocumentDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3056,17 +3056,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to CustomFileGetSize with its own cookie.
 		/// </summary>
-		public void add_CustomFileGetSize(_DEvviriaPDFSDKEvents_CustomFileGetSizeEventHandler Handler)
+		public void add_CustomFileGetSize(_DFoxitPDFSDKEvents_CustomFileGetSizeEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3083,7 +3083,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Undoes one CustomFileGetSize subscription; a handler never added is ignored.
 		/// </summary>
-		public void remove_CustomFileGetSize(_DEvviriaPDFSDKEvents_CustomFileGetSizeEventHandler Handler)
+		public void remove_CustomFileGetSize(_DFoxitPDFSDKEvents_CustomFileGetSizeEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3092,8 +3092,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_CustomFileGetSizeDelegate != null) && (SinkHelper.m_CustomFileGetSizeDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3116,17 +3116,17 @@ namespace IxlaNia
 		/// Subscribes Handler to CustomFileGetBlock; the lock serialises it with every other add
 		/// and remove.
 		/// </summary>
-		public void add_CustomFileGetBlock(_DEvviriaPDFSDKEvents_CustomFileGetBlockEventHandler Handler)
+		public void add_CustomFileGetBlock(_DFoxitPDFSDKEvents_CustomFileGetBlockEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3143,7 +3143,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one CustomFileGetBlock subscription matching Handler by target and method.
 		/// </summary>
-		public void remove_CustomFileGetBlock(_DEvviriaPDFSDKEvents_CustomFileGetBlockEventHandler Handler)
+		public void remove_CustomFileGetBlock(_DFoxitPDFSDKEvents_CustomFileGetBlockEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3152,8 +3152,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_CustomFileGetBlockDelegate != null) && (SinkHelper.m_CustomFileGetBlockDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3175,17 +3175,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnContextMenuIndex through a new helper.
 		/// </summary>
-		public void add_OnContextMenuIndex(_DEvviriaPDFSDKEvents_OnContextMenuIndexEventHandler Handler)
+		public void add_OnContextMenuIndex(_DFoxitPDFSDKEvents_OnContextMenuIndexEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3202,7 +3202,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnContextMenuIndex subscription; other helpers keep the connection alive.
 		/// </summary>
-		public void remove_OnContextMenuIndex(_DEvviriaPDFSDKEvents_OnContextMenuIndexEventHandler Handler)
+		public void remove_OnContextMenuIndex(_DFoxitPDFSDKEvents_OnContextMenuIndexEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3211,8 +3211,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnContextMenuIndexDelegate != null) && (SinkHelper.m_OnContextMenuIndexDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3234,17 +3234,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnDocumentChange with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnDocumentChange(_DEvviriaPDFSDKEvents_OnDocumentChangeEventHandler Handler)
+		public void add_OnDocumentChange(_DFoxitPDFSDKEvents_OnDocumentChangeEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3262,7 +3262,7 @@ namespace IxlaNia
 		/// Undoes one OnDocumentChange subscription; if the list empties, the connection point is
 		/// released.
 		/// </summary>
-		public void remove_OnDocumentChange(_DEvviriaPDFSDKEvents_OnDocumentChangeEventHandler Handler)
+		public void remove_OnDocumentChange(_DFoxitPDFSDKEvents_OnDocumentChangeEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3271,8 +3271,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnDocumentChangeDelegate != null) && (SinkHelper.m_OnDocumentChangeDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3294,17 +3294,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnClick; a duplicate add gives a duplicate call per event.
 		/// </summary>
-		public void add_OnClick(_DEvviriaPDFSDKEvents_OnClickEventHandler Handler)
+		public void add_OnClick(_DFoxitPDFSDKEvents_OnClickEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3321,7 +3321,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes the earliest OnClick subscription equal to Handler.
 		/// </summary>
-		public void remove_OnClick(_DEvviriaPDFSDKEvents_OnClickEventHandler Handler)
+		public void remove_OnClick(_DFoxitPDFSDKEvents_OnClickEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3330,8 +3330,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnClickDelegate != null) && (SinkHelper.m_OnClickDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3353,17 +3353,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnDbClick, separately from OnDbClickEx subscriptions.
 		/// </summary>
-		public void add_OnDbClick(_DEvviriaPDFSDKEvents_OnDbClickEventHandler Handler)
+		public void add_OnDbClick(_DFoxitPDFSDKEvents_OnDbClickEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3381,7 +3381,7 @@ namespace IxlaNia
 		/// Removes one OnDbClick subscription; helpers added for OnDbClickEx are matched only by
 		/// their own remove method.
 		/// </summary>
-		public void remove_OnDbClick(_DEvviriaPDFSDKEvents_OnDbClickEventHandler Handler)
+		public void remove_OnDbClick(_DFoxitPDFSDKEvents_OnDbClickEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3390,8 +3390,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnDbClickDelegate != null) && (SinkHelper.m_OnDbClickDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3413,17 +3413,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnRButtonClick, separately from OnRButtonClickEx subscriptions.
 		/// </summary>
-		public void add_OnRButtonClick(_DEvviriaPDFSDKEvents_OnRButtonClickEventHandler Handler)
+		public void add_OnRButtonClick(_DFoxitPDFSDKEvents_OnRButtonClickEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3440,7 +3440,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Undoes one OnRButtonClick subscription of Handler and unadvises its cookie.
 		/// </summary>
-		public void remove_OnRButtonClick(_DEvviriaPDFSDKEvents_OnRButtonClickEventHandler Handler)
+		public void remove_OnRButtonClick(_DFoxitPDFSDKEvents_OnRButtonClickEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3449,8 +3449,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnRButtonClickDelegate != null) && (SinkHelper.m_OnRButtonClickDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3472,17 +3472,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnCloseDocument; the first subscription of any event runs Init.
 		/// </summary>
-		public void add_OnCloseDocument(_DEvviriaPDFSDKEvents_OnCloseDocumentEventHandler Handler)
+		public void add_OnCloseDocument(_DFoxitPDFSDKEvents_OnCloseDocumentEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3499,7 +3499,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnCloseDocument subscription; returns at once when nothing is subscribed.
 		/// </summary>
-		public void remove_OnCloseDocument(_DEvviriaPDFSDKEvents_OnCloseDocumentEventHandler Handler)
+		public void remove_OnCloseDocument(_DFoxitPDFSDKEvents_OnCloseDocumentEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3508,8 +3508,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnCloseDocumentDelegate != null) && (SinkHelper.m_OnCloseDocumentDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3531,17 +3531,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnOpenFile through a fresh helper and its own Advise.
 		/// </summary>
-		public void add_OnOpenFile(_DEvviriaPDFSDKEvents_OnOpenFileEventHandler Handler)
+		public void add_OnOpenFile(_DFoxitPDFSDKEvents_OnOpenFileEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3558,7 +3558,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnOpenFile subscription matching Handler by delegate equality.
 		/// </summary>
-		public void remove_OnOpenFile(_DEvviriaPDFSDKEvents_OnOpenFileEventHandler Handler)
+		public void remove_OnOpenFile(_DFoxitPDFSDKEvents_OnOpenFileEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3567,8 +3567,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnOpenFileDelegate != null) && (SinkHelper.m_OnOpenFileDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3590,17 +3590,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnDownLoadFinish with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnDownLoadFinish(_DEvviriaPDFSDKEvents_OnDownLoadFinishEventHandler Handler)
+		public void add_OnDownLoadFinish(_DFoxitPDFSDKEvents_OnDownLoadFinishEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3618,7 +3618,7 @@ namespace IxlaNia
 		/// Undoes one OnDownLoadFinish subscription; the last removal of any event nulls both
 		/// fields.
 		/// </summary>
-		public void remove_OnDownLoadFinish(_DEvviriaPDFSDKEvents_OnDownLoadFinishEventHandler Handler)
+		public void remove_OnDownLoadFinish(_DFoxitPDFSDKEvents_OnDownLoadFinishEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3627,8 +3627,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnDownLoadFinishDelegate != null) && (SinkHelper.m_OnDownLoadFinishDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3650,17 +3650,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to FormFieldError; the helper is listed only after Advise succeeds.
 		/// </summary>
-		public void add_FormFieldError(_DEvviriaPDFSDKEvents_FormFieldErrorEventHandler Handler)
+		public void add_FormFieldError(_DFoxitPDFSDKEvents_FormFieldErrorEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3677,7 +3677,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes the earliest FormFieldError subscription equal to Handler.
 		/// </summary>
-		public void remove_FormFieldError(_DEvviriaPDFSDKEvents_FormFieldErrorEventHandler Handler)
+		public void remove_FormFieldError(_DFoxitPDFSDKEvents_FormFieldErrorEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3686,8 +3686,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_FormFieldErrorDelegate != null) && (SinkHelper.m_FormFieldErrorDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3709,17 +3709,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnFilePathInvalidate; each call creates an independent connection.
 		/// </summary>
-		public void add_OnFilePathInvalidate(_DEvviriaPDFSDKEvents_OnFilePathInvalidateEventHandler Handler)
+		public void add_OnFilePathInvalidate(_DFoxitPDFSDKEvents_OnFilePathInvalidateEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3736,7 +3736,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnFilePathInvalidate subscription; an unknown handler changes nothing.
 		/// </summary>
-		public void remove_OnFilePathInvalidate(_DEvviriaPDFSDKEvents_OnFilePathInvalidateEventHandler Handler)
+		public void remove_OnFilePathInvalidate(_DFoxitPDFSDKEvents_OnFilePathInvalidateEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3745,8 +3745,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnFilePathInvalidateDelegate != null) && (SinkHelper.m_OnFilePathInvalidateDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3769,17 +3769,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnShowSavePrompt through a new helper advised on the shared
 		/// connection point.
 		/// </summary>
-		public void add_OnShowSavePrompt(_DEvviriaPDFSDKEvents_OnShowSavePromptEventHandler Handler)
+		public void add_OnShowSavePrompt(_DFoxitPDFSDKEvents_OnShowSavePromptEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3796,7 +3796,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Undoes one OnShowSavePrompt subscription and unadvises exactly its cookie.
 		/// </summary>
-		public void remove_OnShowSavePrompt(_DEvviriaPDFSDKEvents_OnShowSavePromptEventHandler Handler)
+		public void remove_OnShowSavePrompt(_DFoxitPDFSDKEvents_OnShowSavePromptEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3805,8 +3805,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnShowSavePromptDelegate != null) && (SinkHelper.m_OnShowSavePromptDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3829,17 +3829,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnErrorOccurred; this event and OnErrorOccured have separate
 		/// delegate fields and separate subscriptions.
 		/// </summary>
-		public void add_OnErrorOccurred(_DEvviriaPDFSDKEvents_OnErrorOccurredEventHandler Handler)
+		public void add_OnErrorOccurred(_DFoxitPDFSDKEvents_OnErrorOccurredEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3857,7 +3857,7 @@ namespace IxlaNia
 		/// Removes one OnErrorOccurred subscription; helpers added through add_OnErrorOccured never
 		/// match here.
 		/// </summary>
-		public void remove_OnErrorOccurred(_DEvviriaPDFSDKEvents_OnErrorOccurredEventHandler Handler)
+		public void remove_OnErrorOccurred(_DFoxitPDFSDKEvents_OnErrorOccurredEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3866,8 +3866,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnErrorOccurredDelegate != null) && (SinkHelper.m_OnErrorOccurredDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3889,17 +3889,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnUploadFinish with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnUploadFinish(_DEvviriaPDFSDKEvents_OnUploadFinishEventHandler Handler)
+		public void add_OnUploadFinish(_DFoxitPDFSDKEvents_OnUploadFinishEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3916,7 +3916,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnUploadFinish subscription of Handler, earliest first.
 		/// </summary>
-		public void remove_OnUploadFinish(_DEvviriaPDFSDKEvents_OnUploadFinishEventHandler Handler)
+		public void remove_OnUploadFinish(_DFoxitPDFSDKEvents_OnUploadFinishEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3925,8 +3925,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnUploadFinishDelegate != null) && (SinkHelper.m_OnUploadFinishDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -3948,17 +3948,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnTextHyperLink, separately from OnHyperLink subscriptions.
 		/// </summary>
-		public void add_OnTextHyperLink(_DEvviriaPDFSDKEvents_OnTextHyperLinkEventHandler Handler)
+		public void add_OnTextHyperLink(_DFoxitPDFSDKEvents_OnTextHyperLinkEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -3976,7 +3976,7 @@ namespace IxlaNia
 		/// Removes one OnTextHyperLink subscription; the connection stays while other helpers
 		/// remain.
 		/// </summary>
-		public void remove_OnTextHyperLink(_DEvviriaPDFSDKEvents_OnTextHyperLinkEventHandler Handler)
+		public void remove_OnTextHyperLink(_DFoxitPDFSDKEvents_OnTextHyperLinkEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -3985,8 +3985,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnTextHyperLinkDelegate != null) && (SinkHelper.m_OnTextHyperLinkDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4008,17 +4008,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnAddMenuItemAction; runs Init when no connection point is held.
 		/// </summary>
-		public void add_OnAddMenuItemAction(_DEvviriaPDFSDKEvents_OnAddMenuItemActionEventHandler Handler)
+		public void add_OnAddMenuItemAction(_DFoxitPDFSDKEvents_OnAddMenuItemActionEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -4035,7 +4035,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Undoes one OnAddMenuItemAction subscription matching Handler by target and method.
 		/// </summary>
-		public void remove_OnAddMenuItemAction(_DEvviriaPDFSDKEvents_OnAddMenuItemActionEventHandler Handler)
+		public void remove_OnAddMenuItemAction(_DFoxitPDFSDKEvents_OnAddMenuItemActionEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -4044,8 +4044,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAddMenuItemActionDelegate != null) && (SinkHelper.m_OnAddMenuItemActionDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4067,17 +4067,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnExcuteMenuItem through a fresh helper and its own cookie.
 		/// </summary>
-		public void add_OnExcuteMenuItem(_DEvviriaPDFSDKEvents_OnExcuteMenuItemEventHandler Handler)
+		public void add_OnExcuteMenuItem(_DFoxitPDFSDKEvents_OnExcuteMenuItemEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -4094,7 +4094,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes the earliest OnExcuteMenuItem subscription equal to Handler.
 		/// </summary>
-		public void remove_OnExcuteMenuItem(_DEvviriaPDFSDKEvents_OnExcuteMenuItemEventHandler Handler)
+		public void remove_OnExcuteMenuItem(_DFoxitPDFSDKEvents_OnExcuteMenuItemEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -4103,8 +4103,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnExcuteMenuItemDelegate != null) && (SinkHelper.m_OnExcuteMenuItemDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4126,17 +4126,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnDoGoToRAction, separately from OnDoGoToEAction subscriptions.
 		/// </summary>
-		public void add_OnDoGoToRAction(_DEvviriaPDFSDKEvents_OnDoGoToRActionEventHandler Handler)
+		public void add_OnDoGoToRAction(_DFoxitPDFSDKEvents_OnDoGoToRActionEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -4153,7 +4153,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnDoGoToRAction subscription; returns at once when nothing is subscribed.
 		/// </summary>
-		public void remove_OnDoGoToRAction(_DEvviriaPDFSDKEvents_OnDoGoToRActionEventHandler Handler)
+		public void remove_OnDoGoToRAction(_DFoxitPDFSDKEvents_OnDoGoToRActionEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -4162,8 +4162,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnDoGoToRActionDelegate != null) && (SinkHelper.m_OnDoGoToRActionDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4186,17 +4186,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnErrorOccured; kept apart from OnErrorOccurred, so a handler
 		/// wanting both must be added to each.
 		/// </summary>
-		public void add_OnErrorOccured(_DEvviriaPDFSDKEvents_OnErrorOccuredEventHandler Handler)
+		public void add_OnErrorOccured(_DFoxitPDFSDKEvents_OnErrorOccuredEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -4214,7 +4214,7 @@ namespace IxlaNia
 		/// Removes one OnErrorOccured subscription; only helpers with this delegate field set can
 		/// match.
 		/// </summary>
-		public void remove_OnErrorOccured(_DEvviriaPDFSDKEvents_OnErrorOccuredEventHandler Handler)
+		public void remove_OnErrorOccured(_DFoxitPDFSDKEvents_OnErrorOccuredEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -4223,8 +4223,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnErrorOccuredDelegate != null) && (SinkHelper.m_OnErrorOccuredDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4246,17 +4246,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnAnnotCreated with a dedicated helper and cookie.
 		/// </summary>
-		public void add_OnAnnotCreated(_DEvviriaPDFSDKEvents_OnAnnotCreatedEventHandler Handler)
+		public void add_OnAnnotCreated(_DFoxitPDFSDKEvents_OnAnnotCreatedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -4274,7 +4274,7 @@ namespace IxlaNia
 		/// Undoes one OnAnnotCreated subscription; if the list empties, the connection point is
 		/// released.
 		/// </summary>
-		public void remove_OnAnnotCreated(_DEvviriaPDFSDKEvents_OnAnnotCreatedEventHandler Handler)
+		public void remove_OnAnnotCreated(_DFoxitPDFSDKEvents_OnAnnotCreatedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -4283,8 +4283,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotCreatedDelegate != null) && (SinkHelper.m_OnAnnotCreatedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4307,17 +4307,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotDeleted, separately from OnBeforeAnnotDeleted
 		/// subscriptions.
 		/// </summary>
-		public void add_OnAnnotDeleted(_DEvviriaPDFSDKEvents_OnAnnotDeletedEventHandler Handler)
+		public void add_OnAnnotDeleted(_DFoxitPDFSDKEvents_OnAnnotDeletedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -4334,7 +4334,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes one OnAnnotDeleted subscription of Handler and unadvises its cookie.
 		/// </summary>
-		public void remove_OnAnnotDeleted(_DEvviriaPDFSDKEvents_OnAnnotDeletedEventHandler Handler)
+		public void remove_OnAnnotDeleted(_DFoxitPDFSDKEvents_OnAnnotDeletedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -4343,8 +4343,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotDeletedDelegate != null) && (SinkHelper.m_OnAnnotDeletedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4366,17 +4366,17 @@ namespace IxlaNia
 		/// <summary>
 		/// Subscribes Handler to OnAnnotModified; each call is advised separately.
 		/// </summary>
-		public void add_OnAnnotModified(_DEvviriaPDFSDKEvents_OnAnnotModifiedEventHandler Handler)
+		public void add_OnAnnotModified(_DFoxitPDFSDKEvents_OnAnnotModifiedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -4393,7 +4393,7 @@ namespace IxlaNia
 		/// <summary>
 		/// Removes the earliest OnAnnotModified subscription equal to Handler.
 		/// </summary>
-		public void remove_OnAnnotModified(_DEvviriaPDFSDKEvents_OnAnnotModifiedEventHandler Handler)
+		public void remove_OnAnnotModified(_DFoxitPDFSDKEvents_OnAnnotModifiedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -4402,8 +4402,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotModifiedDelegate != null) && (SinkHelper.m_OnAnnotModifiedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4426,17 +4426,17 @@ namespace IxlaNia
 		/// Subscribes Handler to OnAnnotReplyCreated through a new helper advised on the shared
 		/// connection point.
 		/// </summary>
-		public void add_OnAnnotReplyCreated(_DEvviriaPDFSDKEvents_OnAnnotReplyCreatedEventHandler Handler)
+		public void add_OnAnnotReplyCreated(_DFoxitPDFSDKEvents_OnAnnotReplyCreatedEventHandler Handler)
 		{
 			lock(this)
 			{
-				// Initialize _DEvviriaPDFSDKEvents if needed
+				// Initialize _DFoxitPDFSDKEvents if needed
 				if (m_ConnectionPoint == null)
 				{
 					Init();
 				}
 
-                _DEvviriaPDFSDKEvents_SinkHelper SinkHelper = new _DEvviriaPDFSDKEvents_SinkHelper();
+                _DFoxitPDFSDKEvents_SinkHelper SinkHelper = new _DFoxitPDFSDKEvents_SinkHelper();
 
 				int Cookie = 0;
 				m_ConnectionPoint.Advise(SinkHelper, out Cookie);
@@ -4454,7 +4454,7 @@ namespace IxlaNia
 		/// Undoes one OnAnnotReplyCreated subscription; the last removal of any event nulls both
 		/// fields.
 		/// </summary>
-		public void remove_OnAnnotReplyCreated(_DEvviriaPDFSDKEvents_OnAnnotReplyCreatedEventHandler Handler)
+		public void remove_OnAnnotReplyCreated(_DFoxitPDFSDKEvents_OnAnnotReplyCreatedEventHandler Handler)
 		{
 			lock(this)
 			{
@@ -4463,8 +4463,8 @@ namespace IxlaNia
 
 				for (Int32 i = 0; i < m_aEventSinkHelpers.Count; i++)
 				{
-					_DEvviriaPDFSDKEvents_SinkHelper SinkHelper;
-					SinkHelper = (_DEvviriaPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+					_DFoxitPDFSDKEvents_SinkHelper SinkHelper;
+					SinkHelper = (_DFoxitPDFSDKEvents_SinkHelper)(m_aEventSinkHelpers[i]);
 					if ((SinkHelper.m_OnAnnotReplyCreatedDelegate != null) && (SinkHelper.m_OnAnnotReplyCreatedDelegate.Equals(Handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
@@ -4486,11 +4486,11 @@ namespace IxlaNia
 		#region IDisposable Members
 
 		/// <summary>
-		/// Shares its teardown with the finalizer by calling Finalize directly.
+		/// Shares its teardown with the finalizer through Cleanup.
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 
 			// Take yourself off the Finalization queue
 			// to prevent finalization code for this object
@@ -4500,6 +4500,6 @@ namespace IxlaNia
 
 		#endregion
 	}
-	#endregion // class _DEvviriaPDFSDKEvents
+	#endregion // class _DFoxitPDFSDKEvents
 
 }
