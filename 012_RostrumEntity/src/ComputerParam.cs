@@ -1,4 +1,3 @@
-using MELNETOR.SDK.Entity;
 
 namespace Rostrum.Entity
 {

@@ -92,13 +92,12 @@ namespace Util.DB.Dao
         /// <returns></returns>
         public bool UpdateTackStatus(string trackId, TrackStatus trackStatus)
         {
-            // The row is matched on track_Id and the new value is written as the enum converted to
-            // a string.
+            // The row is matched on track_Id and the new value is written as the enum member name.
             var whereArgs = new List<SQLiteParameter>();
             whereArgs.Add(CommonDao.GetSQLiteParameter("track_Id", trackId, DbType.String));
 
             var columnsList = new List<SQLiteParameter>();
-            columnsList.Add(CommonDao.GetSQLiteParameter("status", trackStatus, DbType.String));
+            columnsList.Add(CommonDao.GetSQLiteParameter("track_status", trackStatus.ToString(), DbType.String));
             return CommonDao.Update<TrackBase>(sqlSugarClient, columnsList.ToArray(), whereArgs.ToArray(), out errStr);
         }
         /// <summary>
@@ -106,9 +105,9 @@ namespace Util.DB.Dao
         /// </summary>
         /// <param name="status"></param>
         /// <returns></returns>
-        public bool DeleteByStatus(TrackStatus status = TrackStatus.report_succ)
+        public bool DeleteByStatus(TrackStatus status = TrackStatus.UPLOADED)
         {
-            // By default this removes the records whose status is report_succ. The status is
+            // By default this removes the records whose status is UPLOADED. The status is
             // compared by its enum name.
             string where = "track_status='" + status.ToString() + "'";
             return CommonDao.Delete<TrackBase>(sqlSugarClient, where, out errStr);

@@ -88,7 +88,7 @@ namespace Util.DB.Dao
         public bool Exist(string uuid, out string msg)
         {
             List<SQLiteParameter> args = new List<SQLiteParameter>();
-            args.Add(CommonDao.GetSQLiteParameter("TouristID", uuid, DbType.String));
+            args.Add(CommonDao.GetSQLiteParameter("tourist_id", uuid, DbType.String));
 
             return CommonDao.Exist<Tourist>(sqlSugarClient, args.ToArray(), out msg);
         }

@@ -23,5 +23,15 @@ namespace Util.DB.Entity
         /// </summary>
         [SugarMapping(ColumnName = "tourist_Image")]
         public string TouristImage { set; get; }
+        /// <summary>
+        /// 游客令牌
+        /// </summary>
+        [SugarMapping(ColumnName = "tourist_Token")]
+        public string TouristToken { set; get; }
+        /// <summary>
+        /// 游客已阅读的书籍数
+        /// </summary>
+        [SugarMapping(ColumnName = "tourist_ReadingCount")]
+        public int TouristReadingCount { set; get; }
     }
 }

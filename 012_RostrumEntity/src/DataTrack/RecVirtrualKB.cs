@@ -1,5 +1,4 @@
 using DigiBook.Entity.Attributes;
-using DigiBook.Entity.Track;
 using Newtonsoft.Json;
 using DigiBook.Entity.DataTrack;
 
