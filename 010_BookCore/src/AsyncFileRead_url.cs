@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using foxit.common.file;
 using MyMessageHub;
+using DGBusinessContext = Rostrum.BusinessContext;
 
 /// <summary>
 /// One byte range of the remote file, from offset for size bytes, plus a flag saying whether it has

@@ -14,11 +14,9 @@ using lantevan.sdk.utility;
 using lantevan.sdk.transfer;
 
 using JXP.Logs;
-using JXP.Enums;
 using JXP.Models;
 using JXP.Threading;
 using JXP.Utilities;
-using JXP.Controls;
 using JXP.DataAnalytics;
 using JXP.LocalDB.Proc;
 using JXP.LantevanDtp.BLL;
@@ -29,12 +27,10 @@ using System.Linq;
 using lantevan.sdk.reader.Common;
 using lantevan.sdk.utility.sdkconfig;
 using lantevan.sdk.reader.Chapters;
-using lantevan.sdk.reader.Browser;
-using lantevan.sdk.reader.View.Browser;
+using lantevan.sdk.utility.View;
 using lantevan.sdk.reader.BLL;
 using lantevan.sdk.reader.View.Textbook;
 using System.Windows.Threading;
-using lantevan.sdk.core.Resources.UI;
 
 namespace lantevan.sdk.sdkContext
 {
@@ -47,6 +43,11 @@ namespace lantevan.sdk.sdkContext
         }
 
         public bool IsJunior { get; set; }
+
+        /// <summary>
+        /// 令牌失效事件
+        /// </summary>
+        public event EventHandler WhenTokenInvalidHandler;
         #endregion
 
         #region 构造函数
@@ -97,6 +98,7 @@ namespace lantevan.sdk.sdkContext
                         break;
                     case TokenStatus.InActive:
                         Net.NetErrorReset();
+                        WhenTokenInvalidHandler?.Invoke(this, EventArgs.Empty);
                         // Logout runs before the statistics call, and Logout itself reports the
                         // logout for the user it cleared; the user is read again here after Logout
                         // has cleared it, so this call sits in its own try and any failure is
@@ -117,6 +119,35 @@ namespace lantevan.sdk.sdkContext
         }
 
         #region 公共方法
+        /// <summary>
+        /// 初始化SDK
+        /// </summary>
+        /// <returns>成功返回true</returns>
+        public bool Init(string loginUrl, string clientId, string userName, string password, bool isLessThanWin10, string language, string productId)
+        {
+            GlobalParam.ClientID = string.IsNullOrWhiteSpace(clientId) ? SdkSysTool.GetClientId() : clientId;
+            NormalizeInterfaceConfig();
+            IniUserReader();
+            return true;
+        }
+
+        /// <summary>
+        /// 用授权码登录
+        /// </summary>
+        /// <returns>0成功; -2 连接人教账号服务异常</returns>
+        public int Login(string authorizeCode, string userId)
+        {
+            // The authorize code can only be checked by the partner's account service, which this build
+            // does not have: the login is refused and no user is set.
+            return -2;
+        }
+
+        public void Dispose()
+        {
+            TokenCheckTimer.Stop();
+            DisposeDownloadTask();
+        }
+
         public override void IniUserReader()
         {
             try
@@ -514,6 +545,19 @@ namespace lantevan.sdk.sdkContext
             }).ToString());
         }
 
+        public bool PauseDownloadTB(string tbId)
+        {
+            return bool.Parse(DoOperationCallback.Invoke(() =>
+            {
+                return DownloadHelper.Instance.PauseByTBId(tbId);
+            }).ToString());
+        }
+
+        public bool StartDownloadTB(string tbId)
+        {
+            return ContinueDownloadTextBook(tbId);
+        }
+
         public bool ContinueDownloadTextBook(string tbId)
         { 
             return bool.Parse(DoOperationCallback.Invoke(() =>
@@ -639,6 +683,36 @@ namespace lantevan.sdk.sdkContext
             {
                 return SimpleTextbookHandler.Instance.OpenBook(id, owner);
             }).ToString());
+        }
+
+        /// <summary>
+        /// 打开教材到指定页
+        /// </summary>
+        /// <returns>成功返回0,失败返回小于0</returns>
+        public int OpenBook(string id, Window owner, int page)
+        {
+            return int.Parse(DoOperationCallback.Invoke(() =>
+            {
+                return SimpleTextbookHandler.Instance.OpenBook(id, owner, page);
+            }).ToString());
+        }
+
+        /// <summary>
+        /// 获取教材详情(json: data.cover_img_url, nj_name, rkxd_name, zxxkc_name, pub_version, fascicule_name)
+        /// </summary>
+        /// <returns>本地没有该教材时返回空串</returns>
+        public string GetTextbookDetail(string tbId, int type)
+        {
+            var book = GetLocalMyTextbookList().FirstOrDefault(item => item.ID == tbId);
+            if (book == null) return string.Empty;
+            return JsonHelper.Instance.SerializeString(new
+            {
+                data = new
+                {
+                    id = book.ID, name = book.Name, cover_img_url = book.CoverUrl, nj_name = book.NJ_name, rkxd_name = book.Rkxd_name,
+                    zxxkc_name = book.Xk_name, pub_version = book.TbVersion, fascicule_name = book.Fascicule_name
+                }
+            });
         }
 
         public List<TransferTextbookModel> GetLocalMyTextbookList()

@@ -180,8 +180,8 @@ namespace BookCore.Util
             annotInfo.Size = ai.Size;
             annotInfo.Text = ai.Text;
             annotInfo.Type = ai.Type;
-            annotInfo.X = ai.X;
-            annotInfo.Y = ai.Y;
+            annotInfo.XF = ai.XF;
+            annotInfo.YF = ai.YF;
             SaveToFile();
             //增加/修改注释时，保存id至modified.json中
             SaveAnnotModifiedByAddOrRemove(new string[] { ai.Id }, true);

@@ -1,0 +1,39 @@
+// Stand-in for the Foxit PDF SDK for .NET (foxit.common): licence start/stop, error codes, rotation,
+// the ink path type. Written from the callers in 009/010/007; there is no PDF engine behind it.
+namespace foxit.common
+{
+    public enum ErrorCode
+    {
+        e_ErrSuccess = 0,
+        e_ErrFile,
+        e_ErrEmptyLicense,
+        e_ErrInvalidLicense,
+        e_ErrExpiredLicense
+    }
+
+    public enum Rotation
+    {
+        e_Rotation0 = 0,
+        e_Rotation90 = 1,
+        e_Rotation180 = 2,
+        e_Rotation270 = 3
+    }
+
+    public static class Library
+    {
+        /// <summary>The stand-in has no licence server: every key is refused.</summary>
+        public static ErrorCode Initialize(string sn, string key)
+        {
+            return ErrorCode.e_ErrInvalidLicense;
+        }
+
+        public static void Release()
+        {
+        }
+    }
+
+    /// <summary>Path of an ink annotation.</summary>
+    public class Path
+    {
+    }
+}

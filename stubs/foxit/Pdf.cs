@@ -1,0 +1,91 @@
+// Stand-in for the Foxit PDF SDK for .NET (foxit.pdf, foxit.pdf.annots): document, page and
+// annotation types. There is no PDF parser or renderer: a document never loads.
+using foxit.common;
+using foxit.common.fxcrt;
+
+namespace foxit.pdf
+{
+    public class PDFDoc
+    {
+        private readonly string path;
+
+        public PDFDoc(string path)
+        {
+            this.path = path;
+        }
+
+        /// <summary>The stand-in has no engine (and no licence): loading always fails.</summary>
+        public ErrorCode Load(string password)
+        {
+            return System.IO.File.Exists(path) ? ErrorCode.e_ErrInvalidLicense : ErrorCode.e_ErrFile;
+        }
+
+        public bool IsEmpty()
+        {
+            return true;
+        }
+
+        public int GetPageCount()
+        {
+            return 0;
+        }
+
+        public PDFPage GetPage(int index)
+        {
+            return null;
+        }
+    }
+
+    public class PDFPage
+    {
+        private readonly float width;
+        private readonly float height;
+
+        internal PDFPage(float width, float height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+
+        public bool IsParsed()
+        {
+            return true;
+        }
+
+        public void StartParse(int flags, object pause, bool is_reparse)
+        {
+        }
+
+        /// <summary>Page width in points.</summary>
+        public float GetWidth()
+        {
+            return width;
+        }
+
+        public float GetHeight()
+        {
+            return height;
+        }
+
+        /// <summary>Page space (points, y up) to the device rect (x, y, w, h; y down). The stand-in ignores rotate.</summary>
+        public Matrix2D GetDisplayMatrix(int x, int y, int w, int h, Rotation rotate)
+        {
+            return new Matrix2D(w / width, 0, 0, -h / height, x, y + h);
+        }
+    }
+}
+
+namespace foxit.pdf.annots
+{
+    public class Annot
+    {
+    }
+
+    public class Screen : Annot
+    {
+    }
+
+    public class Ink : Annot
+    {
+    }
+}
