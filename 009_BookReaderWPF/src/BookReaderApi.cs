@@ -6,6 +6,7 @@ using BookCore.Util;
 using NLog;
 
 using foxit.common;
+using Path = System.IO.Path;
 
 using System.Windows.Forms;
 
@@ -29,7 +30,7 @@ namespace BookReader.WPF
                     // Book files that do not exist are skipped silently.
                     if (!File.Exists(bookFullName)) continue;
 
-                    var bookId = Util.GetBookIdByBookName(bookFullName);
+                    var bookId = BookCore.Util.Util.GetBookIdByBookName(bookFullName);
                     // A book id is skipped only if it is already in the map. A book that gave no
                     // ids can be processed again through another file with the same id.
                     if (resPairBook.ContainsKey(bookId)) continue;
@@ -62,7 +63,7 @@ namespace BookReader.WPF
 
             try
             {
-                var bookId = Util.GetBookIdByBookName(bookFullName);
+                var bookId = BookCore.Util.Util.GetBookIdByBookName(bookFullName);
 
                 AnnotInfoUtil.Instance.Load(Path.GetDirectoryName(bookFullName), "pc", username);
 

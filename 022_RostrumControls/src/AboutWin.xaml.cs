@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
-using Rostrum.Base;
 using Rostrum.MessageHub;
 using System.Diagnostics;
 using Rostrum.Util;

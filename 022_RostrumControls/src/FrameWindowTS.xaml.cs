@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Rostrum.Base;
 
 namespace Rostrum.Controls
 {

@@ -9,7 +9,6 @@ namespace Rostrum.Controls
     using System.Windows.Input;
     using System.Windows.Interop;
     using System.Windows.Media.Animation;
-    using Rostrum.Base;
     using Rostrum.Entity;
     using Rostrum.MessageHub;
     using Rostrum.Util;

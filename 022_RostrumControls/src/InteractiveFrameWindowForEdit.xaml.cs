@@ -10,7 +10,6 @@ namespace Rostrum.Controls {
     using System.Windows.Interop;
     using System.Windows.Markup;
     using System.Windows.Media.Animation;
-    using Rostrum.Base;
     using System.ComponentModel;
     using System.Windows.Threading;
     using Rostrum.Util;

@@ -10,7 +10,6 @@ namespace Rostrum.Controls
     using System.Windows.Input;
     using System.Windows.Interop;
     using System.Windows.Media.Animation;
-    using Rostrum.Base;
     using Rostrum.MessageHub;
     using Rostrum.Util;
 

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Rostrum.Util;
-using static Rostrum.Util.ResultHelper;
 
 namespace Rostrum.Controls
 {

@@ -7,6 +7,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using BookCore.Entity;
 using DigiBook.Entity.Book;
+using BookReader.WPF.Controls;
 
 namespace BookReader
 {

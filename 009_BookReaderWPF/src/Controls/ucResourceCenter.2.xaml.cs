@@ -1,5 +1,3 @@
-using melnetor.bookReader;
-using melnetor.bookReader.WPF;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -1,16 +1,13 @@
 using BookCore.Entity;
 using BookReader.WPF.Utils;
-using BookUI.Utils;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Util;
-using BookCore.Extends;
 using Util.DB.Entity;
 using DigiBook.Entity.Book;
 using System.Linq;
-using BookUI.UserManager;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Newtonsoft.Json.Linq;
@@ -803,11 +800,11 @@ namespace BookReader.WPF.Controls
                 Task.Factory.StartNew(() =>
                 {
                     CurrentPageNoMyTray = 1;
-                    SearchMyTray(1, (FilterCodeMyTray != null) ? Convert.ToInt32(FilterCodeMyTray) : (int?)null, "");
+                    SearchMyTray(1, (FilterCodeMyTray != null) ? System.Convert.ToInt32(FilterCodeMyTray) : (int?)null, "");
                 }).ContinueWith(t =>
                 {
                     CurrentPageNoMyTray++;
-                    SearchMyTray(CurrentPageNoMyTray, (FilterCodeMyTray != null) ? Convert.ToInt32(FilterCodeMyTray) : (int?)null, "");
+                    SearchMyTray(CurrentPageNoMyTray, (FilterCodeMyTray != null) ? System.Convert.ToInt32(FilterCodeMyTray) : (int?)null, "");
                 });
             }
             IsInitial = false;
@@ -828,11 +825,11 @@ namespace BookReader.WPF.Controls
                 Task.Factory.StartNew(() =>
                 {
                     CurrentPageNoRecommand = 1;
-                    SearchRecommand(1, (FilterCodeRecommand != null) ? Convert.ToInt32(FilterCodeRecommand) : (int?)null);
+                    SearchRecommand(1, (FilterCodeRecommand != null) ? System.Convert.ToInt32(FilterCodeRecommand) : (int?)null);
                 }).ContinueWith(t =>
                 {
                     CurrentPageNoRecommand++;
-                    SearchRecommand(CurrentPageNoRecommand, (FilterCodeRecommand != null) ? Convert.ToInt32(FilterCodeRecommand) : (int?)null);
+                    SearchRecommand(CurrentPageNoRecommand, (FilterCodeRecommand != null) ? System.Convert.ToInt32(FilterCodeRecommand) : (int?)null);
                 });
             }
             IsInitial = false;
@@ -869,7 +866,7 @@ namespace BookReader.WPF.Controls
                     CurrentPageNoMyTray++;
                     // Convert.ToInt32(null) returns 0, so with no filter selected this passes type
                     // 0 rather than null.
-                    this.SearchMyTray(CurrentPageNoMyTray, Convert.ToInt32(FilterCodeMyTray));
+                    this.SearchMyTray(CurrentPageNoMyTray, System.Convert.ToInt32(FilterCodeMyTray));
                     try
                     {
                         // Keeps the selection near the end of the old content. For example, 20
@@ -896,7 +893,7 @@ namespace BookReader.WPF.Controls
                     CurrentPageNoRecommand++;
                     // Convert.ToInt32 on a null filter yields 0 here, unlike the other call sites
                     // that pass null.
-                    this.SearchRecommand(CurrentPageNoRecommand, Convert.ToInt32(FilterCodeRecommand));
+                    this.SearchRecommand(CurrentPageNoRecommand, System.Convert.ToInt32(FilterCodeRecommand));
                     try
                     {
                         RecommandList.SelectedIndex = VM.RecommandList.Count - 11;
@@ -1012,7 +1009,7 @@ namespace BookReader.WPF.Controls
             {
                 // IsReturn makes SearchMyTray use the second-last path entry as the parent when
                 // the path still holds more than one level.
-                SearchMyTray(1, (this.FilterCodeMyTray != null) ? Convert.ToInt32(this.FilterCodeMyTray) : (int?)null, null, true);
+                SearchMyTray(1, (this.FilterCodeMyTray != null) ? System.Convert.ToInt32(this.FilterCodeMyTray) : (int?)null, null, true);
             });
         }
 
@@ -1076,7 +1073,7 @@ namespace BookReader.WPF.Controls
                     (sender as TextBox).Tag = false;
                 // The tray is searched on the server for every keystroke, starting again from page
                 // 1.
-                this.SearchMyTray(1, (FilterCodeMyTray != null) ? Convert.ToInt32(FilterCodeMyTray) : (int?)null);
+                this.SearchMyTray(1, (FilterCodeMyTray != null) ? System.Convert.ToInt32(FilterCodeMyTray) : (int?)null);
             }
             else if ((sender as TextBox).Name == "txtSearchInner")
             {
@@ -1096,7 +1093,7 @@ namespace BookReader.WPF.Controls
                     (sender as TextBox).Tag = false;
                 // The recommendation search loads 13 items per page here, instead of the default
                 // 10.
-                this.SearchRecommand(1, (this.FilterCodeRecommand != null) ? Convert.ToInt32(this.FilterCodeRecommand) : (int?)null, false, 13);
+                this.SearchRecommand(1, (this.FilterCodeRecommand != null) ? System.Convert.ToInt32(this.FilterCodeRecommand) : (int?)null, false, 13);
             }
         }
 

@@ -1,5 +1,3 @@
-using melnetor.bookReader;
-using melnetor.bookReader.WPF;
 using NLog;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,3 @@
-using melnetor.bookReader;
 using System.Windows;
 using System.Windows.Controls;
 

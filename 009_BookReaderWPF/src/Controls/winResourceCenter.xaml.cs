@@ -164,7 +164,7 @@ namespace BookReader.WPF.Controls
                 ResourceCenter.filePathList = model.filePathList;
                 int? code = null;
                 if (ResourceCenter.FilterCodeMyTray != null)
-                    code = Convert.ToInt32(ResourceCenter.FilterCodeMyTray);
+                    code = System.Convert.ToInt32(ResourceCenter.FilterCodeMyTray);
 
                 ResourceCenter.SearchMyTray(1, code, model.fileId, false, 10);
             }

@@ -11,7 +11,6 @@ using BookReader.WPF.Utils;
 using System.Threading;
 using System.Windows.Threading;
 using BookReader.WPF.Entity;
-using BookReader.WPF.ViewModel;
 using NLog;
 
 namespace BookReader.WPF.Dialog

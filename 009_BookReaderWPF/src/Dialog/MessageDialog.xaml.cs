@@ -1,4 +1,3 @@
-using BookUI.WPF.Extension;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -52,7 +52,7 @@ namespace DigiBook.DataTrack.Implement
             };
             // The insert result is reported only through errMsg, which is not checked here, and
             // the badge request below is sent either way.
-            DBEngine.dataTrackDao.Insert(track, ref errMsg);
+            DBEngine.dataTrackDao.Insert(track, out errMsg);
             //这段代码是对徽章/积分数据的特殊处理
             var t = typeof(T);
             BadgeTrackAttribute attr = (BadgeTrackAttribute)Attribute.GetCustomAttribute(t, typeof(BadgeTrackAttribute));
@@ -76,7 +76,7 @@ namespace DigiBook.DataTrack.Implement
                 trackData = JsonConvert.SerializeObject(rec)
 
             };
-            DBEngine.dataTrackDao.Insert(track, ref errMsg);
+            DBEngine.dataTrackDao.Insert(track, out errMsg);
             //这段代码是对徽章/积分数据的特殊处理
             var t = typeof(T);
             BadgeTrackAttribute attr = (BadgeTrackAttribute)Attribute.GetCustomAttribute(t, typeof(BadgeTrackAttribute));

@@ -1,0 +1,14 @@
+namespace Util
+{
+    public static class LantevanBookHelper
+    {
+        /// <summary>
+        /// The message shown when the publisher's reader fails to open a book (its codes are
+        /// below 0).
+        /// </summary>
+        public static string GetOpenLantevanBookErrMsg(int code)
+        {
+            return "教材打开失败，请稍后再试（错误码：" + code + "）";
+        }
+    }
+}
