@@ -5,7 +5,7 @@ using Student.Util;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Windows;
 using Newtonsoft.Json;
 

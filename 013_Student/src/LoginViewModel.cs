@@ -1,9 +1,9 @@
 using DigiBook.DataTrack;
 using DigiBook.Entity.DataTrack;
 using DigiBook.SDK.Context;
-using gep.sdk.dataTrack;
+using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Rostrum.BusinessContext;
@@ -214,7 +214,9 @@ namespace Student
                 {
                     if (bFirstLogin)
                     {
-                        bool isSucc = HttpEngine.loginApi.Login(loginUser.UserName, loginUser.PassWord, loginUser.TxtCode, loginUser.VerifyCodeID, out token, out string msg);
+                        // A WeChat sign-in brings the token of its account: no password login then.
+                        string msg = string.Empty;
+                        bool isSucc = string.IsNullOrEmpty(ThirdPartLoginToken) ? HttpEngine.loginApi.Login(loginUser.UserName, loginUser.PassWord, loginUser.TxtCode, loginUser.VerifyCodeID, out token, out msg) : !string.IsNullOrEmpty(token = ThirdPartLoginToken);
                         if (!isSucc)
                         {
                             // This lambda runs on a pool thread, and ErrInfo raises property
@@ -294,7 +296,7 @@ namespace Student
                     {
                         loginUser.PassWord = "";
                     }
-                    AccountUtils.Update(loginUser.UserName.Trim(), loginUser.PassWord, token);
+                    AccountUtils.Update(loginUser.UserName?.Trim(), loginUser.PassWord, token);
                     // The main window is created only once and reused on later logins. The login
                     // window is closed only after the main window is shown, and then it becomes
                     // Application.MainWindow so the app does not end with the login window.
@@ -788,7 +790,7 @@ namespace Student
             string errMsg = string.Empty;
             try
             {
-                if (HttpEngine.loginApi.GetVersionInfoNew(out errMsg))
+                if (HttpEngine.loginApi.GetVersionInfoNew(ref errMsg))
                 {
                     JObject jsonDataNew = JObject.Parse(errMsg);
                     // Only the first entry of data.downloadMes is used. An empty downloadMes

@@ -2,7 +2,6 @@ using Student.Dialog;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
-using Student.Util.DigiBook;
 using System;
 using System.Reflection;
 using System.Text.RegularExpressions;

@@ -5,7 +5,7 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using Student.Entity;
 using Student.MessageHub;
-using Student.Util.HttpEngine;
+using Student.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -919,7 +919,7 @@ namespace Student
                     if (par.ToString() == "Restart")
                     {
                         AppViewModel.Main.MyCenterBottomMenuList.ForEach(p => p.IsChecked = false);
-                        AppViewModel.Restart();
+                        AppViewModel.restart();
                     }
                     else
                     {
@@ -983,7 +983,7 @@ namespace Student
             {
                 return new RelayCommand(() =>
                 {
-                    AppViewModel.Restart();
+                    AppViewModel.restart();
                 });
             }
         }

@@ -10,13 +10,11 @@ using System.Windows.Threading;
 using Xilium.CefGlue;
 using NLog;
 using Student.Dialog;
-using Student.UserControls;
 using System.Windows.Forms.Design;
 using SuperSocket.ClientEngine;
 using WebSocket4Net;
 using Newtonsoft.Json;
 using Rostrum.BusinessContext;
-using Student.UserControls.StudentApps;
 
 
 namespace Student

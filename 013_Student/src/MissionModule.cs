@@ -7,11 +7,10 @@ using Student.Entity;
 using Newtonsoft.Json;
 using DigiBook.SDK.Context;
 using Student.Util;
-using Student.Util.HttpEngine;
 using Student.MessageHub;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using NLog;
 
 namespace Student
@@ -123,7 +122,7 @@ namespace Student
                             System.Windows.Window ownerWindow;
                             
                             DigiSDKContext.OpenBook(
-                           this.teachInfo.BookID, null, out ownerWindow, BookReader.WPF.OpenWay.Webview, Convert.ToInt32(this.teachInfo.Page));
+                           this.teachInfo.BookID, null, out ownerWindow, DigiBook.Entity.OpenWay.Webview, Convert.ToInt32(this.teachInfo.Page));
                             OpenedLantevanReadeIntPtr = 0;
                             OpenedLantevanReadeIntPtr = FindWindow(null, "人教阅读");
                             if (OpenedLantevanReadeIntPtr != 0)

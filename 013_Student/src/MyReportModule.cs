@@ -1,12 +1,11 @@
 using DigiBook.SDK.Context;
 using GalaSoft.MvvmLight;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Newtonsoft.Json;
 using NLog;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
-using Student.Util.HttpEngine;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
@@ -75,7 +74,7 @@ namespace Student
                             string error = "";
                             StudentAccount student = new StudentAccount();
                             AuthApi aa = new AuthApi();
-                            if (aa.QueryUserInfo(GlobalData.User.Uuid, ref student, ref error))
+                            if (aa.QueryUserInfo(GlobalData.User.Uuid, out student, out error))
                             {
                                 GlobalData.User.AvatarUrl = student.AvatarUrl;
                                 ServiceLocator.Current.GetInstance<MainViewModel>().RaisePropertyChanged("HeaderImg");

@@ -4,7 +4,6 @@ using NLog;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
-using Student.Util.HttpEngine;
 using System;
 using System.Runtime.InteropServices;
 

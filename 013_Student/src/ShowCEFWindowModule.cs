@@ -4,7 +4,6 @@ using NLog;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
-using Student.Util.HttpEngine;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Remoting.Messaging;
@@ -39,7 +38,7 @@ namespace Student
         public ShowCEFWindowModule(string startUpSite)
             : base(startUpSite)
         {
-            this.ModeuleIdentity = enumModule.ClassPrepare;
+            this.ModeuleIdentity = DesktopTool.enumModule.ClassPrepare;
 
             DigiSDKContext.dlgSetOwnerVisibility = (System.Windows.Visibility state, Window window) =>
             {
@@ -107,7 +106,7 @@ namespace Student
                             this.teachInfo = JsonConvert.DeserializeObject<TeachInfoModel>(tagContent.content);
                             System.Windows.Window ownerWindow;
                             DigiSDKContext.OpenBook(
-                           this.teachInfo.BookID, null, out ownerWindow, BookReader.WPF.OpenWay.Webview, Convert.ToInt32(this.teachInfo.Page));
+                           this.teachInfo.BookID, null, out ownerWindow, DigiBook.Entity.OpenWay.Webview, Convert.ToInt32(this.teachInfo.Page));
                             OpenedLantevanReadeIntPtr = 0;
 
                             OpenedLantevanReadeIntPtr = FindWindow(null, "人教阅读");

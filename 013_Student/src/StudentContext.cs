@@ -62,6 +62,7 @@ namespace Student
                 {
                     App.Current.Dispatcher.Invoke(() =>
                     {
+                        AppViewModel.ShowInfomationWindow("用户身份信息已过期", AppViewModel.restart, "请重新登录", "pack://application:,,,/Student;component/Resources/Images/MainPage/img_duanwang@2x.png");
                     });
                 }
 

@@ -1,14 +1,13 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using melnetor.util;
+using DigiBook.Bussiness;
 using Newtonsoft.Json;
 using NLog;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
-using Student.Util.Download;
-using Student.Util.Download.Entity;
-using Student.Util.HttpEngine;
+using Util.Download;
+using Util.Download.Entity;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -12,5 +12,7 @@ namespace DigiBook.Entity
         备课中心,
         资源中心,
         预览窗口,
+        // the names the SDK, its shelf and the student program open books with
+        None, Shelf, Book, OnLine, BookStore, Shucheng, FullFunc, TaskBar, Webview,
     }
 }

@@ -7,7 +7,7 @@ namespace Rostrum.BusinessContext
     {
         private static readonly string GEPENDPOINT = System.Configuration.ConfigurationManager.AppSettings["MelnetorEndPoint"];
         private static readonly string GEPWEBENDPOINT = System.Configuration.ConfigurationManager.AppSettings["MelnetorWebEndPoint"];
-        private static readonly string EDUWEBENDPOINT = System.Configuration.ConfigurationManager.AppSettings["EduWebEndPoint"];
+        public static readonly string EDUWEBENDPOINT = System.Configuration.ConfigurationManager.AppSettings["EduWebEndPoint"];
         private static readonly string GEPWSSENDPOINT = System.Configuration.ConfigurationManager.AppSettings["MelnetorWssEndPoint"];
 
         public static string EDU_1_ENDPOINT = System.Configuration.ConfigurationManager.AppSettings["Edu_1_EndPoint"];

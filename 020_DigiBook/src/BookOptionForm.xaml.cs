@@ -8,12 +8,8 @@ using System.Collections.ObjectModel;
 using Util.DB.Entity;
 using WeldeRo;
 using Rostrum.BusinessContext;
-using Util.Logs;
 using Newtonsoft.Json;
 using System.Windows.Threading;
-using UtilTools;
-using Business.RestApi;
-using DataTrack;
 
 namespace DigiBook
 {
@@ -26,7 +22,6 @@ namespace DigiBook
         /// </summary>
         public List<string> cachefuzzy;
 
-        private List<SubjectInfo> SubjectInfo;
 
         internal delegate void BookOptionDelegate(BookOptionInfo bookOptionInfo);
 

@@ -3,7 +3,6 @@ using DigiBook.Controls;
 using DigiBook.DataTrack;
 using DigiBook.Dialog;
 using DigiBook.Entity.DataTrack;
-using DigiBook.Int;
 using DigiBook.SDK.Context;
 using DigiBook.Utils;
 using JXP.Models;
@@ -255,6 +254,9 @@ namespace DigiBook
         }
         #endregion
 
+        // Left out of the build: test code ("模拟更新") that nothing calls; it needs GlobalData.LocalBooks and
+        // BookStoreItem members (UpdatePartStatus, IsFinished, Delete) that are nowhere in the repo.
+#if UNUSED
         private void btbUpdatePartStatus_Click(object sender, RoutedEventArgs e)
         {
             var imageBtn = sender as DigiBook.Controls.ImageButton;
@@ -303,6 +305,7 @@ namespace DigiBook
                 }));
             }
         }
+#endif
 
         private void btnManager_Click(object sender, RoutedEventArgs e)
         {
@@ -760,7 +763,7 @@ namespace DigiBook
             DelConfirm.txtSubtitle.Text = "是否确认删除该教材？";
              
             this.DelConfirm.Visibility = Visibility.Visible;
-            var btn = sender as ImageButton;
+            var btn = sender as BookReader.WPF.Controls.ImageButton;
             deleteBook = btn.DataContext as Book;
         }   
 

@@ -7,7 +7,6 @@ using DigiBook.SDK;
 using DigiBook.SDK.Context;
 using Newtonsoft.Json.Linq;
 using NLog;
-using lantevan.common.FileOperation;
 using lantevan.sdk.books;
 using lantevan.sdk.sdkContext;
 using System;
@@ -20,7 +19,7 @@ using System.Windows.Input;
 using Util;
 using static Util.DB.DBEngine;
 using Util.DB.Entity;
-using Util.Http.HttpEngine;
+using static Util.Http.HttpEngine;
 
 namespace DigiBook
 {
@@ -438,7 +437,7 @@ namespace DigiBook
             {
                 mwMelnetor.HideToolBar = true;
             }
-            mwMelnetor.Owner = WPFHelper.GetNamedParentCtl(this, "AppMain") as Window;
+            mwMelnetor.Owner = getNamedParentCtl(this) as Window;
             mwMelnetor.Show();
 
             // The update notice is shown only after the reader window is visible, so it can be

@@ -1,11 +1,7 @@
 using Rostrum.BusinessContext;
 using DigiBook.Bussiness;
 using DigiBook.Controls;
-using DigiBook.MyBook;
-using DigiBook.Utils.Device.DiskInfo;
-using DigiBook.TreeViewLib;
-using DigiExtentions;
-using DigiEntension;
+using DigiBook.Entity;
 using JXP.Data;
 using JXP.Models;
 using JXP.LantevanDtp.Common;
@@ -14,7 +10,6 @@ using JXP.LantevanDtp.Paramter;
 using JXP.Utilities;
 using NLog;
 using Util.DB.Entity;
-using Util.DB.Entity.Query;
 using Util.Http;
 
 using System;
@@ -26,19 +21,12 @@ using DigiBook.Models;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using ModelLib.Utilities;
 using lantevan.sdk.utility;
 using Newtonsoft.Json.Linq;
 using DigiBook.SDK.Context;
 using System.IO;
 using System.Media;
-using DigiBook.Tools;
-using MELNETOR.SDK.DigiBook.Entity;
-using GEPlayer.Business.ContextServices.SocketCommunication;
-using MELNETOR.SDK.DigiBook.BookManager;
 using DigiBook.Utils;
-using Util.Web;
-using NLog.LayoutRenderers;
 
 namespace DigiBook
 {
@@ -737,7 +725,7 @@ namespace DigiBook
                 DigiSDKContext.GetRecomendBookList();
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    SetUserBooksList();
+                    setMyUserBookList();
                 }));
             });
         }

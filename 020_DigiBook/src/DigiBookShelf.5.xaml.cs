@@ -1,15 +1,11 @@
-using BookReader.Entity;
-using BookReader.Utils;
 using DigiBook.Bussiness;
 using DigiBook.Controls;
 using DigiBook.DataTrack;
 using DigiBook.Entity;
-using DigiBook.Entity.Pagination;
+using OpenWay = DigiBook.Entity.OpenWay;
 using DigiBook.SDK.Context;
-using DigiBook.Services;
 using DigiBook.Utils;
 using Rostrum.BusinessContext;
-using melnetor.sdk.digiBook;
 using Microsoft.Win32;
 using MyMessageHub;
 using Newtonsoft.Json;
@@ -34,8 +30,6 @@ using System.Windows.Media.Imaging;
 using Util;
 using Util.DB;
 using Util.DB.Entity;
-using Util.File;
-using Util.File.Base;
 using Util.Http;
 using System.Windows.Threading;
 using DigiBook.Entity.DataTrack;
@@ -86,7 +80,7 @@ namespace DigiBook
                     // Every book is inserted into the visible list, even when it has no user-book
                     // row and is skipped below.
                     InsertToMyBookList(book);
-                    var userbookList = userbooks.Where(p => p.BookID == book.Uuid).Distinct();
+                    var userbookList = userbooks.Where(p => p.BookId == book.Uuid).Distinct();
 
                     if (userbookList.Count() == 0)
                     {
@@ -187,7 +181,7 @@ namespace DigiBook
                                 // whole-book download.
                                 if (chaptersModelList == null || (chaptersModelList.Count == chaptersModelList.Where(p => p.IsChecked == true).Count()))
                                 {
-                                    DigiSDKContext.DownloadLANTEVANBook(book.Uuid, 0);
+                                    DigiSDKContext.DownloadLANTEVANBook(book.Uuid, 0, chaptersModelList);
                                 }
                                 else
                                     DigiSDKContext.DownloadLANTEVANBook(book.Uuid, 1, chaptersModelList);
@@ -357,7 +351,7 @@ namespace DigiBook
                     GlobalMELNETORBook.Percentage = 0;
 
                     //检查书籍有无更新时下载相应的更新章节（DownloadBook(Book book, Chapter[] chapters)）
-                    var result = HttpEngine.ChapterApi.ListByBook(BtnDownload.book.Uuid, out List<Chapter> remoteChapters, out msg);
+                    var result = HttpEngine.ChapterApi.ListByBook(book.Uuid, out List<Chapter> remoteChapters, out msg);
                     if (!result)
                     {
                         Application.Current.Dispatcher.Invoke(new Action(() =>
@@ -377,9 +371,9 @@ namespace DigiBook
 
                     // Only 粤教 books download the updated chapters here. For other editions, result
                     // keeps the value of the chapter query above.
-                    if (BtnDownload.book.TextbookEdition == "粤教")
+                    if (book.TextbookEdition == "粤教")
                     {
-                        result = DigiSDKContext.DownloadMELNETORBook(BtnDownload.book, updatadBook.ToArray());
+                        DigiSDKContext.DownloadMELNETORBook(book, updatadBook.ToArray());
                     }
 
                     if (result == false)
@@ -394,7 +388,7 @@ namespace DigiBook
                     List<Chapter> deletedChapters = new List<Chapter>();
                     List<Chapter> localChapters = new List<Chapter>();
 
-                    result = Util.DB.DBEngine.ChapterDao.ListByBook(BtnDownload.book.Uuid, out localChapters, out msg);
+                    result = Util.DB.DBEngine.ChapterDao.ListByBook(book.Uuid, out localChapters, out msg);
                     if (result == false)
                     {
                         Application.Current.Dispatcher.Invoke(new Action(() =>
@@ -412,8 +406,8 @@ namespace DigiBook
                         {
                             if (item.Status == BookType.BookDownloadNonLatest.ToString())
                             {
-                                BtnDownload.book.Status = BookType.BookDownloadNonLatest.ToString();
-                                Util.DB.DBEngine.BookDao.Update(BtnDownload.book, out msg);
+                                book.Status = BookType.BookDownloadNonLatest.ToString();
+                                Util.DB.DBEngine.BookDao.Update(book, out msg);
                             }
                             deletedChapters.Add(item);
 
@@ -462,34 +456,34 @@ namespace DigiBook
                     List<Chapter> chapters;
                     macBook macBook = new macBook();
 
-                    Util.DB.DBEngine.ChapterDao.ListByBook(BtnDownload.book.Uuid, out chapters, out msg);
+                    Util.DB.DBEngine.ChapterDao.ListByBook(book.Uuid, out chapters, out msg);
                     // The book counts as finished only when every remaining chapter is
                     // BookDownloadFinished. With no chapters left, it also counts as finished.
                     if (chapters.Where(p => p.Status != BookType.BookDownloadFinished.ToString()).Count() == 0)
                     {
-                        macBook.UpdateLastUpdateTime(BtnDownload.book.Uuid, DigiBook.Utils.DataConvert.DateTimeConvert.GetLongDate(DateTime.Now), "BookDownloadFinished");
+                        macBook.UpdateLastUpdateTime(book.Uuid, DigiBook.Utils.DataConvert.DateTimeConvert.GetLongDate(DateTime.Now), BookType.BookDownloadFinished);
                     }
                     else
                     {
-                        macBook.UpdateLastUpdateTime(BtnDownload.book.Uuid, DigiBook.Utils.DataConvert.DateTimeConvert.GetLongDate(DateTime.Now), "downloading");
+                        macBook.UpdateLastUpdateTime(book.Uuid, DigiBook.Utils.DataConvert.DateTimeConvert.GetLongDate(DateTime.Now), "downloading");
                     }
 
                     // 做额外的安排
                     if (noUpdataBook.Count > 0)
                     {
-                        Util.DB.DBEngine.BookDao.Update(BtnDownload.book);
-                        DigiSDKContext.DownloadMELNETORBook(BtnDownload.book, chapters.ToArray());
+                        Util.DB.DBEngine.BookDao.Update(book);
+                        DigiSDKContext.DownloadMELNETORBook(book, chapters.ToArray());
                     }
                     else if (chapters.Where(p => { return p.Status != BookType.BookDownloadFinished.ToString(); }).Count() == 0)
                     {
-                        Util.DB.DBEngine.BookDao.Update(BtnDownload.book);
+                        Util.DB.DBEngine.BookDao.Update(book);
                     }
                     Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
                         // Back on the UI thread, the status pass is re-run for this one book and
                         // its result drives the update tip. This happens before the loading
                         // overlay is hidden.
-                        UpdateTipForCPBUpdateStatus(macBook.SetMyBookListStatusAndDoAction(new List<Book>() { BtnDownload.book }, true,true));
+                        SetMyBookListStatusAndDoAction(new List<Book>() { book }, true);
 
                         ShowOrHideLoading(false);
                     }));

@@ -4,6 +4,8 @@ using DigiBook.Controls;
 using DigiBook.DataTrack;
 using DigiBook.Dialog;
 using DigiBook.Entity;
+using OpenWay = DigiBook.Entity.OpenWay;
+using Toast = DigiBook.Controls.Toast;
 using DigiBook.Entity.DataTrack;
 using JXP.Data;
 using JXP.Models;
@@ -29,26 +31,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using WebSocket4Net;
-using static JXP.Utilities.Interop;
 using System.Windows.Controls.Primitives;
 using System.Data;
-using melnetor.bookCore;
-using melnetor.bookReader;
 using BookReader.WPF;
 using BookReader.WPF.Controls;
 using BookReader.WPF.Utils;
-using melnetor.Models.ResourceCenter;
-using melnetor.Models.ResourceCenter.Column;
 using System.Windows.Media.TextFormatting;
-using melnetor.bookReader.Utils.NLHelper;
-using melnetor.bookReader.PlayerNL;
-using melnetor.bookReader.Utils;
-using melnetor.sdk.entity;
 using NLog;
 using DigiBook.Utils;
-using JXP.Utilities.Media;
-using JXP.LantevanDtp.Business;
 using MessageBox = System.Windows.MessageBox;
 
 namespace DigiBook
@@ -321,7 +311,7 @@ namespace DigiBook
 
                     // Only index chapters are kept, ordered by Position; the chapter with Position
                     // 1 is then moved to the front even if ordering already put it there.
-                    var chapterslist = lantevanChapters.ToList().FindAll(p => p.Code == ((int)SELMELIO.LantevanDtp.Entity.ChapterType.IDX_NUM).ToString()).OrderBy(p => p.Position);
+                    var chapterslist = lantevanChapters.ToList().FindAll(p => p.Code == ((int)JXP.LantevanDtp.Entity.ChapterType.IDX_NUM).ToString()).OrderBy(p => p.Position);
                     lantevanChapters = new ChaptersModelList();
                     foreach (var item in chapterslist)
                     {
@@ -465,11 +455,11 @@ namespace DigiBook
                     string isOpenOnlineFlag = "";
                     if (isOpenOnline)
                     {
-                        isOpenOnlineFlag = ((int)OpenOnlineOrLocal.Online).ToString();
+                        isOpenOnlineFlag = ((int)OnlineOrLocal.Online).ToString();
                     }
                     else
                     {
-                        isOpenOnlineFlag = ((int)OpenOnlineOrLocal.Local).ToString();
+                        isOpenOnlineFlag = ((int)OnlineOrLocal.Local).ToString();
                     }
                     TrackService.SingleTon.TrackDataOnce(new RecOpenLantevanBook()
                     {
@@ -618,7 +608,7 @@ namespace DigiBook
         /// <summary>
         /// 下载目录
         /// </summary>
-        private void DownloadBookIndex(Book book, string tag, DowlaodStatus dowlaodStatus)
+        private void DownloadBookIndex(Book book, string tag, DowlaodStatus dowlaodStatus = DowlaodStatus.Downloading1)
         {
             try
             {
@@ -656,7 +646,7 @@ namespace DigiBook
         /// <summary>
         /// 重新下载整个教材
         /// </summary>
-        private void RedownloadCompletely(Book book, Boolean isUpdated)
+        private void RedownloadCompletely(Book book, Boolean isUpdated = true)
         {
             string msg = "";
             // The book is removed from the list, the user's chapter and book rows, its chapter

@@ -3,6 +3,8 @@ using BookReader.WPF.Controls;
 using DigiBook.Bussiness;
 using DigiBook.Controls;
 using DigiBook.Entity;
+using OpenWay = DigiBook.Entity.OpenWay;
+using Toast = DigiBook.Controls.Toast;
 using DigiBook.SDK.Context;
 using DigiBook.Utils;
 using JXP.Data;
@@ -22,8 +24,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using Util;
-using Util.Db;
-using Util.DB.DBEngine;
+using static Util.DB.DBEngine;
 using Util.DB.Entity;
 using Util.Http;
 using Util.Http.EndPoints;
@@ -36,12 +37,15 @@ namespace DigiBook
     {
         public static DigiBookShelfViewModel VM = new DigiBookShelfViewModel();
         private static bool _isOpeningLANTEVANBook = false;
-        private static bool _isDowndingGEPBook = false;
+        private static bool _isDowndingMELNETORBook = false;
 
+        // Left out of the build: nothing calls it and its action ha is nowhere in the repo.
+#if UNUSED
         private void BeginDispatchUpdate()
         {
             base.Dispatcher.BeginInvoke(new Action(ha));
         }
+#endif
 
         #region 阅读书籍
 
@@ -293,7 +297,7 @@ namespace DigiBook
 
                 List<Chapter> chapterTmpLst = new List<Chapter>();
                 chapterTmpLst.Add(chaptersTmp[0]);
-                DigiNotifier.Notify("download_book_start", SelectedBook, chaptersTmp, chapterTmpLst, true);
+                DigiNotifier.Notify("download_book_start", new object[] { SelectedBook, chaptersTmp, chapterTmpLst, true });
             }
         }
         #region 珠心算
@@ -304,6 +308,9 @@ namespace DigiBook
         /// </summary>
         public async Task SaveJson(Book book)
         {
+            // Left out of the build: the page map needs LANTEVANDigiBusiness.GetOnlineBook and BookPageMap,
+            // which are nowhere in the repo (no page-map endpoint either).
+#if PAGEMAP_API
             //根据id查询
             if (!File.Exists(DigiContext.BookDownloadDir + "/" + book.Uuid + "\\bookPageMap.json"))
             {
@@ -341,6 +348,7 @@ namespace DigiBook
                    
                 }
             }
+#endif
         }
         #endregion
 
@@ -451,7 +459,7 @@ namespace DigiBook
             ShowOrHideLoading(true);
 
             // Marks that a full download was started from the online reader.
-            isDowndingGEPBook = true;
+            isDowndingMELNETORBook = true;
 
             List<Chapter> chapters = new List<Chapter>();
 
@@ -492,7 +500,7 @@ namespace DigiBook
                     MessageHub.Execute("OnlineReadingDownloadExceptional");
                 }
 
-                isDowndingGEPBook = false;
+                isDowndingMELNETORBook = false;
                 ShowOrHideLoading(false);
                 logger.Error(msgFind);
                 return;

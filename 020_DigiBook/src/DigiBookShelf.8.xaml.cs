@@ -3,14 +3,6 @@ namespace DigiBook
     using DigiBook.Bussiness;
     using DigiBook.Models;
     using DigiBook.Properties;
-    using DigiBook.Service;
-    using DigiBook.View.BatchSend;
-    using DigiBook.View.UserSwitch;
-    using melnetor.bookApi;
-    using melnetor.bookReader;
-    using melnetor.sdk.entity;
-    using melnetor.SDK.Utility;
-    using melnetor.util;
     using JXP.Models;
     using JXP.Threading;
     using Newtonsoft.Json.Linq;
@@ -27,13 +19,11 @@ namespace DigiBook
     using System.Windows.Controls;
     using Util.DB;
     using Util.DB.Entity;
+    using Util.Http;
+    using static Util.DB.DBEngine;
     using Utils = DigiBook.Utils;
     using Task = System.Threading.Tasks.Task;
-    using DigiBook.Views;
     using DigiBook.SDK.Context;
-    using DigiBook.Sqlite;
-    using UserInfo = lantevan.sdk.sdkContext.UserInfo;
-    using Util.Utilities;
 
     public partial class DigiBookShelf : UserControl
     {
@@ -195,7 +185,7 @@ namespace DigiBook
         /// <summary>
         /// 更新本地图书
         /// </summary>
-        void BeginUpdateMyBookStatusByServer()
+        private void UpdateMyBookStatusByServerInner()
         {
             try
             {
@@ -274,7 +264,7 @@ namespace DigiBook
                                 //加载图书列表
                                 this.Dispatcher.BeginInvoke(new Action(() =>
                                 {
-                                    this.RefreshBookListByServer();
+                                    this.SetMyBookList(myBookList);
                                 }));
                                 // A failed Find ends the whole pass, so the remaining server books
                                 // and the 人教 check are not processed. The list is still redrawn on
@@ -357,7 +347,7 @@ namespace DigiBook
                 //界面重新刷新图书
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    this.RefreshBookListByServer();
+                    this.SetMyBookList(myBookList);
                 }));
             }
             catch (Exception ex)

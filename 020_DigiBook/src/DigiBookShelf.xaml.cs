@@ -16,6 +16,7 @@ using Util.DB.Entity;
 using Util.Http;
 using DigiBook.Controls;
 using DigiBook.Dialog;
+using DigiBook.Entity;
 using DigiBook.Bussiness;
 using DigiBook.SDK.Context;
 using NLog;
@@ -80,11 +81,11 @@ namespace DigiBook
                 ShowOrHideLoading(value);
             }
         }
-        public bool isDowndingGEPBook
+        public bool isDowndingMELNETORBook
         {
             get
             {
-                return _isDowndingGEPBook;
+                return _isDowndingMELNETORBook;
             }
             set
             {
@@ -92,12 +93,12 @@ namespace DigiBook
                 {
                     BookShelfStatusChangedToEvent(value, null);
                 }
-                _isDowndingGEPBook = value;
+                _isDowndingMELNETORBook = value;
                 DigiBookShelf.VM.IsBusy = value;
                 ShowOrHideLoading(value);
             }
         }
-        private bool HasGEPImport { get; set; }
+        private bool HasMELNETORImport { get; set; }
         private bool HasLANTEVANImport { get; set; }
         private int LANTEVANImportCount { get; set; }
         private List<Book> imGepBookList { get; set; }
@@ -105,7 +106,7 @@ namespace DigiBook
         private DoWorkEventArgs doWorkEvent { set; get; }
         private BackgroundWorker mImportBookWorker { get; set; }
         private List<string> LANTEVANArr { get; set; }
-        private List<string> GEPArr { get; set; }
+        private List<string> MELNETORArr { get; set; }
         private BookIEMng bookIEMng;
 
 
@@ -185,7 +186,7 @@ namespace DigiBook
         static BookReader.WPF.MainWindow mw;
         public static string isOpeningLANTEVANBookID;
         //下载指定一本电子书籍
-        BookReader.WPF.MainWindow mwGep;
+        BookReader.WPF.MainWindow mwMelnetor;
         private string openingGepbookId;
         private Book openingGepbook;
         private Book OpeningBook;
@@ -236,7 +237,6 @@ namespace DigiBook
         private ObservableCollection<Book> BookListForStudent = new ObservableCollection<Book>();
 
 
-        CustomMsgBox cm = null;
 
         System.Windows.Threading.DispatcherTimer CheckDownLoadTimer = new System.Windows.Threading.DispatcherTimer();
 
@@ -246,7 +246,7 @@ namespace DigiBook
         /// 触发开书
         /// </summary>
         System.Windows.Threading.DispatcherTimer OpenLANTEVANDelaytimer = new System.Windows.Threading.DispatcherTimer();
-        System.Windows.Threading.DispatcherTimer OpenGEPDelaytimer = new System.Windows.Threading.DispatcherTimer();
+        System.Windows.Threading.DispatcherTimer OpenMELNETORDelaytimer = new System.Windows.Threading.DispatcherTimer();
         /// <summary>
         /// 记录是否开启远程TC工具
         /// </summary>
@@ -272,7 +272,7 @@ namespace DigiBook
             this.DataContext = VM;
             // Both setters raise BookShelfStatusChangedToEvent, set VM.IsBusy and hide the loading
             // view, so the shelf starts in a known idle state.
-            isDowndingGEPBook = isOpeningLANTEVANBook = false;
+            isDowndingMELNETORBook = isOpeningLANTEVANBook = false;
             CheckDownLoadTimer.Tick += CheckDownLoadTimerCycle;
             CheckDownLoadTimer.Interval = new TimeSpan(0, 0, 0, 1);
 
@@ -482,7 +482,7 @@ namespace DigiBook
                                 }
                                 else
                                 {
-                                    this.isDowndingGEPBook = true;
+                                    this.isDowndingMELNETORBook = true;
                                 }
                                 var findbookMy = myBookList.FirstOrDefault(p => p.Uuid == tag);
                                 Book recommendBook = null;
@@ -620,8 +620,8 @@ namespace DigiBook
 
             // Both open timers tick once per second; their handlers are the point where the
             // delayed opening of a book starts.
-            this.OpenGEPDelaytimer.Interval = new TimeSpan(0, 0, 0, 1);
-            this.OpenGEPDelaytimer.Tick += OpenGEPDelaytimer_Tick;
+            this.OpenMELNETORDelaytimer.Interval = new TimeSpan(0, 0, 0, 1);
+            this.OpenMELNETORDelaytimer.Tick += OpenMELNETORDelaytimer_Tick;
 
             this.OpenLANTEVANDelaytimer.Interval = new TimeSpan(0, 0, 0, 1);
             this.OpenLANTEVANDelaytimer.Tick += OpenLANTEVANDelaytimer_Tick;

@@ -3,12 +3,9 @@ using DigiBook.Controls;
 using DigiBook.DataTrack;
 using DigiBook.Entity;
 using DigiBook.Entity.DataTrack;
-using melnetor.sdk.entity;
 using JXP.Models;
 using JXP.LantevanDtp.BLL;
 using JXP.Utilities;
-using SELMELIOSkyDrive.Logic.Models;
-using MVVIEntity.Bll;
 using Newtonsoft.Json;
 using lantevan.sdk.books.Book;
 using lantevan.sdk.books.Common;
@@ -83,7 +80,7 @@ namespace DigiBook
                 parameters["tb_list"] = jsonHelper.ListToJson(tbVersionList);
                 // Posts with a 10000 ms timeout. An empty reply, any result other than "110", or
                 // any exception all return null.
-                string responseMsg = SELMELIO.LantevanDtp.Common.WebRequestHelper.HttpPostRequest("textbook/check_tbrenew.json", parameters, 10000, 0, false, true);
+                string responseMsg = JXP.LantevanDtp.Common.WebRequestHelper.HttpPostRequest("textbook/check_tbrenew.json", parameters, 10000, 0, false, true);
                 if (string.IsNullOrWhiteSpace(responseMsg))
                 {
                     return null;
@@ -197,14 +194,14 @@ namespace DigiBook
                     string msg = "";
                     // A null result returns early; the finally block still hides the loading
                     // indicator.
-                    List<Book> books = ucLocNetBookStore.BookStore_GetByOptionWithPage(this.GetBookStoreFilters(), page, BookStoreItemsPerPage, out count, out msg, true);
+                    List<Book> books = ucLocNetBookStore.BookStore_GetByOptionWithPage(this.GetBookStoreFilters(), page, bookStorePageSize, out count, out msg, true);
                     if (books == null)
                     {
                         return;
                     }
                     // The page count is stored before BuildPageNavigation runs, because that
                     // method reads it.
-                    this.bookStorePageCount = this.GetTotalPageCount(count, BookStoreItemsPerPage);
+                    this.bookStorePageCount = this.GetTotalPageCount(count, bookStorePageSize);
                     ResetBookStoreList(books);
                     this.BuildPageNavigation(page);
                     //使页面回到最上方
@@ -224,7 +221,7 @@ namespace DigiBook
                 }
                 catch (Exception x)
                 {
-                    LoggerHelper.Error(x.Message, x);
+                    logger.Error(x, x.Message);
                 }
                 finally
                 {
@@ -429,55 +426,6 @@ namespace DigiBook
         }
 
         /// <summary>
-        /// 归并书架
-        /// </summary>
-        private void MergeLocalLANTEVANBook()
-        {
-            // The machine-test role never merges local books.
-            if (Rostrum.BusinessContext.BusinessContext.CurrentUser.UserRole?.ToLower() == "machine-test") return;
-            // The merge runs only for a logged-in user who has not merged yet.
-            if (SELMELIO.LantevanDtp.Paramter.CommonParamter.Instance.IsLogin && !HasMergeLocalLANTEVANBook)
-            {
-                System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
-                {
-                    try
-                    {
-                        string path = lantevan.sdk.books.Common.Constants.getExternalStorage();
-                        if (!string.IsNullOrWhiteSpace(path))
-                        {
-                            // The per-user list under external storage is tried first;
-                            // TextBook.json under the app folder is the fallback.
-                            path += "\\peppad\\.data\\" + SELMELIO.LantevanDtp.Paramter.CommonParamter.Instance.UserID + "\\TextBook\\jiaocaiList.txt";
-                            if (!File.Exists(path))
-                            {
-                                path = System.IO.Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory) + "\\FileTransfer\\TextBook.json";
-                            }
-                            if (File.Exists(path))//如果大库存在
-                            {
-                                var fs = File.ReadAllText(path);
-                                List<TransferTextbookModel> lists1 = JsonConvert.DeserializeObject<List<TransferTextbookModel>>(fs);
-                                if (lists1 != null)
-                                {
-                                    merge(lists1);
-                                }
-                            }
-                        }
-                        else
-                        {
-                            // With no external storage path, a book transfer is started by message
-                            // instead of merging.
-                            System.MessagingCenter.Send<BookStoreItem>(new BookStoreItem(), "startTransBook");
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        logger.Error(ex.Message, ex);
-                    }
-                });
-            }
-        }
-
-        /// <summary>
         /// 在我的书架打开之后再启动 UpdateMyBookStatusByServerInner 可能会有多线程问题
         /// 默认userBookList在博阅打开的时候为空
         /// </summary>
@@ -517,7 +465,7 @@ namespace DigiBook
         /// <param name="bookid"></param>
         /// <param name="strFile"></param>
         /// <param name="bAdd"></param>
-        private void setZipFiles(string bookid, string strFile, bool bAdd)
+        private void setZipFiles(string bookid, string strFile = "", bool bAdd = false)
         {
             if (myBook.ItemsSource == null) return;
             // SingleOrDefault throws if two shelf entries share a uuid; the direct cast assumes

@@ -9,7 +9,19 @@ namespace DigiBook
     public enum BookShelfType
     {
         Shelf,
-        Store
+        Store,
+        /// <summary>
+        /// 005 的书架/书城（openBookShell / openBookRoom）
+        /// </summary>
+        小书架 = Shelf,
+        大书架 = Store,
+        /// <summary>
+        /// 013 学生端的书架和书城
+        /// </summary>
+        LantevanStore = 2,
+        GepStore,
+        ShopLantevanStore,
+        ShopGepStore
     }
     /// <summary>
     /// Display mode that matches BookShelfType one to one.
@@ -78,14 +90,6 @@ namespace DigiBook.Dialog
         /// </summary>
         ReportDialog,
         StudentDelDialog
-    }
-    /// <summary>
-    /// 弹出对话框接口
-    /// </summary>
-    public interface DialogControl
-    {
-        void Show();
-        void Close();
     }
 }
 

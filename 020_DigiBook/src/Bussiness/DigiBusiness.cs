@@ -17,8 +17,6 @@ using DigiBook.SDK.Context;
 
 namespace DigiBook.Bussiness
 {
-    public delegate void DigiNotifyDelegate(DigiNotifyArgs args);
-
     public class DigiUtil
     {
         /// <summary>
@@ -211,7 +209,7 @@ namespace DigiBook.Bussiness
                 AESAuthIV = AESAuthKey.Substring(AESAuthKey.Length - 16);
                 AESAuthKey = AESAuthKey.Substring(0, 16);
             }
-            return Encryption.EncodeAES(pToEncrypt, AESAuthKey, AESAuthIV);
+            return Util.Encryption.EncodeAES(pToEncrypt, AESAuthKey, AESAuthIV);
         }
 
         /// <summary>

@@ -43,6 +43,14 @@ namespace DigiBook.Bussiness
             }
         }
 
+        public static string LogFilesBucketName
+        {
+            get
+            {
+                return Util.Download.ObsConstant.LogFilesBucketName;
+            }
+        }
+
         /// <summary>
         /// CDN虚拟桶名
         /// </summary>

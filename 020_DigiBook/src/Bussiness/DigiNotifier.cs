@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 namespace DigiBook.Bussiness
 {
+    public delegate void DigiNotifyDelegate(DigiNotifyArgs args);
+
     public class DigiNotifier
     {
         static Dictionary<string, List<DigiNotifyDelegate>> notifyDeleDic = new Dictionary<string, List<DigiNotifyDelegate>>();

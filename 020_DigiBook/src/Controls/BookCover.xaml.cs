@@ -13,15 +13,11 @@ using System.Windows.Threading;
 using DigiBook.Dialog;
 using Newtonsoft.Json;
 using Util.DB.Entity;
-using Util.Network;
-using Util.Network.Entity;
 using Util.Download;
 using Util.Download.Entity;
-using Util.Log;
 using DigiBook.Bussiness;
 using DigiBook.Entity;
 using DigiBook.LANTEVAN;
-using Util.Proxy;
 using DigiBook.SDK.Context;
 
 namespace DigiBook.Controls
@@ -176,7 +172,7 @@ namespace DigiBook.Controls
                EventManager.RegisterRoutedEvent("BookCoverBtnClick",
                RoutingStrategy.Bubble, typeof(EventHandler<BookCoverBtnClickEventArgs>),
                typeof(BookCover));
-        public event RoutedEventHandler BookCoverBtnClick
+        public event EventHandler<BookCoverBtnClickEventArgs> BookCoverBtnClick
         {
             add { AddHandler(BookCoverBtnClickEvent, value); }
             remove { RemoveHandler(BookCoverBtnClickEvent, value); }
@@ -185,7 +181,7 @@ namespace DigiBook.Controls
              EventManager.RegisterRoutedEvent("RecommendBtnClick",
              RoutingStrategy.Bubble, typeof(EventHandler<RecommendBtnClickEventArgs>),
              typeof(BookCover));
-        public event RoutedEventHandler RecommendBtnClick
+        public event EventHandler<RecommendBtnClickEventArgs> RecommendBtnClick
         {
             add { AddHandler(RecommendBtnClickEvent, value); }
             remove { RemoveHandler(RecommendBtnClickEvent, value); }
@@ -503,7 +499,7 @@ namespace DigiBook.Controls
 
         private void BtnStatus_Click(object sender, RoutedEventArgs e)
         {
-            ImageButton imageButton = sender as ImageButton;
+            BookReader.WPF.Controls.ImageButton imageButton = sender as BookReader.WPF.Controls.ImageButton;
             if (imageButton == null)
                 return;
             if (imageButton.Tag == null)

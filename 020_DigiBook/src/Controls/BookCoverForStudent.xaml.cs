@@ -1,9 +1,8 @@
 using Rostrum.BusinessContext;
 using DigiBook.Bussiness;
 using DigiBook.Entity;
-using DigiBook.LANTEVAN.Utils.Constants;
+using static DigiBook.LANTEVAN.Utils.Constants;
 using DigiBook.SDK.Context;
-using HX.log.log;
 using NLog;
 using System;
 using System.Collections.Generic;
@@ -446,7 +445,7 @@ namespace DigiBook.Controls
                     }
                 }
             }
-            ImageButton btn = sender as ImageButton;
+            BookReader.WPF.Controls.ImageButton btn = sender as BookReader.WPF.Controls.ImageButton;
             if (btn == null)
             {
                 return;

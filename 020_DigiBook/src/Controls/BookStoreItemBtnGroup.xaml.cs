@@ -37,7 +37,7 @@ namespace DigiBook.Controls
         private static readonly RoutedEvent BtnGroupClickEvent =
             EventManager.RegisterRoutedEvent("BtnGroupClick", RoutingStrategy.Bubble, typeof(System.EventHandler<BtnGroupRoutedEventArgs>), typeof(BookStoreItemBtnGroup));
 
-        public event RoutedEventHandler BtnGroupClick
+        public event System.EventHandler<BtnGroupRoutedEventArgs> BtnGroupClick
         {
             add { AddHandler(BookStoreItemBtnGroup.BtnGroupClickEvent, value); }
             remove { RemoveHandler(BookStoreItemBtnGroup.BtnGroupClickEvent, value); }

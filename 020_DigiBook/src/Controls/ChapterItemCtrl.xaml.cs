@@ -115,7 +115,7 @@ namespace DigiBook.Controls
         private static readonly RoutedEvent CheckChangedEvent =
             EventManager.RegisterRoutedEvent("CheckChanged", RoutingStrategy.Bubble, typeof(System.EventHandler<CheckChangedEventArgs>), typeof(ChapterItemCtrl));
 
-        public event RoutedEventHandler CheckChanged
+        public event System.EventHandler<CheckChangedEventArgs> CheckChanged
         {
             add { AddHandler(ChapterItemCtrl.CheckChangedEvent, value); }
             remove { RemoveHandler(ChapterItemCtrl.CheckChangedEvent, value); }

@@ -20,7 +20,7 @@ namespace DigiBook.Dialog
         /// <summary>
         /// 弹出框集合
         /// </summary>
-        private Dictionary<Entity.Dialog, DialogControl> DialogCollection = null;
+        private Dictionary<Dialog, DialogControl> DialogCollection = null;
 
         /// <summary>
         /// 构造器
@@ -29,7 +29,7 @@ namespace DigiBook.Dialog
         {
             InitializeComponent();
 
-            DialogCollection = new Dictionary<Entity.Dialog, DialogControl>();
+            DialogCollection = new Dictionary<Dialog, DialogControl>();
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace DigiBook.Dialog
         {
             // Each getter also makes its dialog the current one, so Show and Close act on the last
             // one fetched.
-            dialog = Factory(Entity.Dialog.ShareArea);
+            dialog = Factory(Dialog.ShareArea);
             return dialog as ShareArea;
         }
 
@@ -50,19 +50,19 @@ namespace DigiBook.Dialog
         /// <returns></returns>
         public ExportBook GetExportBook()
         {
-            dialog = Factory(Entity.Dialog.ExportBook);
+            dialog = Factory(Dialog.ExportBook);
             return dialog as ExportBook;
         }
 
         public ReportDialog GetReportDialog()
         {
-            dialog = Factory(Entity.Dialog.ReportDialog);
+            dialog = Factory(Dialog.ReportDialog);
             return dialog as ReportDialog;
         }
 
         public StudentDelDialog GetStudentDelDialog()
         {
-            dialog = Factory(Entity.Dialog.StudentDelDialog);
+            dialog = Factory(Dialog.StudentDelDialog);
             return dialog as StudentDelDialog;
         }
 
@@ -71,7 +71,7 @@ namespace DigiBook.Dialog
         /// </summary>
         /// <param name="dialog">弹出框标识</param>
         /// <returns>弹出框控件</returns>
-        private DialogControl Factory(Entity.Dialog dialog)
+        private DialogControl Factory(Dialog dialog)
         {
             // Each dialog kind is created once and reused after that.
             if (DialogCollection.ContainsKey(dialog))
@@ -82,7 +82,7 @@ namespace DigiBook.Dialog
             {
                 // The class is found by enum name in this namespace, ignoring case, e.g.
                 // ReportDialog maps to DigiBook.Dialog.ReportDialog. A missing type throws.
-                Type type = Type.GetType(this.GetType().Namespace + "." + Enum.GetName(typeof(Entity.Dialog), dialog), true, true);
+                Type type = Type.GetType(this.GetType().Namespace + "." + Enum.GetName(typeof(Dialog), dialog), true, true);
                 object o = Activator.CreateInstance(type);
 
                 DialogCollection.Add(dialog, o as DialogControl);

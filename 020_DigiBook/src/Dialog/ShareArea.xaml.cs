@@ -11,10 +11,10 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Util.DB;
-using Util.DB.DBEngine;
+using static Util.DB.DBEngine;
 using Util.DB.Entity;
 using Util.Http.Entity.BookShare;
-using Util.Http.HttpEngine;
+using Util.Http;
 using NLog;
 using MessageBox = System.Windows.MessageBox;
 
@@ -80,7 +80,7 @@ namespace DigiBook.Dialog
                 }
             }
             this.DialogResult = true;
-            Xceed.Wpf.Toolkit.MessageBox.Show("清理成功。");
+            MessageBox.Show("清理成功。");
             this.Close();
         }
         #endregion

@@ -20,8 +20,6 @@ using Util.DB.Entity;
 using Util.DB;
 using Util.DB.Dao;
 using Newtonsoft.Json;
-using DigiBookShelf;
-using JXP.LantevanDtp.download;
 using DigiBook.LANTEVAN.Utils;
 using Chapter = Util.DB.Entity.Chapter;
 
@@ -307,7 +305,7 @@ namespace DigiBook.Utils
 
                         List<UserChapter> userchapters = null;
 
-                        bool ret = DBEngine.UserChapterDao.ListByBook(DigiBook.Entity.GlobalData.CurrentUser.UserName, out userchapters, out msg);
+                        bool ret = DBEngine.UserChapterDao.ListByBook(DigiContext.CurrentUser.Uuid, out userchapters, out msg);
                         if (ret)
                         {
                             ret = DBEngine.BookDao.ListByBookID(new List<string> { bookId }, out books2, out msg);
@@ -317,7 +315,7 @@ namespace DigiBook.Utils
                                 if (ret)
                                 {
                                     // Keeps only chapters that have a user-chapter row;
-                                    // userchapters is listed by the current user name, not by this
+                                    // userchapters is listed by the current user, not by this
                                     // book.
                                     chapters2 = chapters2.Where(c1 => userchapters.Any(c2 => c2.ChapterId == c1.ChapterId)).ToList();
                                     // Assumes the book row exists; an empty result throws here and
@@ -391,7 +389,7 @@ namespace DigiBook.Utils
             // after a pause cannot show the book as downloading again.
             foreach (BookObjectDownloadUpload bookObjDlUl in blist)
             {
-                if (!bookObjDlUl.isRunning)
+                if (!bookObjDlUl.IsRunning)
                 {
                     return;
                 }
@@ -779,17 +777,5 @@ namespace DigiBook.Utils
 
 
         }
-    }
-
-    /// <summary>
-    /// Status event data. status is one of "downloading", "part_finished", "finished", "unzipping"
-    /// or "exceptional"; Percentage is 0 to 100 and DownloadSpeed is in MB per second for SDK
-    /// downloads.
-    /// </summary>
-    public class DLStatusArgs
-    {
-        public string status;
-        public int Percentage;
-        public double DownloadSpeed;
     }
 }

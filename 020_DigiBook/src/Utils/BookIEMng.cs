@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows;
+using Util;
 
 namespace DigiBook.Utils
 {

@@ -14,5 +14,17 @@ namespace DigiBook.Utils
         Exception = 2  //出现异常
     }
     public delegate void DownloadStatusChange(string bookId, DLStatusArgs args);
+
+    /// <summary>
+    /// Status event data. status is one of "downloading", "part_finished", "finished", "unzipping"
+    /// or "exceptional"; Percentage is 0 to 100 and DownloadSpeed is in MB per second for SDK
+    /// downloads.
+    /// </summary>
+    public class DLStatusArgs
+    {
+        public string status;
+        public int Percentage;
+        public double DownloadSpeed;
+    }
     #endregion
 }

@@ -13,9 +13,9 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using JXP.Cef.Utils;
 using Util;
 using Util.Http;
-using Util.Http.HttpEngine;
 
 namespace DigiBook.Utils
 {
@@ -380,7 +380,7 @@ namespace DigiBook.Utils
 					// aborted halfway through the sync to the drive.
 					Application.Current.Dispatcher.BeginInvoke((Action)delegate
 					{
-						((Window)(object)winLoading).DisableCancel();
+						winLoading.DisableCancel();
 					});
 					Dictionary<string, object> dictionary = new Dictionary<string, object>
 					{

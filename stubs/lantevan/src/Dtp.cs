@@ -161,6 +161,15 @@ namespace JXP.Cef.Utils
             foreach (var file in Directory.GetFiles(cachePath)) File.Delete(file);
         }
     }
+
+    /// <summary>The partner's browser window for online previews: a plain window that loads nothing.</summary>
+    public class CEFBrowser : System.Windows.Window
+    {
+        public CEFBrowser(string url, string title, System.Windows.Window parent, bool isShowCloseBtn = false)
+        {
+            Title = title;
+        }
+    }
 }
 
 namespace lantevan.sdk.books.Book

@@ -6,7 +6,6 @@ using NLog;
 using lantevan.sdk.books;
 using lantevan.sdk.reader;
 using lantevan.sdk.sdkContext;
-using lantevan.sdk.transfer.entity;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -79,6 +78,7 @@ namespace DigiBook.LANTEVAN.Utils
             return false;
         }
 
+#if ALBUM_CHAPTERS // nothing calls ChapterExist; its album-chapter API (AlbumChapter, HttpReq.FetchAlbumChapter) is nowhere in the repo
         public static bool ChapterExist(BookStoreItem book, int page)
         {
             BookChapterHelper cacheChapterHelper = new BookChapterHelper(book.Uuid, book.Version);
@@ -165,5 +165,6 @@ namespace DigiBook.LANTEVAN.Utils
                 return result;
             }
         }
+#endif
     }
 }

@@ -3,7 +3,6 @@ using NLog;
 using lantevan.sdk.books;
 using lantevan.sdk.reader;
 using lantevan.sdk.sdkContext;
-using lantevan.sdk.transfer.entity;
 using System;
 
 namespace DigiBook.LANTEVAN.Utils

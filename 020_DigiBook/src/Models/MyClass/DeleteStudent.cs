@@ -1,6 +1,5 @@
 namespace DigiBook.Models.MyClass
 {
-    using General.Models;
     using Newtonsoft.Json;
     using System.Collections.Generic;
 

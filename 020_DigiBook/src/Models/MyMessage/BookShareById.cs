@@ -1,6 +1,5 @@
 namespace DigiBook.Models.MyMessage
 {
-    using General.Models;
     using Newtonsoft.Json;
     using System.Collections.Generic;
     /// <summary>

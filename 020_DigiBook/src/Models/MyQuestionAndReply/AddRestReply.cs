@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using lantevan.sdk.transfer;
 
 namespace DigiBook.Models.MyQuestionAndReply
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using lantevan.sdk.transfer;
 using System.Collections.Generic;
 
 namespace DigiBook.Models.MyQuestionAndReply

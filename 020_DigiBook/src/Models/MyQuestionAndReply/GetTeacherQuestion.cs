@@ -1,6 +1,5 @@
 namespace DigiBook.Models.MyQuestionAndReply
 {
-    using General.Models;
     using Newtonsoft.Json;
     using System.Collections.Generic;
     using System;

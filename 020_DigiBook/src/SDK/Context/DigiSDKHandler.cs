@@ -1,22 +1,15 @@
 using BookReader.WPF.Controls;
 using BookReader.WPF;
-using DataAccess.SQLite.ReaderBooks;
 using DigiBook.LANTEVAN;
 using DigiBook.LANTEVAN.Utils;
-using DigiBook.LANTEVAN.Utils.Constants;
+using static DigiBook.LANTEVAN.Utils.Constants;
 using DigiBook.Bussiness;
 using Rostrum.BusinessContext;
 using DigiBook.DataTrack;
 using DigiBook.Entity;
 using DigiBook.Entity.DataTrack;
 using DigiBook.Entitys;
-using DigiBook.LANTEVAN.Login;
-using DigiBook.LANTEVAN.Login.EntityExtended;
-using DigiBook.Router;
-using DigiBook.UC;
-using DigiBook.Window;
 using JXP.LantevanUtility;
-using log;
 using JXP.Cef.Utils;
 using Newtonsoft.Json;
 using NLog;
@@ -44,7 +37,6 @@ using Util.DB.Entity;
 using Util.Http.Entity;
 using lantevan.sdk.sdkContext;
 using lantevan.sdk.context;
-using melnetor.sdk.entity;
 
 namespace DigiBook.SDK.Context
 {
@@ -526,7 +518,7 @@ namespace DigiBook.SDK.Context
         /// partner-publisher book opens and returns 0; a downloaded textbook returns the SDK's
         /// code; a book found in neither list also returns 0.
         /// </summary>
-        internal int OpenBook(string bookId, System.Windows.Window Owner, OpenWay way = OpenWay.TaskBar, int page = 1)
+        internal int OpenBook(string bookId, System.Windows.Window Owner, DigiBook.Entity.OpenWay way = DigiBook.Entity.OpenWay.TaskBar, int page = 1)
         {
             if (GlobalData.IsOffline || string.IsNullOrEmpty(bookId))
             {
@@ -579,7 +571,7 @@ namespace DigiBook.SDK.Context
                             // A textbook not yet downloaded ("1") is not opened and returns -1.
                             if (item.DownloadState == "1")
                             {
-                                var iRet = SDKContext.Instance.OpenBook(bookId, page, Owner);
+                                var iRet = SDKContext.Instance.OpenBook(bookId, Owner, page);
 
                                 MyMessageHub.MessageHub.Execute("OpenLantevanBook");
 
@@ -611,7 +603,7 @@ namespace DigiBook.SDK.Context
         /// code on success and -1 when offline, for an empty id, for a failed open or for an
         /// unknown book; an unknown book also shows a toast.
         /// </summary>
-        internal int OpenBook_Inner(string bookId, System.Windows.Window Owner,out System.Windows.Window readerWin, OpenWay way = OpenWay.TaskBar, int? page = 1)
+        internal int OpenBook_Inner(string bookId, System.Windows.Window Owner,out System.Windows.Window readerWin, DigiBook.Entity.OpenWay way = DigiBook.Entity.OpenWay.TaskBar, int? page = 1)
         {
             readerWin = null;
             if (GlobalData.IsOffline || string.IsNullOrEmpty(bookId))
