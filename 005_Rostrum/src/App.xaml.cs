@@ -1,6 +1,5 @@
 using DigiBook;
 using DigiBook.SDK.Context;
-using gep.util;
 using NLog;
 using NLog.Targets;
 using NLog.Targets.Wrappers;

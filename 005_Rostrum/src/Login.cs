@@ -8,7 +8,6 @@ namespace Rostrum
     using Rostrum.Entity;
     using Rostrum.MessageHub;
     using Rostrum.Util;
-    using Rostrum.Util.HttpEngine;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
@@ -35,39 +34,21 @@ namespace Rostrum
     using System.Windows.Media.TextFormatting;
     using System.Windows.Shapes;
 
-    public class Login : Window, IComponentConnector
+    public partial class Login : Window
     {
         private static NLog.Logger logger = NLog.LogManager.GetLogger(typeof(Login).FullName);
         private bool mSuppressPropertyChangedEvent;
         public LoginViewModel CurViewModel = new LoginViewModel();
         private bool ispswtextchange;
         private FrameWindow frameWindow;
-        internal Image QrCode;
-        internal Image QrCodeMask;
-        internal CheckBox check_porotol_QRCode;
-        internal TabControl TabInput;
-        internal TabItem TabItemPassword;
-        internal MyTxtBox txtAcc;
-        internal Image Img;
-        internal PasswordBox txt_Pwd;
-        internal TextBox txt_Pwd_Show;
-        internal TextBox txt_TxtCode;
-        internal CheckBox ck_IsRemember;
-        internal Button BtnLogin;
-        internal TabItem TabItemSms;
-        internal TextBox txt_Phone;
-        internal TextBox txt_SMSCode;
-        internal Button BtnSendSMS;
-        internal Button BtnLoginSMS;
-        internal TextBlock tbErrMsg;
-        internal Textbutton btRetry;
-        private bool _contentLoaded;
 
         public Login()
         {
             this.DataContext = this.CurViewModel;
             this.CurViewModel.PropertyChanged += new PropertyChangedEventHandler(this.ViewModel_PropertyChanged);
             this.InitializeComponent();
+            // a PasswordBox can't be bound: a password the view model sets (saved account, cleared) is copied in here
+            this.CurViewModel.DGUserinfo.PropertyChanged += (s, e) => { if (e.PropertyName == "PassWord") Dispatcher.BeginInvoke(new Action(() => { if (txt_Pwd.Password != (CurViewModel.DGUserinfo.PassWord ?? "")) txt_Pwd.Password = CurViewModel.DGUserinfo.PassWord ?? ""; })); };
             SystemHelper.KillProcByName("RostrumLauncher");
             MessageHub.MessageHub.Register("CheckUpdate", new Operation(this.CheckUpdate));
             MessageHub.MessageHub.Register("LoginHidden", new Operation(this.LoginHidden));
@@ -341,6 +322,7 @@ namespace Rostrum
                 {
                     CurViewModel.TPasswordeorrVisibility = Visibility.Hidden;
                     CurViewModel.PasswordeorrVisibility = Visibility.Visible;
+                    CurViewModel.DGUserinfo.PassWord = ((PasswordBox)sender).Password;
                 }
             }
             catch (Exception)
@@ -409,119 +391,6 @@ namespace Rostrum
             catch (Exception)
             {
 
-            }
-        }
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-            Uri resourceLocater = new Uri("/Rostrum;component/login.xaml", UriKind.Relative);
-            Application.LoadComponent((object)this, resourceLocater);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        internal Delegate _CreateDelegate(Type delegateType, string handler) => 
-            Delegate.CreateDelegate(delegateType, this, handler);
-
-        [EditorBrowsable(EditorBrowsableState.Never), DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    ((Login)target).KeyDown += new KeyEventHandler(this.Window_KeyDown);
-                    ((Login)target).MouseDown += new MouseButtonEventHandler(this.Window_MouseLeftButtonDown);
-                    ((Window)target).Loaded += new RoutedEventHandler(this.Window_Loaded);
-                    break;
-                case 2:
-                    this.QrCode = (Image)target;
-                    break;
-                case 3:
-                    this.QrCodeMask = (Image)target;
-                    break;
-                case 4:
-                    this.check_porotol_QRCode = (CheckBox)target;
-                    break;
-                case 5:
-                    ((TextBlock)target).MouseLeftButtonDown += new MouseButtonEventHandler(this.UserProtocol_Click);
-                    break;
-                case 6:
-                    ((TextBlock)target).MouseLeftButtonDown += new MouseButtonEventHandler(this.PrivateProtocol_Click);
-                    break;
-                case 7:
-                    ((ImageButton)target).Click += new RoutedEventHandler(this.BtnClose_Click);
-                    break;
-                case 8:
-                    this.TabInput = (TabControl)target;
-                    this.TabInput.SelectionChanged += new SelectionChangedEventHandler(this.TabInput_SelectionChanged);
-                    break;
-                case 9:
-                    this.TabItemPassword = (TabItem)target;
-                    break;
-                case 10:
-                    this.txtAcc = (MyTxtBox)target;
-                    this.txtAcc.DeleteEvent += new RoutedEventHandler(this.MyTxtBox_DeleClick);
-                    this.txtAcc.SelectedEvent += new RoutedEventHandler(this.txtAcc_SelectedEvent);
-                    this.txtAcc.ClearPasswordEvent += new RoutedEventHandler(this.txtAcc_ClearPasswordEvent);
-                    break;
-                case 11:
-                    this.Img = (Image)target;
-                    break;
-                case 12:
-                    this.txt_Pwd = (PasswordBox)target;
-                    this.txt_Pwd.PasswordChanged += new RoutedEventHandler(this.PasswordBox_PasswordChanged);
-                    break;
-                case 13:
-                    this.txt_Pwd_Show = (TextBox)target;
-                    this.txt_Pwd_Show.PreviewTextInput += new TextCompositionEventHandler(this.txt_Pwd_Show_PreviewTextInput);
-                    this.txt_Pwd_Show.TextChanged += new TextChangedEventHandler(this.Txt_Pwd_TextChanged);
-                    break;
-                case 14:
-                    this.txt_TxtCode = (TextBox)target;
-                    break;
-                case 15:
-                    this.ck_IsRemember = (CheckBox)target;
-                    break;
-                case 0x10:
-                    ((TextBlock)target).MouseLeftButtonDown += new MouseButtonEventHandler(this.ForgetPwd_Click);
-                    break;
-                case 0x11:
-                    this.BtnLogin = (Button)target;
-                    break;
-                case 0x12:
-                    this.TabItemSms = (TabItem)target;
-                    break;
-                case 0x13:
-                    this.txt_Phone = (TextBox)target;
-                    break;
-                case 20:
-                    this.txt_SMSCode = (TextBox)target;
-                    break;
-                case 0x15:
-                    this.BtnSendSMS = (Button)target;
-                    break;
-                case 0x16:
-                    this.BtnLoginSMS = (Button)target;
-                    break;
-                case 0x17:
-                    this.tbErrMsg = (TextBlock)target;
-                    break;
-                case 0x18:
-                    this.btRetry = (Textbutton)target;
-                    break;
-                default:
-                    this._contentLoaded = true;
-                    break;
             }
         }
     }

@@ -63,7 +63,7 @@ namespace Rostrum
                 if (!GlobalData.IsShuttingDown)
                     Application.Current.Dispatcher.Invoke(() =>
                     {
-                        if (DialogResultEx.OK == MessageBoxWindow.DgShow("用户身份信息已过期", "请重新登录"))
+                        if (DialogResultEx.Yes == MessageBoxWindow.DgShow("用户身份信息已过期", "请重新登录", Application.Current.MainWindow))
                         {
                             MessageHub.MessageHub.Execute("Relogin", false);
                         }

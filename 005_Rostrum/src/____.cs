@@ -1,3 +1,4 @@
+using DigiBook.Models;
 using Newtonsoft.Json;
 
 namespace Rostrum

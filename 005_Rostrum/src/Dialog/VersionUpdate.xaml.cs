@@ -5,8 +5,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
-using VirtualWhiteboard.Model;
-using VirtualWhiteboard.Model.Control;
 
 namespace Rostrum.Dialog
 {

@@ -3,7 +3,6 @@ namespace Rostrum.Views
     using Rostrum.Controls;
     using Rostrum.Entity;
     using Rostrum.Util;
-    using Rostrum.Util.HttpEngine;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
@@ -16,16 +15,11 @@ namespace Rostrum.Views
     using System.Windows.Media.Animation;
     using System.Windows.Media.Imaging;
 
-    public class winOnlineMsg : Window, INotifyPropertyChanged, IComponentConnector
+    public partial class winOnlineMsg : Window, INotifyPropertyChanged
     {
         private int index;
         private string errMsg;
         private BitmapImage imgSrc = new BitmapImage(new Uri(AppDomain.CurrentDomain.BaseDirectory + @"Cache\Images\秋季教材更新人教（1280x500）.jpg"));
-        internal Image imgBox;
-        internal ImageButton btn_Last;
-        internal ImageButton btn_Close;
-        internal ImageButton btn_Next;
-        private bool _contentLoaded;
 
         /// <summary>
         /// The empty handler means PropertyChanged is never null when raised.
@@ -66,44 +60,6 @@ namespace Rostrum.Views
         public void OnPropertyChanged(string name)
         {
             this.PropertyChanged(this, new PropertyChangedEventArgs(name));
-        }
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (!this._contentLoaded)
-            {
-                this._contentLoaded = true;
-                Uri resourceLocater = new Uri("/Rostrum;component/views/winonlinemsg.xaml", UriKind.Relative);
-                Application.LoadComponent(this, resourceLocater);
-            }
-        }
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0"), EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.imgBox = (Image) target;
-                    break;
-
-                case 2:
-                    this.btn_Last = (ImageButton) target;
-                    break;
-
-                case 3:
-                    this.btn_Close = (ImageButton) target;
-                    break;
-
-                case 4:
-                    this.btn_Next = (ImageButton) target;
-                    break;
-
-                default:
-                    this._contentLoaded = true;
-                    break;
-            }
         }
 
         public BitmapImage ImgSrc

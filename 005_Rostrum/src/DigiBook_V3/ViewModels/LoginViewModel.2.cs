@@ -1,22 +1,17 @@
 using Newtonsoft.Json;
-using DigiBook_V3.Utility;
 using System.CodeDom;
 using System.ComponentModel.DataAnnotations;
 using System.Threading;
 using System.Timers;
-using System.Web.UI.WebControls;
 using System.Windows;
 using System.Windows.Media.Animation;
 using Rostrum;
 using Rostrum.BusinessContext;
-using Rostrum.Connector;
 using Rostrum.Controls;
 using Rostrum.MessageHub;
 using Rostrum.ViewModels;
 using Rostrum.Util;
 using Rostrum.Dialog;
-using Rostrum.Entity.Message.Response.App;
-using Rostrum.Entity.Message.Request;
 using NLog;
 using System.Windows.Interop;
 using Timer = System.Timers.Timer;
@@ -28,7 +23,7 @@ namespace DigiBook_V3.ViewModels
     /// </summary>
     public enum LoginMode
     {
-        TypeIn,
+        Primary,
         ScanCode
     }
 

@@ -20,6 +20,7 @@ using Rostrum.MessageHub;
 using Rostrum.Controls;
 using System.Windows.Input;
 using Rostrum.Dialog;
+using Rostrum.ViewModels;
 using Rostrum.BusinessContext;
 using System.Linq;
 using System.Threading;
@@ -415,7 +416,7 @@ namespace DigiBook_V3.ViewModels
                     // The agent info is JSON, encoded in the system default code page, then
                     // Base64, and appended to the URL path after the uuid.
                     var bytes = Encoding.Default.GetBytes(JsonConvert.SerializeObject(SystemHelper.Agent));
-                    ws = new WebSocket(BusinessUrl.QRCodeLogin + "/" + uuid + "/" + Convert.ToBase64String(bytes));
+                    ws = new WebSocket(BusinessUrl.QRCodeLogin + uuid + "/" + Convert.ToBase64String(bytes));
                     // Removing before adding keeps each handler attached once.
                     ws.DataReceived -= Ws_DataReceived;
                     ws.MessageReceived -= Ws_MessageReceived;

@@ -1,0 +1,142 @@
+using DesktopTool;
+using DigiBook;
+using DigiBook.SDK.Context;
+using Rostrum.BusinessContext;
+using Rostrum.Controls;
+using Rostrum.MessageHub;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace Rostrum
+{
+    /// <summary>
+    /// The teacher's module bar at the right edge, shown after login. It opens the DigiBook shelf
+    /// ("SwitchBookShelf" / "InitialBookShelf") and the web modules ("EducationalResearchNav",
+    /// "TaskCentreNav", "ResCenterNav"; one window per module, the bars hide while it is open and come
+    /// back on "ShowToolBarH/V"). "OpenBackGroundCanvas" sends the bars behind a window just opened.
+    /// </summary>
+    public partial class VerticalToolBar : Window
+    {
+        private FrameWindow shelfWindow;
+        /// <summary>
+        /// An open module window: the page module in it and the address it was opened with (the one it
+        /// sends with "CloseParentWin").
+        /// </summary>
+        private class Page
+        {
+            public InteractiveFrameWindow Window;
+            public CefModuleBase Module;
+            public string Url;
+        }
+        private readonly Dictionary<string, Page> pageWindows = new Dictionary<string, Page>();
+        private readonly Dictionary<string, Operation> handlers = new Dictionary<string, Operation>();
+
+        public VerticalToolBar()
+        {
+            InitializeComponent();
+            On("ShowToolBarV", o => ShowBar());
+            On("OpenBackGroundCanvas", o => Topmost = false);
+            // the shelf type comes as BookShelfType (OnlineMsgNav, AdView)
+            On("SwitchBookShelf", o => OpenShelf(o.Length > 0 && o[0] is BookShelfType t ? t : BookShelfType.小书架));
+            On("InitialBookShelf", o => OpenShelf(BookShelfType.小书架));
+            On("EducationalResearchNav", o => OpenPage("教研", Arg(o, BusinessUrl.EducationalResearch)));
+            On("TaskCentreNav", o => OpenPage("任务中心", Arg(o, BusinessUrl.TaskCentre)));
+            On("ResCenterNav", o => OpenPage("资源中心", Arg(o, BusinessUrl.Smarteducation)));
+            // a page window sends its address when it closes
+            On("CloseParentWin", o =>
+            {
+                foreach (var key in pageWindows.Where(p => o.Length > 0 && p.Value.Url == o[0]?.ToString()).Select(p => p.Key).ToList())
+                    pageWindows.Remove(key);
+            });
+            // sent by Relogin before the toolbars close: the windows opened from here close with them
+            On("CloseAllWinwtpep", o =>
+            {
+                foreach (var p in pageWindows.Values.ToList()) p.Window.Close();
+                pageWindows.Clear();
+                shelfWindow?.Close();
+            });
+            Closed += (s, e) =>
+            {
+                foreach (var h in handlers) MessageHub.MessageHub.UnRegister(h.Key, h.Value);
+            };
+        }
+
+        /// <summary>
+        /// Message handlers run on the UI thread (pages send from the browser's thread).
+        /// </summary>
+        private void On(string message, Action<object[]> action)
+        {
+            Operation op = o =>
+            {
+                Dispatcher.BeginInvoke(new Action(() => action(o ?? new object[0])));
+                return true;
+            };
+            handlers[message] = op;
+            MessageHub.MessageHub.Register(message, op);
+        }
+
+        private static string Arg(object[] o, string defaultUrl)
+        {
+            return o.Length > 0 && !string.IsNullOrEmpty(o[0]?.ToString()) ? o[0].ToString() : defaultUrl;
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            Rect rc = SystemParameters.WorkArea;
+            Left = rc.Right - ActualWidth;
+            Top = rc.Top + (rc.Height - ActualHeight) / 2;
+        }
+
+        private void ShowBar()
+        {
+            Show();
+            Topmost = true;
+        }
+
+        public void OpenShelf(BookShelfType type)
+        {
+            if (shelfWindow == null || !shelfWindow.IsLoaded)
+            {
+                shelfWindow = new FrameWindow(new DigiBookShelf(), "书架", "");
+                shelfWindow.Show();
+            }
+            else
+            {
+                shelfWindow.ShowRestore();
+                shelfWindow.Activate();
+            }
+            DigiSDKContext.SwitchBookShelf(type);
+        }
+
+        public void OpenPage(string title, string url)
+        {
+            Page page;
+            if (pageWindows.TryGetValue(title, out page) && page.Window.IsLoaded)
+            {
+                page.Module.NavigateTo(url);
+                page.Window.Activate();
+            }
+            else
+            {
+                page = new Page { Module = new ClassPrepareModule(url), Url = url };
+                page.Window = new InteractiveFrameWindow(page.Module, title, url);
+                pageWindows[title] = page;
+                page.Window.Show();
+            }
+            GlobalToolBarData.HToolBarInstance?.Hide();
+            Hide();
+        }
+
+        private void Shelf_Click(object sender, RoutedEventArgs e) => OpenShelf(BookShelfType.小书架);
+
+        private void Store_Click(object sender, RoutedEventArgs e) => OpenShelf(BookShelfType.大书架);
+
+        private void EducationalResearch_Click(object sender, RoutedEventArgs e) => OpenPage("教研", BusinessUrl.EducationalResearch);
+
+        private void TaskCentre_Click(object sender, RoutedEventArgs e) => OpenPage("任务中心", BusinessUrl.TaskCentre);
+
+        private void ResCenter_Click(object sender, RoutedEventArgs e) => OpenPage("资源中心", BusinessUrl.Smarteducation);
+    }
+}
