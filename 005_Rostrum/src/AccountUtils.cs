@@ -4,6 +4,7 @@ using System.IO;
 using Rostrum.BusinessContext;
 using Rostrum.Entity;
 using Rostrum.Util;
+using Base64 = DigiBook.Utils.Base64;
 using NLog;
 
 namespace Rostrum

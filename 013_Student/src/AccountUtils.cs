@@ -27,7 +27,7 @@ namespace Student
                 if (!File.Exists(jsonPath)) return;
 
                 string jsonString = File.ReadAllText(jsonPath);
-                jsonString = Util.Base64.DecodeBase64(jsonString);
+                jsonString = DigiBook.Utils.Base64.DecodeBase64(jsonString);
                 var infoArray = JsonUtils.Deserialize<LoginInfoModel[]>(jsonString);
 
                 // The old list is cleared even when the file holds no entries, so an empty file
@@ -157,7 +157,7 @@ namespace Student
                     }
                 }
 
-                File.WriteAllText(jsonPath, Util.Base64.EncodeBase64(jsonString));
+                File.WriteAllText(jsonPath, DigiBook.Utils.Base64.EncodeBase64(jsonString));
             }
             catch (Exception e)
             {

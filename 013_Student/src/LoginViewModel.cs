@@ -11,6 +11,7 @@ using Student.Dialog;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
+using RelayParameterizedCommand = BookReader.WPF.Controls.RelayParameterizedCommand;
 using SuperSocket.ClientEngine;
 using System;
 using System.Collections.Generic;

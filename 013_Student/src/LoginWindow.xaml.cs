@@ -2,6 +2,7 @@ using Student.Dialog;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
+using BookReader.WPF.Utils;
 using System;
 using System.Reflection;
 using System.Text.RegularExpressions;

@@ -6,6 +6,7 @@ using GalaSoft.MvvmLight.Messaging;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
+using RelayParameterizedCommand = BookReader.WPF.Controls.RelayParameterizedCommand;
 using System;
 using System.Collections.Generic;
 using System.Linq;

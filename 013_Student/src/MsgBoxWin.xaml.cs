@@ -5,6 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Student.Util;
+using BookReader.WPF.Utils;
 
 namespace Student
 {

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Student.Util;
+using BookReader.WPF.Utils;
 
 namespace Student
 {

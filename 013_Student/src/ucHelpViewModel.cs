@@ -6,6 +6,7 @@ using NLog;
 using Student.Entity;
 using Student.MessageHub;
 using Student.Util;
+using RelayParameterizedCommand = BookReader.WPF.Controls.RelayParameterizedCommand;
 using Util.Download;
 using Util.Download.Entity;
 using System;

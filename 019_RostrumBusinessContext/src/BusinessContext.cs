@@ -13,9 +13,9 @@ namespace Rostrum.BusinessContext
         public static Userinfo CurrentUser = new Userinfo();
 
         /// <summary>
-        /// Id of the current online-time tracking row (TrackService sets it at start).
+        /// Id of the current online-time tracking row: made at start, renewed by TrackService every cycle.
         /// </summary>
-        public static string TrackID;
+        public static string TrackID = System.DateTime.Now.ToString("yyyyMMddHHmmssff");
 
         /// <summary>
         /// One HttpClient for the reader's ranged reads of online PDFs.

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Input;
+using BookReader.WPF.Controls;
 
 namespace Rostrum.Controls
 {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using BookReader.WPF.Controls;
 
 namespace Rostrum.Controls
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using BookReader.WPF.Controls;
 
 namespace Rostrum.Controls
 {

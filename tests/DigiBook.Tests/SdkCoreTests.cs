@@ -20,7 +20,7 @@ namespace DigiBook.Tests
     /// </summary>
     public class SdkCoreTests
     {
-        static readonly string root = Path.Combine(Path.GetTempPath(), "digibook-tests-" + Guid.NewGuid().ToString("N"));
+        internal static readonly string root = Path.Combine(Path.GetTempPath(), "digibook-tests-" + Guid.NewGuid().ToString("N"));
 
         static SdkCoreTests()
         {

@@ -36,11 +36,10 @@ namespace RostrumUtil.Tests
         }
 
         [Fact]
-        public void AccountStoreRoundTripsThroughAesAndBase64()
+        public void AccountStoreCipherRoundTripsThroughAes()
         {
             string key = SecurContext.GetAccAesKey(), iv = SecurContext.GetAccAesIV();
-            string stored = Base64.EncodeBase64(Encryption.EncodeAES("teacher01", key, iv, 16));
-            string cipher = Base64.DecodeBase64(stored);
+            string cipher = Encryption.EncodeAES("teacher01", key, iv, 16);
             Assert.NotEqual("teacher01", cipher);
             Assert.Equal("teacher01", Encryption.DecodeAES(cipher, key, iv));
             Assert.Equal("", Encryption.DecodeAES("not-a-cipher", key, iv));

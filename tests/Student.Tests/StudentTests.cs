@@ -60,7 +60,7 @@ namespace Student.Tests
             AccountUtils.Update("student02", "", "t2");
             AccountUtils.Update("student02", "Pass@2", "t3");
             Assert.False(GlobalData.User.IsNewLogin);
-            Assert.DoesNotContain("student0", File.ReadAllText(file) + Student.Util.Base64.DecodeBase64(File.ReadAllText(file)));
+            Assert.DoesNotContain("student0", File.ReadAllText(file) + DigiBook.Utils.Base64.DecodeBase64(File.ReadAllText(file)));
 
             GlobalData.UserLogs.Clear();
             AccountUtils.Load();

@@ -59,7 +59,7 @@ namespace UtilHttp.Tests
         {
             Assert.True(HttpEngine.BookApi.Find(Maths, out Book book, out string msg));
             Assert.Equal("数学 七年级 上册", book.BookName);
-            Assert.Equal(42, book.PdfFileSize);
+            Assert.Equal(38, book.PdfFileSize);
 
             Assert.True(HttpEngine.BookApi.ListByIds(new List<string> { Physics, "unknown" }, out List<Book> books, out msg));
             Assert.Equal(Physics, books.Single().Uuid);

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Student.Util;
+using BookReader.WPF.Utils;
 
 
 namespace Student.Dialog

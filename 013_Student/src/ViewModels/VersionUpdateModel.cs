@@ -154,7 +154,7 @@ namespace Student.ViewModels
         {
             get
             {
-                return new Student.ViewModels.RelayCommand(() => Cancel_btnClick());
+                return new BookReader.WPF.Controls.RelayCommand(() => Cancel_btnClick());
             }
         }
 
@@ -165,7 +165,7 @@ namespace Student.ViewModels
         {
             get
             {
-                return new Student.ViewModels.RelayCommand(() => Confirm_btnClick());
+                return new BookReader.WPF.Controls.RelayCommand(() => Confirm_btnClick());
             }
         }
         /// <summary>

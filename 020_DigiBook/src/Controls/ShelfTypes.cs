@@ -157,5 +157,52 @@ namespace DigiBook.Entity
             string msg;
             Status = DBEngine.BookDao.Get(Uuid, out local, out msg) && local != null ? local.Status : "none";
         }
+
+        // BookQueue's download of the book's chapters: bytes received per chapter, Percentage of BookSize.
+        private readonly Dictionary<string, long> received = new Dictionary<string, long>();
+
+        public bool IsPaused { get; set; }
+
+        /// <summary>
+        /// "", "part", "update" or "error"
+        /// </summary>
+        public string UpdatePartStatus { get; set; }
+
+        public void UpdateDownload(string chapterId, long bytesReceived)
+        {
+            lock (received) received[chapterId] = bytesReceived;
+            Status = DLStatus.downloading.ToString();
+            UpdateDownload(chapterId);
+        }
+
+        /// <summary>
+        /// Percentage from the bytes received so far (the chapter is done when called alone).
+        /// </summary>
+        public void UpdateDownload(string chapterId)
+        {
+            lock (received) if (BookSize > 0) Percentage = Math.Min(100, (int)(received.Values.Sum() * 100 / BookSize));
+        }
+
+        public void PauseDownload()
+        {
+            IsPaused = true;
+            Status = DLStatus.paused.ToString();
+        }
+
+        public void StopDownload()
+        {
+            IsPaused = false;
+            RefreshStatus();
+        }
+
+        public void StopDownloadException()
+        {
+            Status = "error";
+        }
+
+        public bool IsError()
+        {
+            return Status == "error";
+        }
     }
 }

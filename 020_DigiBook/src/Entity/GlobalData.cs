@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using DigiBook.Bussiness;
 using DigiBook.LANTEVAN.Entitys;
 
@@ -31,6 +32,11 @@ namespace DigiBook.Entity
         public static string UserBookCacheDir { get; set; } = "";
 
         public static string EduToken { get; set; }
+
+        /// <summary>
+        /// 书架上的书（书的 Uuid），BookQueue 在上面记下载进度
+        /// </summary>
+        public static Dictionary<string, BookStoreItem> LocalBooks { get; } = new Dictionary<string, BookStoreItem>();
 
         /// <summary>
         /// 设置书下载目录

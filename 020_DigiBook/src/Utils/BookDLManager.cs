@@ -23,6 +23,8 @@ using Newtonsoft.Json;
 using DigiBook.LANTEVAN.Utils;
 using Chapter = Util.DB.Entity.Chapter;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DigiBook.Tests")]
+
 namespace DigiBook.Utils
 {
     class BookDLManager

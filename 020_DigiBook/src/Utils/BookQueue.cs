@@ -10,6 +10,7 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using Util;
 
 namespace DigiBook.Utils
 {
@@ -288,7 +289,7 @@ namespace DigiBook.Utils
                     }
                     // When the network is down, the book is paused and tagged "error" rather than
                     // stopped, so it can be resumed later.
-                    if (HttpManager.Internet.IsNetworkAlive())
+                    if (Internet.IsNetworkAlive())
                         item?.StopDownloadException();
                     else
                     {

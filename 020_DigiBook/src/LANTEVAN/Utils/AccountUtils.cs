@@ -1,4 +1,4 @@
-using DigiBook.Entity;
+using Rostrum.Entity;
 using DigiBook.Utils;
 using NLog;
 using System;

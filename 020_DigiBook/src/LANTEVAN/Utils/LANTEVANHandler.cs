@@ -78,10 +78,9 @@ namespace DigiBook.LANTEVAN.Utils
             return false;
         }
 
-#if ALBUM_CHAPTERS // nothing calls ChapterExist; its album-chapter API (AlbumChapter, HttpReq.FetchAlbumChapter) is nowhere in the repo
         public static bool ChapterExist(BookStoreItem book, int page)
         {
-            BookChapterHelper cacheChapterHelper = new BookChapterHelper(book.Uuid, book.Version);
+            BookChapterHelper cacheChapterHelper = new BookChapterHelper(book.Uuid, book.IssueVersion);
             return cacheChapterHelper.Exist(page);
         }
 
@@ -165,6 +164,5 @@ namespace DigiBook.LANTEVAN.Utils
                 return result;
             }
         }
-#endif
     }
 }

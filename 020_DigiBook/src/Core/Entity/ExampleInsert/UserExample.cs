@@ -1,0 +1,9 @@
+namespace DigiBook.Core.Entity.ExampleInsert
+{
+    /// <summary>
+    /// 用户例题 (Content.UserExample); nothing reads its fields.
+    /// </summary>
+    public class UserExample
+    {
+    }
+}
