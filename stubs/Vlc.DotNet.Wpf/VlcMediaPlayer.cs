@@ -13,7 +13,6 @@ namespace Vlc.DotNet.Core
         public event EventHandler<VlcMediaPlayerTimeChangedEventArgs> TimeChanged;
         public event EventHandler<VlcMediaPlayerEncounteredErrorEventArgs> EncounteredError;
         public event EventHandler<VlcMediaPlayerEndReachedEventArgs> EndReached;
-        public event EventHandler<VlcMediaPlayerStoppedEventArgs> Stopped;
 
         public AudioManagement Audio { get; } = new AudioManagement();
         public long Length { get; private set; }
@@ -30,7 +29,6 @@ namespace Vlc.DotNet.Core
         public void Stop()
         {
             Time = 0;
-            Stopped?.Invoke(this, new VlcMediaPlayerStoppedEventArgs());
         }
     }
 

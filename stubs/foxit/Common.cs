@@ -14,9 +14,7 @@ namespace foxit.common
     public enum Rotation
     {
         e_Rotation0 = 0,
-        e_Rotation90 = 1,
-        e_Rotation180 = 2,
-        e_Rotation270 = 3
+        e_Rotation180 = 2
     }
 
     public static class Library

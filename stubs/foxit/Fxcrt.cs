@@ -47,15 +47,6 @@ namespace foxit.common.fxcrt
     {
         public float a = 1, b, c, d = 1, e, f;
 
-        public Matrix2D()
-        {
-        }
-
-        public Matrix2D(float a, float b, float c, float d, float e, float f)
-        {
-            this.a = a; this.b = b; this.c = c; this.d = d; this.e = e; this.f = f;
-        }
-
         /// <summary>Sets this matrix to the inverse of m.</summary>
         public void SetReverse(Matrix2D m)
         {

@@ -36,17 +36,9 @@ namespace foxit.pdf
         }
     }
 
+    /// <summary>No page is ever handed out (PDFDoc.GetPage returns null): the members callers name, with no page behind them.</summary>
     public class PDFPage
     {
-        private readonly float width;
-        private readonly float height;
-
-        internal PDFPage(float width, float height)
-        {
-            this.width = width;
-            this.height = height;
-        }
-
         public bool IsParsed()
         {
             return true;
@@ -56,21 +48,19 @@ namespace foxit.pdf
         {
         }
 
-        /// <summary>Page width in points.</summary>
         public float GetWidth()
         {
-            return width;
+            return 0;
         }
 
         public float GetHeight()
         {
-            return height;
+            return 0;
         }
 
-        /// <summary>Page space (points, y up) to the device rect (x, y, w, h; y down). The stand-in ignores rotate.</summary>
         public Matrix2D GetDisplayMatrix(int x, int y, int w, int h, Rotation rotate)
         {
-            return new Matrix2D(w / width, 0, 0, -h / height, x, y + h);
+            return new Matrix2D();
         }
     }
 }

@@ -5,7 +5,6 @@
 // StudentRoutes (refused for both clients).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -18,11 +17,7 @@ namespace StubServer
 
         private void RegisterRostrum()
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rostrum.json");
-            if (File.Exists(file))
-                foreach (var p in JObject.Parse(File.ReadAllText(file)).Properties())
-                    if (Data[p.Name] == null)
-                        Data[p.Name] = p.Value;
+            Merge("rostrum.json");
 
             // SMS: a code is "sent" only to a phone bound to a user; the code is the data file's
             Map("POST", "/authe-center/send", c =>
@@ -62,14 +57,7 @@ namespace StubServer
                 return null;
             });
             Map("GET", "/authe-center/getSessionId", c => { User(c); return Guid.NewGuid().ToString("N"); });
-            Map("GET", "/manage/auth/uuas-manage/v1/user/find", c =>
-            {
-                User(c);
-                var account = (JObject)UserById(c.Arg("uuid")).DeepClone();
-                account.Remove("password");
-                account.Remove("ticket");
-                return account;
-            });
+            Map("GET", "/manage/auth/uuas-manage/v1/user/find", c => { User(c); return Account(UserById(c.Arg("uuid"))); });
             Map("GET", "/version/auth/manage-version/v1/version/download", c => Data["version"]);
 
             // pop-up messages: those the user has not read yet

@@ -29,13 +29,7 @@ namespace StubServer
                     throw new Fail(20002, "第三方登录失败");
                 return new { token = NewToken(user) };
             });
-            Map("GET", "/login/common/improve/information", c =>
-            {
-                var account = (JObject)User(c).DeepClone();
-                account.Remove("password");
-                account.Remove("ticket");
-                return account;
-            });
+            Map("GET", "/login/common/improve/information", c => Account(User(c)));
 
             // books
             Map("GET", "/book/v1/find", c => { User(c); return Book(c.Arg("uuid")); });

@@ -84,6 +84,25 @@ namespace StubServer
             return token;
         }
 
+        /// <summary>Adds the keys of a data file beside the program to Data (keys Data has win).</summary>
+        private void Merge(string fileName)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);
+            if (File.Exists(file))
+                foreach (var p in JObject.Parse(File.ReadAllText(file)).Properties())
+                    if (Data[p.Name] == null)
+                        Data[p.Name] = p.Value;
+        }
+
+        /// <summary>A user as the account endpoints show it: without password and partner ticket.</summary>
+        private static JObject Account(JObject user)
+        {
+            var account = (JObject)user.DeepClone();
+            account.Remove("password");
+            account.Remove("ticket");
+            return account;
+        }
+
         /// <summary>The items of a list in the data file (an empty one when absent).</summary>
         public JArray List(string name)
         {

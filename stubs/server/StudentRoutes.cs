@@ -1,8 +1,6 @@
 // Stands in for the back end's endpoints that only the student client (Student.Util) calls: class audit and
 // lesson state, open-book tasks, the new-student entry, WeChat scan login and bind, and the homework licence
 // (refused). Its data comes from student.json beside the program (merged into Data; keys Data has win).
-using System;
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -12,11 +10,7 @@ namespace StubServer
     {
         private void RegisterStudent()
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "student.json");
-            if (File.Exists(file))
-                foreach (var p in JObject.Parse(File.ReadAllText(file)).Properties())
-                    if (Data[p.Name] == null)
-                        Data[p.Name] = p.Value;
+            Merge("student.json");
 
             Map("GET", "/task-center/app/v1/student/class/audit", c =>
             {

@@ -47,7 +47,6 @@ namespace JXP.LantevanDtp.Paramter
         public bool IsLogin { get { return TSingleton<GlobalParam>.GetInstance().IsLogin; } }
         public string LoginStatus { get { return IsLogin ? "online" : "offline"; } }
         public string LoginUserId { get { return ProductCatalogMgr.GetUserId(); } }
-        public string UserID { get { return LoginUserId; } }
         public bool GetInternetState { get { return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable(); } }
         /// <summary>"&lt;uuid&gt;_downloading" while a shelf download runs.</summary>
         public string CurrentMELNETORBookDownloadedStatus { get; set; } = string.Empty;
@@ -121,24 +120,17 @@ namespace JXP.LantevanUtility
 
     public static class OsVersionExtensions
     {
-        private static readonly Dictionary<JXP.OsInfo.OsVersion, Version> versions = new Dictionary<JXP.OsInfo.OsVersion, Version>
-        {
-            { JXP.OsInfo.OsVersion.Windows7, new Version(6, 1) },
-            { JXP.OsInfo.OsVersion.Windows8, new Version(6, 2) },
-            { JXP.OsInfo.OsVersion.Windows10, new Version(10, 0) },
-        };
-
-        /// <summary>True on Windows older than the given version; false elsewhere.</summary>
+        /// <summary>True on Windows older than the given version (Windows10, the one callers ask about); false elsewhere.</summary>
         public static bool IsLessThan(this OperatingSystem os, JXP.OsInfo.OsVersion version)
         {
-            return os.Platform == PlatformID.Win32NT && os.Version < versions[version];
+            return os.Platform == PlatformID.Win32NT && os.Version < new Version(10, 0);
         }
     }
 }
 
 namespace JXP.OsInfo
 {
-    public enum OsVersion { Windows7, Windows8, Windows10 }
+    public enum OsVersion { Windows10 }
 }
 
 namespace JXP.Cef.Utils

@@ -43,9 +43,6 @@ namespace JXP.DataAnalytics.Model
     public class UserAction
     {
         public string Action { get; set; }
-        public string Content { get; set; }
-        public string ContentType { get; set; }
-        public DateTime Time { get; set; }
     }
 
     public class UserActionBuilder
@@ -55,12 +52,10 @@ namespace JXP.DataAnalytics.Model
         public UserActionBuilder Setup(string actionName, string content, string contentType)
         {
             action.Action = actionName;
-            action.Content = content;
-            action.ContentType = contentType;
             return this;
         }
 
-        public UserAction Build() { action.Time = DateTime.Now; return action; }
+        public UserAction Build() { return action; }
     }
 }
 
@@ -122,11 +117,7 @@ namespace JXP.LantevanDtp.PackPorts
     public delegate void AddMyTextBook(TransferTextbookModel tbModel);
     public delegate void SetProcessValue(double nValue);
 
-    public class StringEventArg : EventArgs
-    {
-        public StringEventArg(string value) { Value = value; }
-        public string Value { get; }
-    }
+    public class StringEventArg : EventArgs { }
 
     public class ResultModel
     {
@@ -152,11 +143,8 @@ namespace jXP.Dtp.Ext.Lantevan
             EventHandler<StringEventArg> showCurrentImportFilePath, AddMyTextBook addMyTextBookCallback, SetProcessValue setProgressValue)
         {
             foreach (string path in filePaths)
-            {
-                showCurrentImportFilePath?.Invoke(null, new StringEventArg(path));
                 if (doWorkEventArgs != null)
                     doWorkEventArgs.Result = new ResultModel { Message = (File.Exists(path) ? "无法导入的教材包: " : "文件不存在: ") + path };
-            }
         }
     }
 }

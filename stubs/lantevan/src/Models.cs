@@ -1,7 +1,6 @@
 // Stand-in for the partner SDK's data models (JXP.Models, lantevan.sdk.models): the fields 023 and 020 read and
 // write. Shapes come from those callers; the textbook list is kept as JSON in the SDK's local store.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace JXP.Models
 {
@@ -33,7 +32,6 @@ namespace JXP.Models
         public string B { get; set; }
         public string V { get; set; }
         public string C { get; set; }
-        public string Structure { get; set; }
         public List<ChaptersModel> Chapters { get; set; } = new List<ChaptersModel>();
     }
 
@@ -42,22 +40,14 @@ namespace JXP.Models
         public ChaptersModelList() { }
         public ChaptersModelList(IEnumerable<ChaptersModel> items) : base(items) { }
 
-        /// <summary>The chapters filed under a book structure key.</summary>
+        /// <summary>The chapter resources of a book structure come from the partner catalogue, which the stand-in has not.</summary>
         public BookChapterInfoExtend GetChapterResources(string structure)
         {
-            return new BookChapterInfoExtend
-            {
-                Structure = structure,
-                Chapters = new ChaptersModelList(this.Where(c => c.Structure == structure))
-            };
+            return new BookChapterInfoExtend();
         }
     }
 
-    public class BookChapterInfoExtend
-    {
-        public string Structure { get; set; }
-        public ChaptersModelList Chapters { get; set; }
-    }
+    public class BookChapterInfoExtend { }
 
     /// <summary>A textbook of the user's local shelf (one entry of the store's jiaocaiList.txt).</summary>
     public class TextbookModel
@@ -130,11 +120,7 @@ namespace JXP.Models
 
     public class TransferChapterModelList : List<TransferChapterModel> { }
 
-    public class MetaItem
-    {
-        public string Id { get; set; }
-        public string Name { get; set; }
-    }
+    public class MetaItem { }
 
     public class MetaList : List<MetaItem> { }
 }

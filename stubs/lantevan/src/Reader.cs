@@ -51,11 +51,7 @@ namespace lantevan.sdk.books.Common
 
 namespace lantevan.sdk.models
 {
-    public class ChaptersInfo
-    {
-        public string Id { get; set; }
-        public string Name { get; set; }
-    }
+    public class ChaptersInfo { }
 }
 
 namespace lantevan.sdk.reader
@@ -131,15 +127,10 @@ namespace lantevan.sdk.reader.BLL
         public string XmlSrcCataFilePath { get { return Path.Combine(Constants.getExternalStorage(), "Data", "catalog.db"); } }
         public string XmlDefaultCataFilePath { get { return Path.Combine(SdkSysTool.GetAppDir(), "lantevan.sdk", "Data", "catalog.db"); } }
 
-        private List<TransferTextbookModel> myBooks = new List<TransferTextbookModel>();
+        /// <summary>Nothing to load: every list below is read from the local store when asked for.</summary>
+        public void IniBookshelfModel(bool refresh) { }
 
-        /// <summary>Loads the current user's shelf from the local store.</summary>
-        public void IniBookshelfModel(bool refresh)
-        {
-            myBooks = MyTextBookStore.Load(ProductCatalogMgr.GetUserId());
-        }
-
-        public void ClearMyTextBook() { myBooks = new List<TransferTextbookModel>(); }
+        public void ClearMyTextBook() { }
 
         public List<MetaMyBookInfo> GetMyTextBookListByUser(string userId, bool all)
         {
@@ -176,7 +167,6 @@ namespace lantevan.sdk.reader.BLL
             list.Remove(book);
             MyTextBookStore.Save(userId, list);
             if (!string.IsNullOrEmpty(wavePath) && File.Exists(wavePath)) File.Delete(wavePath);
-            myBooks = list;
             DownloadHelper.Instance.DelBookFinish?.Invoke(book);
             return true;
         }
@@ -187,7 +177,6 @@ namespace lantevan.sdk.reader.BLL
             string userId = ProductCatalogMgr.GetUserId();
             var list = MyTextBookStore.Load(userId);
             if (list.RemoveAll(b => b.Status == 0) > 0) MyTextBookStore.Save(userId, list);
-            myBooks = list;
         }
 
         private static TextbookExtend ToExtend(TransferTextbookModel b)

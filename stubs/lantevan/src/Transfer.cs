@@ -11,7 +11,7 @@ using lantevan.sdk.reader.BLL;
 
 namespace lantevan.sdk.transfer
 {
-    public enum DownloadMsgEnum { Info, Success, Fail }
+    public enum DownloadMsgEnum { }
 
     public delegate void DelBookFinish(TransferTextbookModel tbModel);
     public delegate void NotifyDownloadMessage(string tbId, string message, DownloadMsgEnum downloadMsgEnum);

@@ -79,7 +79,6 @@ namespace lantevan.sdk.utility.sdkconfig
 {
     public class MenuItem
     {
-        public string Name { get; set; }
         public string Available { get; set; }
     }
 
@@ -133,12 +132,10 @@ namespace lantevan.sdk.utility.sdkconfig
 
 namespace lantevan.sdk.reader.Common
 {
-    public enum TokenStatus { OK, InActive, Error }
+    public enum TokenStatus { OK, InActive }
 
     public static class Net
     {
-        private static int netErrorCount;
-
         public static string PostDataSync(string url, string data)
         {
             using (var client = new WebClient())
@@ -148,8 +145,8 @@ namespace lantevan.sdk.reader.Common
             }
         }
 
-        public static void NetErrorProcess() { netErrorCount++; }
-        public static void NetErrorReset() { netErrorCount = 0; }
+        public static void NetErrorProcess() { }
+        public static void NetErrorReset() { }
 
         /// <summary>
         /// The partner's token check is a licence check; the stand-in cannot vouch for any token, so every
