@@ -16,8 +16,8 @@ namespace BookReader.WPF
 {
     /// <summary>
     /// The reader window: the PDF page view with the floating toolbar, the catalog, the resource
-    /// centre, the download progress bar and the dialogs over it. The shelf sets the properties
-    /// below, then calls Show(); the book opens on Loaded at StartIndex.
+    /// centre and the download progress bar. The shelf sets the properties below, then calls
+    /// Show(); the book opens on Loaded at StartIndex.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -87,18 +87,13 @@ namespace BookReader.WPF
         }
 
         /// <summary>
-        /// Shows a toolbar button as selected ("upon") or not ("normal"), for SelectItemHandler.
+        /// Shows a toolbar button as selected ("upon") or not ("normal"), for SelectItemHandler. Only
+        /// the resource centre goes through the handler; the toolbar model checks the other buttons.
         /// </summary>
         public void setMainBtnStatus(string tag, string status)
         {
-            string check = status == "upon" ? "true" : "false";
-            switch (tag)
-            {
-                case "ResourceCenter": toolBarVM.IsResCenterCheck = check; break;
-                case "09": toolBarVM.IsOpenPenPanelCheck = check; break;
-                case "10": toolBarVM.IsOpenEraserPanelCheck = check; break;
-                case "11": toolBarVM.IsHideCheck = check; break;
-            }
+            if (tag == "ResourceCenter")
+                toolBarVM.IsResCenterCheck = status == "upon" ? "true" : "false";
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
