@@ -254,8 +254,8 @@ namespace DigiBook
         }
         #endregion
 
-        // Left out of the build: test code ("模拟更新") that nothing calls; it needs GlobalData.LocalBooks and
-        // BookStoreItem members (UpdatePartStatus, IsFinished, Delete) that are nowhere in the repo.
+        // Left out of the build: test code ("模拟更新") that nothing calls; it needs BookStoreItem members
+        // (IsFinished, Delete) that are nowhere in the repo.
 #if UNUSED
         private void btbUpdatePartStatus_Click(object sender, RoutedEventArgs e)
         {

@@ -546,7 +546,7 @@ namespace DigiBook
                             BookGrade = tmpbook.Grade,
                             BookSubject = tmpbook.Subject,
                             BookOpenWay = ((int)openWay).ToString(),
-                            OnlineOrLocal = ((int)OnlineOrLocal.Local).ToString(),
+                            OnlineOrLocal = ((int)OpenType.Loacl).ToString(),
                         }, DateTime.Now.ToString("yyyyMMddHHmmssff"));
                     }
 
@@ -721,7 +721,7 @@ namespace DigiBook
                             BookGrade = tmpbook.Grade,
                             BookSubject = tmpbook.Subject,
                             BookOpenWay = ((int)openWay).ToString(),
-                            OnlineOrLocal = ((int)OnlineOrLocal.Local).ToString(),
+                            OnlineOrLocal = ((int)OpenType.Loacl).ToString(),
                         }, DateTime.Now.ToString("yyyyMMddHHmmssff"));
                     }
                     var bookInList = userBookList.FirstOrDefault(p => p.Uuid == tmpbook.Uuid);

@@ -455,11 +455,11 @@ namespace DigiBook
                     string isOpenOnlineFlag = "";
                     if (isOpenOnline)
                     {
-                        isOpenOnlineFlag = ((int)OnlineOrLocal.Online).ToString();
+                        isOpenOnlineFlag = ((int)OpenType.Online).ToString();
                     }
                     else
                     {
-                        isOpenOnlineFlag = ((int)OnlineOrLocal.Local).ToString();
+                        isOpenOnlineFlag = ((int)OpenType.Loacl).ToString();
                     }
                     TrackService.SingleTon.TrackDataOnce(new RecOpenLantevanBook()
                     {

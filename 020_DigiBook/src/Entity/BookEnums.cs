@@ -12,15 +12,6 @@ namespace DigiBook.Entity
     }
 
     /// <summary>
-    /// 打开方式：1-在线，2-本地（跟踪数据的取值）
-    /// </summary>
-    public enum OnlineOrLocal
-    {
-        Online = 1,
-        Local = 2
-    }
-
-    /// <summary>
     /// 打开教材的来源，作为 BookUtil.OpenMelnetorBook 的最后一个参数
     /// </summary>
     public enum TrackBookOpenSource

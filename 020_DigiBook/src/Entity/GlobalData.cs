@@ -29,7 +29,7 @@ namespace DigiBook.Entity
         /// <summary>
         /// 书的本地缓存目录
         /// </summary>
-        public static string UserBookCacheDir { get; set; } = "";
+        public static string UserBookCacheDir => DigiContext.BookDownloadDir;
 
         public static string EduToken { get; set; }
 
@@ -44,7 +44,6 @@ namespace DigiBook.Entity
         public static void SetBookDownloadPath(string path)
         {
             DigiContext.BookDownloadDir = path;
-            UserBookCacheDir = DigiContext.BookDownloadDir;
         }
 
         /// <summary>

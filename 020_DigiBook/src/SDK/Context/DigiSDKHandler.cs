@@ -696,7 +696,7 @@ namespace DigiBook.SDK.Context
                                         BookGrade = item.Detail.NjName,
                                         BookSubject = item.Detail.ZxxkcName,
                                         BookOpenWay = ((int)way).ToString(),
-                                        OnlineOrLocal = ((int)OnlineOrLocal.Local).ToString()
+                                        OnlineOrLocal = ((int)OpenType.Loacl).ToString()
                                     }, DateTime.Now.ToString("yyyyMMddHHmmssff"));
                                     Console.WriteLine(string.Format("iRet:{0}", iRet));
 
