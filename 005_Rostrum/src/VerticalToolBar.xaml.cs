@@ -6,7 +6,6 @@ using Rostrum.Controls;
 using Rostrum.MessageHub;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
 
 namespace Rostrum
@@ -21,14 +20,12 @@ namespace Rostrum
     {
         private FrameWindow shelfWindow;
         /// <summary>
-        /// An open module window: the page module in it and the address it was opened with (the one it
-        /// sends with "CloseParentWin").
+        /// A module window and the page module in it; a closed one is no longer IsLoaded and is replaced.
         /// </summary>
         private class Page
         {
             public InteractiveFrameWindow Window;
             public CefModuleBase Module;
-            public string Url;
         }
         private readonly Dictionary<string, Page> pageWindows = new Dictionary<string, Page>();
         private readonly Dictionary<string, Operation> handlers = new Dictionary<string, Operation>();
@@ -44,16 +41,10 @@ namespace Rostrum
             On("EducationalResearchNav", o => OpenPage("教研", Arg(o, BusinessUrl.EducationalResearch)));
             On("TaskCentreNav", o => OpenPage("任务中心", Arg(o, BusinessUrl.TaskCentre)));
             On("ResCenterNav", o => OpenPage("资源中心", Arg(o, BusinessUrl.Smarteducation)));
-            // a page window sends its address when it closes
-            On("CloseParentWin", o =>
-            {
-                foreach (var key in pageWindows.Where(p => o.Length > 0 && p.Value.Url == o[0]?.ToString()).Select(p => p.Key).ToList())
-                    pageWindows.Remove(key);
-            });
             // sent by Relogin before the toolbars close: the windows opened from here close with them
             On("CloseAllWinwtpep", o =>
             {
-                foreach (var p in pageWindows.Values.ToList()) p.Window.Close();
+                foreach (var p in pageWindows.Values) p.Window.Close();
                 pageWindows.Clear();
                 shelfWindow?.Close();
             });
@@ -120,7 +111,7 @@ namespace Rostrum
             }
             else
             {
-                page = new Page { Module = new ClassPrepareModule(url), Url = url };
+                page = new Page { Module = new ClassPrepareModule(url) };
                 page.Window = new InteractiveFrameWindow(page.Module, title, url);
                 pageWindows[title] = page;
                 page.Window.Show();

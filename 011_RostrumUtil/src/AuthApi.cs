@@ -15,7 +15,7 @@ namespace Rostrum.Util
         public bool QueryUserInfo(string uuid, ref Account account, ref string msg)
         {
             var resp = HttpEngine.Send<Account>("GET", BusinessUrl.QryUserInfo + "?uuid=" + Uri.EscapeDataString(uuid ?? ""), null, HttpEngine.REQUIRE_AUTH_HEADER, ref msg);
-            if (resp == null || resp.Code != 200 || resp.Data == null) return false;
+            if (!HttpEngine.Ok(resp) || resp.Data == null) return false;
             account = resp.Data;
             return true;
         }

@@ -51,7 +51,7 @@ namespace Rostrum.Util
         public static bool FeedbackAdd(Dictionary<string, dynamic> content, ref object entity, ref string msg)
         {
             var resp = HttpEngine.Send<object>("POST", BusinessUrl.FeedbackAddUrl, content, HttpEngine.REQUIRE_AUTH_HEADER, ref msg);
-            if (resp == null || resp.Code != 200) return false;
+            if (!HttpEngine.Ok(resp)) return false;
             entity = resp.Data;
             return true;
         }

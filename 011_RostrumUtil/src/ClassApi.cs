@@ -10,7 +10,7 @@ namespace Rostrum.Util
         public bool ClassOver(ref string msg)
         {
             var resp = HttpEngine.Send<object>("POST", BusinessUrl.ClassOver, new { }, HttpEngine.REQUIRE_AUTH_HEADER, ref msg);
-            return resp != null && resp.Code == 200;
+            return HttpEngine.Ok(resp);
         }
 
         /// <summary>

@@ -117,13 +117,18 @@ namespace Rostrum.Util
         }
 
         /// <summary>
-        /// Same as Send, but also returns the raw response text (for callers that parse it themselves).
+        /// The server accepted the call (code 200).
+        /// </summary>
+        internal static bool Ok<T>(RespBase<T> resp) => resp != null && resp.Code == 200;
+
+        /// <summary>
+        /// A GET through Send whose whole envelope is handed back as JSON (for callers that parse it themselves).
         /// </summary>
         internal static bool SendRaw(string url, string tag, ref string json)
         {
             string msg = null;
             RespBase<object> resp = Send<object>("GET", url, null, tag, ref msg);
-            if (resp == null || resp.Code != 200)
+            if (!Ok(resp))
                 return false;
             json = JsonConvert.SerializeObject(resp);
             return true;

@@ -22,14 +22,12 @@ namespace Rostrum.Util
             public string AuthorizedCode { get; set; }
         }
 
-        private static bool Ok<T>(RespBase<T> resp) => resp != null && resp.Code == 200;
-
         /// <summary>
         /// Sign-in replies carry {token}; false when refused or without a token.
         /// </summary>
         private static bool Token(RespBase<JObject> resp, ref string token)
         {
-            string t = Ok(resp) ? (string)resp.Data?["token"] : null;
+            string t = HttpEngine.Ok(resp) ? (string)resp.Data?["token"] : null;
             if (string.IsNullOrEmpty(t)) return false;
             token = t;
             return true;
@@ -53,7 +51,7 @@ namespace Rostrum.Util
         {
             var resp = HttpEngine.Send<object>("POST", BusinessUrl.SMSCodeUrl, new { phone }, HttpEngine.IGNORE_AUTH_HEADER, ref errMsg);
             if (resp != null) errCode = resp.Code;
-            return Ok(resp);
+            return HttpEngine.Ok(resp);
         }
 
         /// <summary>
@@ -63,7 +61,7 @@ namespace Rostrum.Util
         public bool GetLoginInfo(string token, ref Account account, ref string msg)
         {
             var resp = HttpEngine.Send<Account>("GET", BusinessUrl.GetLoginInfoUrl, null, HttpEngine.IGNORE_AUTH_HEADER, ref msg, token);
-            if (!Ok(resp) || resp.Data == null) return false;
+            if (!HttpEngine.Ok(resp) || resp.Data == null) return false;
             account = resp.Data;
             account.Token = token;
             return true;
@@ -72,7 +70,7 @@ namespace Rostrum.Util
         public bool GetVerifyCode(ref VerifyCode verifyCode, ref string msg)
         {
             var resp = HttpEngine.Send<VerifyCode>("GET", BusinessUrl.VerifyCodeUrl, null, HttpEngine.IGNORE_AUTH_HEADER, ref msg);
-            if (!Ok(resp)) return false;
+            if (!HttpEngine.Ok(resp)) return false;
             verifyCode = resp.Data;
             return true;
         }
@@ -84,7 +82,7 @@ namespace Rostrum.Util
 
         public bool Logout(string uuid, ref string msg)
         {
-            return Ok(HttpEngine.Send<object>("POST", BusinessUrl.LogoutUrl, new { uuid }, HttpEngine.REQUIRE_AUTH_HEADER, ref msg));
+            return HttpEngine.Ok(HttpEngine.Send<object>("POST", BusinessUrl.LogoutUrl, new { uuid }, HttpEngine.REQUIRE_AUTH_HEADER, ref msg));
         }
 
         /// <summary>
@@ -100,7 +98,7 @@ namespace Rostrum.Util
             msg = null;
             sessionId = null;
             var resp = HttpEngine.Send<string>("GET", BusinessUrl.QuerySessionIdByToken, null, HttpEngine.IGNORE_AUTH_HEADER, ref msg, token);
-            if (!Ok(resp)) return false;
+            if (!HttpEngine.Ok(resp)) return false;
             sessionId = resp.Data;
             return true;
         }
@@ -115,7 +113,7 @@ namespace Rostrum.Util
                 data = (bool?)resp.Data["isShow"] ?? false;
                 url = (string)resp.Data["url"];
             }
-            return Ok(resp);
+            return HttpEngine.Ok(resp);
         }
 
         /// <summary>
@@ -124,7 +122,7 @@ namespace Rostrum.Util
         public static bool FindPartner(string partnerId, ref string msg)
         {
             var resp = HttpEngine.Send<object>("GET", BusinessUrl.FindPartner + "?partnerId=" + System.Uri.EscapeDataString(partnerId ?? ""), null, HttpEngine.IGNORE_AUTH_HEADER, ref msg);
-            return Ok(resp);
+            return HttpEngine.Ok(resp);
         }
 
         public static bool ThirdpartyLogin(string partnerId, string authorizedCode, ref string openId, ref string token, ref string msg)

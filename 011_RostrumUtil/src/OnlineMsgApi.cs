@@ -11,7 +11,7 @@ namespace Rostrum.Util
         public bool QueryUserMsg(ref OnlineMessageList list, ref string msg)
         {
             var resp = HttpEngine.Send<OnlineMessageList>("GET", BusinessUrl.GetUserMsgList, null, HttpEngine.REQUIRE_AUTH_HEADER, ref msg);
-            if (resp == null || resp.Code != 200) return false;
+            if (!HttpEngine.Ok(resp)) return false;
             list = resp.Data;
             return true;
         }
@@ -19,7 +19,7 @@ namespace Rostrum.Util
         public static bool LabelReadedMsg(string id, ref string errMsg)
         {
             var resp = HttpEngine.Send<object>("POST", BusinessUrl.LabelReadedMsg, new { id }, HttpEngine.REQUIRE_AUTH_HEADER, ref errMsg);
-            return resp != null && resp.Code == 200;
+            return HttpEngine.Ok(resp);
         }
     }
 }
