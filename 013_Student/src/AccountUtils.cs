@@ -41,11 +41,11 @@ namespace Student
                     var list = new List<LoginInfoModel>();
                     foreach (LoginInfoModel account in infoArray)
                     {
-                        account.UserName = Util.Encryption.DecodeAES(account.UserName, SecurContext.GetAccAesKey(),
+                        account.UserName = global::Util.Encryption.DecodeAES(account.UserName, SecurContext.GetAccAesKey(),
                             SecurContext.GetAccAesIV());
-                        account.Password = Util.Encryption.DecodeAES(account.Password, SecurContext.GetAccAesKey(),
+                        account.Password = global::Util.Encryption.DecodeAES(account.Password, SecurContext.GetAccAesKey(),
                             SecurContext.GetAccAesIV());
-                        account.Token = Util.Encryption.DecodeAES(account.Token, SecurContext.GetAccAesKey(),
+                        account.Token = global::Util.Encryption.DecodeAES(account.Token, SecurContext.GetAccAesKey(),
                             SecurContext.GetAccAesIV());
                         // Entries whose user name decrypts to an empty string are dropped.
                         if (account.UserName != "")
@@ -137,9 +137,9 @@ namespace Student
                 JsonUtils.Clone(GlobalData.UserLogs).CopyTo(infoArray);//深拷贝一份， 编码后不影响缓存
                 foreach (LoginInfoModel user in infoArray)
                 {
-                    user.UserName = Util.Encryption.EncodeAES(user.UserName, SecurContext.GetAccAesKey(), SecurContext.GetAccAesIV());
-                    user.Password = Util.Encryption.EncodeAES(user.Password, SecurContext.GetAccAesKey(), SecurContext.GetAccAesIV());
-                    user.Token = Util.Encryption.EncodeAES(user.Token, SecurContext.GetAccAesKey(), SecurContext.GetAccAesIV());
+                    user.UserName = global::Util.Encryption.EncodeAES(user.UserName, SecurContext.GetAccAesKey(), SecurContext.GetAccAesIV());
+                    user.Password = global::Util.Encryption.EncodeAES(user.Password, SecurContext.GetAccAesKey(), SecurContext.GetAccAesIV());
+                    user.Token = global::Util.Encryption.EncodeAES(user.Token, SecurContext.GetAccAesKey(), SecurContext.GetAccAesIV());
                 }
                 jsonString = JsonUtils.Serialize(infoArray);
 

@@ -20,7 +20,6 @@ namespace Student.Entity
     public static class RoleType
     {
         public const string 教师 = "teacher";
-        public const string 学生 = "student";
     }
 
     /// <summary>
