@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms.Integration;
 using System.Windows.Interop;
+using Rostrum.Entity;
 using Xilium.CefGlue;
 
 namespace DesktopTool
@@ -19,8 +20,8 @@ namespace DesktopTool
 
         public WindowsFormsHost wfhBrowser;
 
-        /// <summary>Host method names the page asks for with "getMethodNameList".</summary>
-        public List<string> methodNameList = new List<string>();
+        /// <summary>Host method names the page asks for with "getMethodNameList": CefMethod's list, lower-cased.</summary>
+        public List<string> methodNameList = new CefMethod().MethodList;
 
         public enumModule ModeuleIdentity { get; set; }
 
