@@ -22,7 +22,7 @@ namespace DigiBookUI.Tests
         [Fact]
         public void BookStorePageTakesItsSliceAndCountsAllMatches()
         {
-            // job 8: 30 books, 12 a page: page 3 holds the last 6, count stays 30
+            // a store page is the page-th slice of pageSize matches; the count is of all matches (30 books, 12 a page: page 3 holds the last 6)
             var page = ucLocNetBookStore.FilterAndPage(Store(), new Dictionary<string, object>(), 3, 12, out int count);
             Assert.Equal(30, count);
             Assert.Equal(new[] { "b25", "b26", "b27", "b28", "b29", "b30" }, page.Select(b => b.Uuid));
@@ -43,7 +43,7 @@ namespace DigiBookUI.Tests
         [Fact]
         public void SearchBrakerLetsOneCallThroughPerInterval()
         {
-            // job 9: keystrokes within 500 ms of the last search are held back
+            // the search runs at most once an interval: a call within 500 ms of the last one that passed is held back; interval 0 holds none
             var b = new Braker(500);
             Assert.False(b.Intercept());
             Assert.True(b.Intercept());
