@@ -15,10 +15,13 @@ namespace Rostrum
     /// ("SwitchBookShelf" / "InitialBookShelf") and the web modules ("EducationalResearchNav",
     /// "TaskCentreNav", "ResCenterNav"; one window per module, the bars hide while it is open and come
     /// back on "ShowToolBarH/V"). "OpenBackGroundCanvas" sends the bars behind a window just opened.
+    /// The interactive-tool window (its settings menu: about, feedback, contact, relogin) closes and
+    /// minimises by message: "CloseInteractiveToolFrameWindow" / "MinimizeInteractiveToolFrameWindow".
     /// </summary>
     public partial class VerticalToolBar : Window
     {
         private FrameWindow shelfWindow;
+        private InteractiveToolFrameWindow toolWindow;
         /// <summary>
         /// A module window and the page module in it; a closed one is no longer IsLoaded and is replaced.
         /// </summary>
@@ -41,12 +44,15 @@ namespace Rostrum
             On("EducationalResearchNav", o => OpenPage("教研", Arg(o, BusinessUrl.EducationalResearch)));
             On("TaskCentreNav", o => OpenPage("任务中心", Arg(o, BusinessUrl.TaskCentre)));
             On("ResCenterNav", o => OpenPage("资源中心", Arg(o, BusinessUrl.Smarteducation)));
+            On("CloseInteractiveToolFrameWindow", o => { toolWindow?.Close(); BarsBack(); });
+            On("MinimizeInteractiveToolFrameWindow", o => BarsBack());
             // sent by Relogin before the toolbars close: the windows opened from here close with them
             On("CloseAllWinwtpep", o =>
             {
                 foreach (var p in pageWindows.Values) p.Window.Close();
                 pageWindows.Clear();
                 shelfWindow?.Close();
+                toolWindow?.Close();
             });
             Closed += (s, e) =>
             {
@@ -86,6 +92,18 @@ namespace Rostrum
             Topmost = true;
         }
 
+        private void HideBars()
+        {
+            GlobalToolBarData.HToolBarInstance?.Hide();
+            Hide();
+        }
+
+        private void BarsBack()
+        {
+            MessageHub.MessageHub.Execute("ShowToolBarH");
+            ShowBar();
+        }
+
         public void OpenShelf(BookShelfType type)
         {
             if (shelfWindow == null || !shelfWindow.IsLoaded)
@@ -116,8 +134,22 @@ namespace Rostrum
                 pageWindows[title] = page;
                 page.Window.Show();
             }
-            GlobalToolBarData.HToolBarInstance?.Hide();
-            Hide();
+            HideBars();
+        }
+
+        public void OpenInteractiveTool()
+        {
+            if (toolWindow == null || !toolWindow.IsLoaded)
+            {
+                toolWindow = new InteractiveToolFrameWindow(new ClassPrepareModule(BusinessUrl.InteractiveToolApi), "互动工具");
+                toolWindow.Show();
+            }
+            else
+            {
+                toolWindow.ShowRestore();
+                toolWindow.Activate();
+            }
+            HideBars();
         }
 
         private void Shelf_Click(object sender, RoutedEventArgs e) => OpenShelf(BookShelfType.小书架);
@@ -129,5 +161,7 @@ namespace Rostrum
         private void TaskCentre_Click(object sender, RoutedEventArgs e) => OpenPage("任务中心", BusinessUrl.TaskCentre);
 
         private void ResCenter_Click(object sender, RoutedEventArgs e) => OpenPage("资源中心", BusinessUrl.Smarteducation);
+
+        private void InteractiveTool_Click(object sender, RoutedEventArgs e) => OpenInteractiveTool();
     }
 }
