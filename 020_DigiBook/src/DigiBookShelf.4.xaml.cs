@@ -224,7 +224,7 @@ namespace DigiBook
                             {
                                 isDowndingMELNETORBook = true;
                                 VM.IsBusy = false;
-                                DigiBook.Bussiness.DigiNotifier.Notify("download_book_start", new object[] { book, chapters.ToArray(), new List<Chapter>() });
+                                DigiBook.Bussiness.DigiNotifier.Notify("download_book_start", new object[] { book, chapters, new List<Chapter>() });
                             }
                         }
                         else 
@@ -240,7 +240,7 @@ namespace DigiBook
                                 {
                                     isDowndingMELNETORBook = true;
                                     VM.IsBusy = false;
-                                    DigiBook.Bussiness.DigiNotifier.Notify("download_book_start", new object[] { book, chapters.ToArray(), new List<Chapter>() });
+                                    DigiBook.Bussiness.DigiNotifier.Notify("download_book_start", new object[] { book, chapters, new List<Chapter>() });
                                 }
                             }
                             else 
@@ -251,7 +251,7 @@ namespace DigiBook
                                 {
                                     isDowndingMELNETORBook = true;
                                     VM.IsBusy = false;
-                                    DigiBook.Bussiness.DigiNotifier.Notify("download_book_start", new object[] { book, chapters.ToArray(), new List<Chapter>() });
+                                    DigiBook.Bussiness.DigiNotifier.Notify("download_book_start", new object[] { book, chapters, new List<Chapter>() });
                                 }
                             }
                         }

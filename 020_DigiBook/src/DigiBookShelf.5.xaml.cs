@@ -600,7 +600,7 @@ namespace DigiBook
                     if (mw != null)
                         mw.Close();
 
-                    Window openedWindow = BookUtil.OpenMelnetorBook(obook.Uuid, Application.Current.MainWindow, openWay, (int)TrackBookOpenSource.Bookshelf);
+                    Window openedWindow = BookUtil.OpenMelnetorBook(obook.Uuid, Application.Current.MainWindow, openWay, null);
                     mw = openedWindow as BookReader.WPF.MainWindow;
 
                     var bookopen = userBookList.FirstOrDefault(p => p.Uuid == book.Uuid);
@@ -740,7 +740,7 @@ namespace DigiBook
                 {
                     // This branch reaches tmpbook, which was set from the same DataContext as the
                     // Uuid passed to OpenMelnetorBook.
-                    Window win = BookUtil.OpenMelnetorBook((BtnDownload.DataContext as Book).Uuid, Application.Current.MainWindow, openWay, (int)TrackBookOpenSource.Bookshelf);
+                    Window win = BookUtil.OpenMelnetorBook((BtnDownload.DataContext as Book).Uuid, Application.Current.MainWindow, openWay, null);
                     var bookInList = userBookList.FirstOrDefault(p => p.Uuid == tmpbook.Uuid);
                     if (win != null && bookInList != null)
                     {

@@ -204,9 +204,10 @@ namespace DigiBook
                     this.bookStorePageCount = this.GetTotalPageCount(count, bookStorePageSize);
                     ResetBookStoreList(books);
                     this.BuildPageNavigation(page);
-                    //使页面回到最上方
+                    //使页面回到最上方; the earlier page or filter's items go, this query's replace them
                     bookStore.Dispatcher.Invoke(new Action(() =>
                     {
+                        BookStoreCollection.Clear();
                         bookStoreScrollViewer?.ScrollToVerticalOffset(0);
                     }), null);
                     // Items are queued one by one with BeginInvoke, so the collection keeps

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using SQLiteSugar;
 
 namespace Util.DB.Entity
@@ -7,8 +8,13 @@ namespace Util.DB.Entity
     /// shelf state that lives only in memory (download progress, store and placeholder flags).
     /// </summary>
     [SugarMapping(TableName = "book")]
-    public class Book
+    public class Book : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+        private string status;
+        private int percentage;
+        private bool isRecommend;
+
         [SugarMapping(ColumnName = "uuid")]
         public string Uuid { set; get; }
         [SugarMapping(ColumnName = "book_name")]
@@ -21,7 +27,7 @@ namespace Util.DB.Entity
         /// 书籍状态：downloading, paused, unzipping, finished, part_finished, updated, exceptional, removed, online ...
         /// </summary>
         [SugarMapping(ColumnName = "status")]
-        public string Status { set; get; }
+        public string Status { set { status = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Status))); } get { return status; } }
         /// <summary>
         /// 版本（人教、粤教 ...）
         /// </summary>
@@ -67,7 +73,7 @@ namespace Util.DB.Entity
         [SugarMapping(ColumnName = "source_type")]
         public int SourceType { set; get; }
 
-        public bool IsRecommend { set; get; }
+        public bool IsRecommend { set { isRecommend = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsRecommend))); } get { return isRecommend; } }
         /// <summary>
         /// 书架上的空白占位
         /// </summary>
@@ -75,7 +81,7 @@ namespace Util.DB.Entity
         public bool IsBookStore { set; get; }
         public bool IsUnZipping { set; get; }
         public bool IsRemoved { set; get; }
-        public int Percentage { set; get; }
+        public int Percentage { set { percentage = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Percentage))); } get { return percentage; } }
         public double DownloadSpeed { set; get; }
         public object obj { set; get; }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using DigiBook.Bussiness;
 using DigiBook.Entity;
 using DigiBook.SDK.Context;
 using JXP.Models;
@@ -19,6 +20,7 @@ namespace DigiBook.Controls
     {
         private readonly StackPanel list = new StackPanel();
         private Book book;
+        private Chapter[] chapters;
         private ChaptersModelList lantevanChapters;
 
         public ChapterDownloadDialog()
@@ -45,6 +47,7 @@ namespace DigiBook.Controls
         public void Show(Book book, Chapter[] chapters, ChaptersModelList lantevanChapters, bool auto = false)
         {
             this.book = book;
+            this.chapters = chapters;
             this.lantevanChapters = lantevanChapters;
             if (auto)
             {
@@ -65,6 +68,9 @@ namespace DigiBook.Controls
         private void Download(Chapter[] chapters)
         {
             Visibility = Visibility.Collapsed;
+            // The book and its chapters go into the local store first, as the other download
+            // paths do, so the picked chapters show on the shelf.
+            DigiUtil.Save(book, this.chapters.ToList(), chapters.ToList());
             if (lantevanChapters == null)
             {
                 DigiSDKContext.DownloadMELNETORBook(book, chapters);

@@ -22,11 +22,11 @@ namespace DigiBook.Dialog
             // Result is only ever set to true here; closing with the × button hides the panel and
             // leaves Result at whatever it was, so callers must reset it before showing again.
             Result = true;
-            this.Visibility = Visibility.Hidden;
+            this.Visibility = Visibility.Collapsed;
         }
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            this.Visibility = Visibility.Hidden;
+            this.Visibility = Visibility.Collapsed;
         }
 
     }

@@ -12,14 +12,6 @@ namespace DigiBook.Entity
     }
 
     /// <summary>
-    /// 打开教材的来源，作为 BookUtil.OpenMelnetorBook 的最后一个参数
-    /// </summary>
-    public enum TrackBookOpenSource
-    {
-        Bookshelf = 1
-    }
-
-    /// <summary>
     /// 书和章节的下载状态，名字即库里保存的状态文本
     /// </summary>
     public enum DLStatus

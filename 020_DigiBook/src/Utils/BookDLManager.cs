@@ -507,13 +507,16 @@ namespace DigiBook.Utils
                 List<Chapter> chapters = null;
                 if (DBEngine.BookDao.ListByBookID(new List<string> { bookId }, out books, out msg))
                 {
-                    status = books[0].Status;
+                    // The book ends finished or part_finished by the user's chapters, as
+                    // UnZipMelnetorBooks sets it, and is stored so (a plain PDF is never unpacked).
                     // If unpacking is still running for this book, listeners see "unzipping"
-                    // instead of the stored status; the unzip task sends the final one.
+                    // instead; the unzip task stores and sends the final one.
+                    status = DigiUtil.IsBookFinishedOrPartFinished(bookId) ? "finished" : "part_finished";
                     if (DigiUtil.IsUnzipping(bookId, true))
                     {
                         status = "unzipping";
                     }
+                    else DBEngine.BookDao.UpdateStatus(bookId, status, out msg);
                     // Creates the per-user client folders the reader expects under the book's
                     // folder.
                     Directory.CreateDirectory(DigiContext.BookDownloadDir + "/" + bookId + "/client/" + DigiContext.CurrentUser.Uuid);

@@ -44,10 +44,10 @@ namespace DigiBook.Utils
         }
 
         /// <summary>
-        /// Opens a downloaded own book in the reader window at the given page; null when the book or
-        /// its PDF is not there.
+        /// Opens a downloaded own book in the reader window at the given page, or with no page (null)
+        /// at the user's last page saved on close; null when the book or its PDF is not there.
         /// </summary>
-        public static System.Windows.Window OpenMelnetorBook(string bookId, System.Windows.Window owner, OpenWay way, int page)
+        public static System.Windows.Window OpenMelnetorBook(string bookId, System.Windows.Window owner, OpenWay way, int? page)
         {
             string msg;
             if (!DBEngine.BookDao.Get(bookId, out Book book, out msg) || book == null)
@@ -89,7 +89,7 @@ namespace DigiBook.Utils
             mw.Platform = "PC";
             mw.BookInfo = bi;
             mw.UserInfo = ui;
-            mw.StartIndex = page;
+            mw.StartIndex = page ?? DBEngine.UserBookDao.GetLastPageIndex(DigiContext.CurrentUser.Uuid, book.Uuid, out msg);
             mw.dlgSetOwnerVisibility = DigiSDKContext.dlgSetOwnerVisibility;
             var opened = mw;
             opened.Closing += (s, e) =>
