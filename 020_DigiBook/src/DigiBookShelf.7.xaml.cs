@@ -28,6 +28,7 @@ using static Util.DB.DBEngine;
 using Util.DB.Entity;
 using Util.Http;
 using Util.Http.EndPoints;
+using Util.Http.Model;
 namespace DigiBook
 {
     /// <summary>
@@ -308,9 +309,6 @@ namespace DigiBook
         /// </summary>
         public async Task SaveJson(Book book)
         {
-            // Left out of the build: the page map needs LANTEVANDigiBusiness.GetOnlineBook and BookPageMap,
-            // which are nowhere in the repo (no page-map endpoint either).
-#if PAGEMAP_API
             //根据id查询
             if (!File.Exists(DigiContext.BookDownloadDir + "/" + book.Uuid + "\\bookPageMap.json"))
             {
@@ -348,7 +346,6 @@ namespace DigiBook
                    
                 }
             }
-#endif
         }
         #endregion
 

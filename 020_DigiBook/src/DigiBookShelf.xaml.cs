@@ -289,12 +289,17 @@ namespace DigiBook
 
             MessagingCenter.Subscribe<object, BookShelfType>(this, "SwitchBookShelf", (obj, arg) =>
             {
+                // The student menus send their own values: the shop ones open the store, the others the shelf.
                 switch (arg)
                 {
                     case BookShelfType.Shelf:
+                    case BookShelfType.LantevanStore:
+                    case BookShelfType.GepStore:
                         IsSelectedBookShelf = true;
                         break;
                     case BookShelfType.Store:
+                    case BookShelfType.ShopLantevanStore:
+                    case BookShelfType.ShopGepStore:
                         IsSelectedBookShelf = false;
                         break;
                 }
