@@ -113,7 +113,8 @@ namespace WeldeRo
         /// <param name="TrackID"></param>
         /// <param name="fileName"></param>
         /// <param name="IsAudio"></param>
-        public BookPlayer(string TrackID, string fileName,  bool IsAudio = false, int AudioPosition = 0)
+        /// <param name="VlcLibDirectory">libvlc 所在目录; null: libvlc\win-x86|win-x64 beside the program</param>
+        public BookPlayer(string TrackID, string fileName,  bool IsAudio = false, int AudioPosition = 0, DirectoryInfo VlcLibDirectory = null)
         {
             InitializeComponent();
             this.trackID = TrackID;
@@ -162,7 +163,7 @@ namespace WeldeRo
             }
 
             var location = new System.IO.FileInfo(Assembly.GetEntryAssembly().Location).DirectoryName;
-            vlcLibDirectory = new DirectoryInfo(System.IO.Path.Combine(location, "libvlc", IntPtr.Size == 4 ? "win-x86" : "win-x64"));
+            vlcLibDirectory = VlcLibDirectory ?? new DirectoryInfo(System.IO.Path.Combine(location, "libvlc", IntPtr.Size == 4 ? "win-x86" : "win-x64"));
 
             // The player must exist before any handler below is attached, since every subscription
             // goes through SourceProvider.MediaPlayer.

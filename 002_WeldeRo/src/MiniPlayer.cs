@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows;
 
 namespace WeldeRo
 {
@@ -16,6 +17,17 @@ namespace WeldeRo
         public MiniPlayer(DirectoryInfo vlcLibDirectory)
         {
             VlcLibDirectory = vlcLibDirectory;
+        }
+
+        /// <summary>
+        /// Plays a track (a file or a url) in a BookPlayer on this player's libvlc: a bar for audio,
+        /// a window for video. A playback error is shown in a message box.
+        /// </summary>
+        public void Play(string trackId, string fileName, bool isAudio)
+        {
+            BookPlayer player = new BookPlayer(trackId, fileName, isAudio, 0, VlcLibDirectory);
+            player.ShowErrorEvent += msg => MessageBox.Show(msg);
+            player.Show();
         }
     }
 }

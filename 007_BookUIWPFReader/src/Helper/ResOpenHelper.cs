@@ -12,8 +12,9 @@ namespace BookUI.WPF.Helper
     /// <summary>
     /// Opens a book's resources (009's resource centre, the reader): by the opener the host registered
     /// for the resource type; interactive tools go to the host's preview (PreViewInteractionEvent);
-    /// anything else opens with the system's program for it, online by its url, local from the
-    /// user's res folder of the book (&lt;bookFolder&gt;/client/&lt;user&gt;/res, made by the shelf).
+    /// audio and video play in the host's player (OnlineMiniPlayer), anything else opens with the
+    /// system's program for it; online by its url, local from the user's res folder of the book
+    /// (&lt;bookFolder&gt;/client/&lt;user id&gt;/res, made by the shelf).
     /// </summary>
     public class ResOpenHelper : IResOpenHelper
     {
@@ -53,7 +54,10 @@ namespace BookUI.WPF.Helper
                 PreViewInteractionEvent?.Invoke(annotInfo.Url);
             } else {
                 string target = annotInfo.IsOnline ? annotInfo.Url : BookFolder + "/client/" + User + "/res/" + annotInfo.Name;
-                Process.Start(target);
+                if (OnlineMiniPlayer != null && (annotInfo.Type == AnnoType.Video || annotInfo.Type == AnnoType.Audio))
+                    OnlineMiniPlayer.Play(annotInfo.Id, target, annotInfo.Type == AnnoType.Audio);
+                else
+                    Process.Start(target);
             }
         }
 

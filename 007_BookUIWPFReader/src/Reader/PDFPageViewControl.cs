@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Ink;
 using System.Windows.Media;
 using BookCore.Entity;
 using BookCore.Interface;
+using BookCore.Util;
 using foxit.common;
 using foxit.common.fxcrt;
 using foxit.pdf;
@@ -13,9 +15,9 @@ using Newtonsoft.Json;
 namespace BookUI.WPF.Reader
 {
     /// <summary>
-    /// Page view of the reader: one PDF page at a time through the Foxit engine, with the book's
-    /// annotations laid over it and an ink layer. Book page indices equal PDF page indices (the
-    /// book carries no page map the view could read).
+    /// Page view of the reader: one PDF page at a time (two side by side in double-page mode)
+    /// through the Foxit engine, with the book's annotations laid over it and an ink layer. Book
+    /// page indices equal PDF page indices (the book carries no page map the view could read).
     /// </summary>
     public class PDFPageViewControl : UserControl, IPDFPageViewControl
     {
@@ -23,6 +25,8 @@ namespace BookUI.WPF.Reader
         private string fileName;
         private int curPage;
         private float scale = 1f;
+        private PageMode pageMode = PageMode.SinglePage;
+        private string toolMode = ToolMode.NORMAL_MODE;
         private readonly List<AnnotInfo> annots = new List<AnnotInfo>();
         private readonly HashSet<string> hidden = new HashSet<string>();
         private readonly Canvas page = new Canvas { Background = Brushes.White };
@@ -33,8 +37,46 @@ namespace BookUI.WPF.Reader
         {
             page.Children.Add(ink);
             page.Children.Add(annotLayer);
+            page.MouseLeftButtonDown += (s, e) => PageLeftBtnDown?.Invoke(toolMode);
             Content = page;
         }
+
+        /// <summary>A left press on the page (not on a marker), with the tool mode set.</summary>
+        public event OnPageLeftBtnDown PageLeftBtnDown;
+
+        /// <summary>A click on an annotation's marker.</summary>
+        public event Action<AnnotInfo> AnnotClicked;
+
+        /// <summary>Colour and width of the pen's strokes.</summary>
+        public DrawingAttributes PenAttributes => ink.DefaultDrawingAttributes;
+
+        /// <summary>
+        /// ToolMode.INK_MODE draws on the page, ERASER_MODE erases ink, the others leave the ink
+        /// alone (INSERT_MODE is told with the next press on the page).
+        /// </summary>
+        public void SetToolMode(string mode)
+        {
+            toolMode = mode;
+            // Set through None, so a changed eraser size takes effect.
+            ink.EditingMode = InkCanvasEditingMode.None;
+            if (mode == ToolMode.INK_MODE) ink.EditingMode = InkCanvasEditingMode.Ink;
+            else if (mode == ToolMode.ERASER_MODE) ink.EditingMode = InkCanvasEditingMode.EraseByPoint;
+        }
+
+        /// <summary>Size of the eraser across, in device pixels.</summary>
+        public void SetEraserSize(double size)
+        {
+            ink.EraserShape = new EllipseStylusShape(size, size);
+        }
+
+        /// <summary>Double-page mode shows the current page and the next and turns two at a time.</summary>
+        public void SetPageMode(PageMode mode)
+        {
+            pageMode = mode;
+            ShowPage();
+        }
+
+        private int PagesShown => pageMode == PageMode.DoublePage ? 2 : 1;
 
         /// <summary>Platform the book is read on (Platform.PC, Platform.PRODUCT ...).</summary>
         public string Platform { get; set; }
@@ -44,7 +86,13 @@ namespace BookUI.WPF.Reader
         public bool OpenPDF(string fileName)
         {
             Release();
-            PDFDoc d = new PDFDoc(fileName);
+            AsyncFileRead_url reader = null;
+            if (fileName.StartsWith("http", StringComparison.OrdinalIgnoreCase)) {
+                // A book read online: the engine reads it in byte ranges from the server.
+                reader = new AsyncFileRead_url();
+                if (!reader.loadFile(fileName, false).Result) return false;
+            }
+            PDFDoc d = reader == null ? new PDFDoc(fileName) : new PDFDoc(reader, false);
             if (d.Load(null) != ErrorCode.e_ErrSuccess) return false;
             doc = d;
             this.fileName = fileName;
@@ -62,9 +110,17 @@ namespace BookUI.WPF.Reader
             annotLayer.Children.Clear();
         }
 
-        /// <summary>info.X/Y are device pixels from the page's top-left; they are stored in page space.</summary>
+        /// <summary>
+        /// info.X/Y are device pixels from the page's top-left; they are stored in page space. In
+        /// double-page mode a point right of the current page lies on the next.
+        /// </summary>
         public bool AddAnnotByTopLeft(AnnotInfo info, out string id)
         {
+            float w = (float)PageWidth(info.PageIndex);
+            if (pageMode == PageMode.DoublePage && info.PageIndex == GetCurBookPageIndex() && info.XF >= w && Page(curPage + 1) != null) {
+                info.XF -= w;
+                info.PageIndex++;
+            }
             Matrix2D m = PageMatrix(info.PageIndex);
             if (m != null) {
                 Matrix2D rev = new Matrix2D();
@@ -123,12 +179,12 @@ namespace BookUI.WPF.Reader
 
         public void GoToPrePage()
         {
-            GoToPage(curPage - 1);
+            GoToPage(curPage - PagesShown);
         }
 
         public void GoToNextPage()
         {
-            GoToPage(curPage + 1);
+            GoToPage(curPage + PagesShown);
         }
 
         public int GetCurPageIndex()
@@ -193,10 +249,20 @@ namespace BookUI.WPF.Reader
             return annots.FindAll(a => a.PageIndex == bookPage);
         }
 
-        /// <summary>The engine gives the view no outline, so the catalog is empty.</summary>
+        /// <summary>The document's bookmarks (outline), empty when it has none.</summary>
         public List<Catalog> GetBookCatalog()
         {
-            return new List<Catalog>();
+            Bookmark root = doc?.GetRootBookmark();
+            return root == null || root.IsEmpty() ? new List<Catalog>() : Catalogs(root.GetFirstChild());
+        }
+
+        /// <summary>A bookmark and its siblings, each with its children.</summary>
+        private List<Catalog> Catalogs(Bookmark b)
+        {
+            List<Catalog> list = new List<Catalog>();
+            for (; !b.IsEmpty(); b = b.GetNextSibling())
+                list.Add(new Catalog { Title = b.GetTitle(), Page = b.GetDestination().GetPageIndex(doc), Children = Catalogs(b.GetFirstChild()) });
+            return list;
         }
 
         /// <summary>Opens the same file again and returns to the page shown.</summary>
@@ -214,7 +280,7 @@ namespace BookUI.WPF.Reader
         /// <summary>Display matrix of a book page at the current zoom, null when it is not loaded.</summary>
         private Matrix2D PageMatrix(int bookPage)
         {
-            PDFPage p = doc == null || doc.IsEmpty() ? null : doc.GetPage(bookPage);
+            PDFPage p = Page(bookPage);
             if (p == null) return null;
             if (!p.IsParsed()) p.StartParse(0, null, false);
             int w = (int)(p.GetWidth() / 72 * DpiX * scale);
@@ -222,33 +288,53 @@ namespace BookUI.WPF.Reader
             return p.GetDisplayMatrix(0, 0, w, h, Rotation.e_Rotation0);
         }
 
+        /// <summary>The loaded PDF page at that index, null when there is none.</summary>
+        private PDFPage Page(int index)
+        {
+            return doc == null || doc.IsEmpty() || index < 0 || index >= doc.GetPageCount() ? null : doc.GetPage(index);
+        }
+
+        private double PageWidth(int index)
+        {
+            PDFPage p = Page(index);
+            return p == null ? 0 : p.GetWidth() / 72 * DpiX * scale;
+        }
+
         private void ShowPage()
         {
-            PDFPage p = doc == null || doc.IsEmpty() ? null : doc.GetPage(curPage);
-            page.Width = p == null ? 0 : p.GetWidth() / 72 * DpiX * scale;
+            PDFPage p = Page(curPage);
+            page.Width = PageWidth(curPage) + (pageMode == PageMode.DoublePage ? PageWidth(curPage + 1) : 0);
             page.Height = p == null ? 0 : p.GetHeight() / 72 * DpiY * scale;
             ink.Width = page.Width;
             ink.Height = page.Height;
             ShowAnnots();
         }
 
-        /// <summary>One marker per visible annotation of the current page, at its place on the page.</summary>
+        /// <summary>One marker per visible annotation of the pages shown, at its place on its page.</summary>
         private void ShowAnnots()
         {
             annotLayer.Children.Clear();
-            Matrix2D m = PageMatrix(curPage);
-            if (m == null) return;
-            foreach (AnnotInfo a in GetCurPageAnnotInfos()) {
-                if (hidden.Contains(a.Platform + "|" + a.Type)) continue;
-                float x = a.XF, y = a.YF;
-                m.TransformPoint(ref x, ref y);
-                Border marker = new Border {
-                    Width = Constants.ANNOT_IMAGE_WIDTH, Height = Constants.ANNOT_IMAGE_WIDTH,
-                    Background = Brushes.SteelBlue, ToolTip = a.Name, Tag = a
-                };
-                Canvas.SetLeft(marker, x);
-                Canvas.SetTop(marker, y);
-                annotLayer.Children.Add(marker);
+            double left = 0;
+            for (int i = curPage; i < curPage + PagesShown; left += PageWidth(i++)) {
+                Matrix2D m = PageMatrix(i);
+                if (m == null) return;
+                int bookPage = GetBookPageIndex(i);
+                foreach (AnnotInfo a in annots.FindAll(x => x.PageIndex == bookPage)) {
+                    if (hidden.Contains(a.Platform + "|" + a.Type)) continue;
+                    float x = a.XF, y = a.YF;
+                    m.TransformPoint(ref x, ref y);
+                    Border marker = new Border {
+                        Width = Constants.ANNOT_IMAGE_WIDTH, Height = Constants.ANNOT_IMAGE_WIDTH,
+                        Background = Brushes.SteelBlue, ToolTip = a.Name, Tag = a
+                    };
+                    marker.MouseLeftButtonDown += (s, e) => {
+                        e.Handled = true;
+                        AnnotClicked?.Invoke(a);
+                    };
+                    Canvas.SetLeft(marker, left + x);
+                    Canvas.SetTop(marker, y);
+                    annotLayer.Children.Add(marker);
+                }
             }
         }
     }
