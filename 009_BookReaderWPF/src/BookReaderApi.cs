@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using BookCore.Entity;
 using BookCore.Util;
+using BookReader.WPF.Entity;
+using Newtonsoft.Json;
 using NLog;
 
 using foxit.common;
@@ -50,6 +53,31 @@ namespace BookReader.WPF
                 logger.Error(ex);
             }
             return resPairBook;
+        }
+
+        /// <summary>
+        /// Loads a book's annotations for the reader from the user's folder
+        /// &lt;bookFolder&gt;/client/&lt;user id&gt; (the shelf creates it by the user's id) and gives them
+        /// as the page view's client JSON.
+        /// </summary>
+        public static string LoadAnnotJson(string bookFullName, UserInfo user)
+        {
+            AnnotInfoUtil.Instance.Load(Path.GetDirectoryName(bookFullName), BookCore.Entity.Platform.PC, user?.Id);
+            return JsonConvert.SerializeObject(AnnotInfoUtil.Instance.GetBookAnnotInfos());
+        }
+
+        /// <summary>
+        /// A note typed in the insert dialog at x, y on a book page (device pixels from the page's
+        /// top-left, as the page view's AddAnnotByTopLeft takes them); its file name is &lt;id&gt;.json.
+        /// </summary>
+        public static AnnotInfo NewNote(string bookId, string chapterId, int pageIndex, int x, int y, string text)
+        {
+            string id = Guid.NewGuid().ToString("N");
+            return new AnnotInfo
+            {
+                Id = id, Name = id + ".json", BookId = bookId, ChapterId = chapterId, PageIndex = pageIndex,
+                Type = AnnoType.Mark, Platform = BookCore.Entity.Platform.PC, Text = text, X = x, Y = y
+            };
         }
 
         public static bool RemoveRes(string username, string bookFullName, List<string> resIds)

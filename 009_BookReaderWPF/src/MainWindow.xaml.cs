@@ -1,23 +1,25 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Media;
 using BookCore.Entity;
 using BookCore.Util;
 using BookReader.WPF.Controls;
+using BookReader.WPF.Dialog;
 using BookReader.WPF.Entity;
 using BookReader.WPF.Handler;
 using BookUI.WPF.Helper;
 using DigiBook.Entity;
+using MyMessageHub;
 
 namespace BookReader.WPF
 {
     /// <summary>
     /// The reader window: the PDF page view with the floating toolbar, the catalog, the resource
-    /// centre and the download progress bar. The shelf sets the properties below, then calls
-    /// Show(); the book opens on Loaded at StartIndex.
+    /// centre, the download progress bar and the dialogs over it. The shelf sets the properties
+    /// below, then calls Show(); the book opens on Loaded at StartIndex.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -73,6 +75,9 @@ namespace BookReader.WPF
             selectItemHandler = new SelectItemHandler(this);
             toolBarVM = ucToolBarV1.VM;
             toolBarVM.btnClickEvent += ToolBar_btnClickEvent;
+            toolBarVM.IsSinglePage = true; // the page view opens on one page
+            view_control.PageLeftBtnDown += View_PageLeftBtnDown;
+            view_control.AnnotClicked += View_AnnotClicked;
             catalog.CatalogSelectedChanged += (s, c) => view_control.GoToPage(c.Page);
             resourceCenter.OnResourceItemDoubleClick += ResourceCenter_OnResourceItemOpen;
             resourceCenter.OnInnerResourceItemClick += ResourceCenter_OnResourceItemOpen;
@@ -108,15 +113,14 @@ namespace BookReader.WPF
             view_control.DpiY = (int)g.DpiY;
 
             string file = IsOLOpen ? BookUrl : BookInfo.FullName;
+            MessageHub.Register("OnlineReadingDownloadExceptional", OnlineReadingDownloadExceptional);
             if (!view_control.OpenPDF(file))
                 return;
             view_control.GoToPage(StartIndex);
 
             // The book's resources (annot.json of the book and of this user) are laid over the pages.
-            string folder = Path.GetDirectoryName(BookInfo.FullName);
-            AnnotInfoUtil.Instance.Load(folder, BookCore.Entity.Platform.PC, UserInfo?.UserName);
-            view_control.AddClientResJson(Newtonsoft.Json.JsonConvert.SerializeObject(AnnotInfoUtil.Instance.GetBookAnnotInfos()));
-            resOpenHelper = new ResOpenHelper(BookInfo) { User = UserInfo?.UserName };
+            view_control.AddClientResJson(BookReaderApi.LoadAnnotJson(BookInfo.FullName, UserInfo));
+            resOpenHelper = new ResOpenHelper(BookInfo) { User = UserInfo?.Id };
 
             catalog.catalogs = view_control.GetBookCatalog();
             catalog.Initial();
@@ -129,7 +133,19 @@ namespace BookReader.WPF
         private void Window_Closed(object sender, EventArgs e)
         {
             toolBarVM.btnClickEvent -= ToolBar_btnClickEvent;
+            MessageHub.UnRegister("OnlineReadingDownloadExceptional", OnlineReadingDownloadExceptional);
             view_control.Release();
+        }
+
+        /// <summary>The shelf's download of this book failed (sent from its download threads).</summary>
+        private bool OnlineReadingDownloadExceptional(params object[] args)
+        {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                ucProgressBarVM.ProgressBarVis = Visibility.Collapsed;
+                Toast.Show(gridMain, "网络连接异常，请稍后再试");
+            }));
+            return true;
         }
 
         private void Canvas_SizeChanged(object sender, SizeChangedEventArgs e)
@@ -151,12 +167,17 @@ namespace BookReader.WPF
         }
 
         /// <summary>
-        /// Toolbar codes (ucToolBarV1VM.btnCmd): 09 pen, 10 eraser (10_01 clears the ink), 11 hide
-        /// panel with 11_01..11_03, More, ResourceCenter.
+        /// Toolbar codes (ucToolBarV1VM.btnCmd): 09 pen panel with colours 09_01..09_03 and widths
+        /// 09_04/09_05, 10 eraser panel with sizes 10_02/10_03 (10_01 clears the ink), 11 hide panel
+        /// with 11_01..11_03, 901 single/double page, Insert, More with ZoomIn/ZoomOut, ResourceCenter.
         /// </summary>
         private void ToolBar_btnClickEvent(string par)
         {
             var vm = toolBarVM;
+            // The page takes ink only while the pen or eraser button shows selected; the codes that
+            // clear that (ucToolBarV1VM.btnCmd) put the page back to normal.
+            if (vm.IsOpenPenPanelCheck != "true" && vm.IsOpenEraserPanelCheck != "true")
+                view_control.SetToolMode(ToolMode.NORMAL_MODE);
             switch (par)
             {
                 case "ResourceCenter":
@@ -182,8 +203,38 @@ namespace BookReader.WPF
                 case "10":
                     vm.IsOpenEraserPanel = !vm.IsOpenEraserPanel;
                     break;
+                case "09_01":
+                case "09_02":
+                case "09_03":
+                    view_control.PenAttributes.Color = par == "09_01" ? Colors.Red : par == "09_02" ? Colors.Blue : Colors.Yellow;
+                    view_control.SetToolMode(ToolMode.INK_MODE);
+                    break;
+                case "09_04":
+                case "09_05":
+                    view_control.PenAttributes.Width = view_control.PenAttributes.Height = par == "09_04" ? PencilWidth.Thick : PencilWidth.Thin;
+                    view_control.SetToolMode(ToolMode.INK_MODE);
+                    break;
                 case "10_01":
                     view_control.ClearInk();
+                    break;
+                case "10_02":
+                case "10_03":
+                    view_control.SetEraserSize(2 * (par == "10_02" ? EraseRadiuss.Small : EraseRadiuss.Large));
+                    view_control.SetToolMode(ToolMode.ERASER_MODE);
+                    break;
+                case "901":
+                    // ucToolBarV1VM flips IsSinglePage after this event: the view takes the state it flips to.
+                    view_control.SetPageMode(vm.IsSinglePage ? PageMode.DoublePage : PageMode.SinglePage);
+                    break;
+                case "Insert":
+                    // The note goes where the page is pressed next (View_PageLeftBtnDown).
+                    view_control.SetToolMode(ToolMode.INSERT_MODE);
+                    break;
+                case "ZoomIn":
+                    view_control.ZoomIn();
+                    break;
+                case "ZoomOut":
+                    view_control.ZoomOut();
                     break;
                 case "11":
                     vm.IsOpenHidePanel = !vm.IsOpenHidePanel;
@@ -204,6 +255,43 @@ namespace BookReader.WPF
                     HideOrShow(vm.IsHideMyRes, BookCore.Entity.Platform.PC, a => a.Type != AnnoType.Mark);
                     break;
             }
+        }
+
+        /// <summary>
+        /// After Insert, a press on the page opens the insert dialog there; the note it gives is laid
+        /// on the page and saved in the user's annot.json.
+        /// </summary>
+        private void View_PageLeftBtnDown(string toolMode)
+        {
+            if (toolMode != ToolMode.INSERT_MODE)
+                return;
+            view_control.SetToolMode(ToolMode.NORMAL_MODE);
+            Point p = Mouse.GetPosition(view_control);
+            dialogHandler.GetInsertAnnotation(view_control.GetCurBookPageIndex(), (int)p.X, (int)p.Y).OnInsertAnnotation = (page, x, y, text) =>
+            {
+                AnnotInfo ai = BookReaderApi.NewNote(BookInfo.BookId, view_control.GetChapterId(page), page, x, y, text);
+                if (view_control.AddAnnotByTopLeft(ai, out string id))
+                    AnnotInfoUtil.Instance.AddAnnotInfo(ai);
+            };
+        }
+
+        /// <summary>
+        /// A note's marker shows the note (its 插入 opens it in the insert dialog to edit it); any
+        /// other resource opens through ResOpenHelper.
+        /// </summary>
+        private void View_AnnotClicked(AnnotInfo annotInfo)
+        {
+            if (annotInfo.Type != AnnoType.Mark)
+            {
+                resOpenHelper?.Open(annotInfo, this, false);
+                return;
+            }
+            dialogHandler.GetInsertAnnotationEdit(annotInfo).OnInsertAnnotation = a =>
+                dialogHandler.GetInsertAnnotation(a.PageIndex, a.X, a.Y, a).OnEditAnnotation = ai =>
+                {
+                    if (view_control.EditAnnot(ai))
+                        AnnotInfoUtil.Instance.UpdateAnnotInfo(ai);
+                };
         }
 
         private void HideOrShow(bool hide, string platform, Func<AnnotInfo, bool> which)

@@ -37,7 +37,7 @@ namespace foxit.pdf
         /// <summary>Reads the file's first bytes through the callback, where a load starts.</summary>
         private bool ReadHeader()
         {
-            uint size = (uint)Math.Min(reader.GetSize(), 8);
+            uint size = (uint)Math.Max(0, Math.Min(reader.GetSize(), 8));
             IntPtr buffer = Marshal.AllocHGlobal((int)size);
             try {
                 return size > 0 && reader.ReadBlock(buffer, 0, size);

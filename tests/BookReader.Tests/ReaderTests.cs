@@ -66,6 +66,28 @@ namespace BookReader.Tests
         }
 
         [Fact]
+        public void ReaderNotes_AreAddedAndEditedInTheUsersIdFolder()
+        {
+            // the shelf makes client/<user id>; the user's name must not be the folder
+            string pdf = Book("b1", Res("r1", true));
+            Directory.CreateDirectory(Path.Combine(root, "b1/client/uuid-1"));
+            var user = new UserInfo { Id = "uuid-1", UserName = "u1" };
+            Assert.Equal("[]", BookReaderApi.LoadAnnotJson(pdf, user));
+
+            // as the reader's insert dialog gives it, then edited
+            AnnotInfo note = BookReaderApi.NewNote("b1", "c1", 2, 30, 40, "first");
+            AnnotInfoUtil.Instance.AddAnnotInfo(note);
+            note.Text = "changed";
+            AnnotInfoUtil.Instance.UpdateAnnotInfo(note);
+
+            var saved = JsonConvert.DeserializeObject<List<AnnotInfo>>(BookReaderApi.LoadAnnotJson(pdf, user));
+            AnnotInfo n = Assert.Single(saved);
+            Assert.Equal((note.Id + ".json", AnnoType.Mark, Platform.PC, 2, 30, "changed"), (n.Name, n.Type, n.Platform, n.PageIndex, n.X, n.Text));
+            Assert.Equal(new[] { note.Id }, AnnotInfoUtil.Instance.GetAnnotModifyInfo().AddIds);
+            Assert.True(File.Exists(Path.Combine(root, "b1/client/uuid-1/annot.json")));
+        }
+
+        [Fact]
         public void GradeClass_ClampsGradeAndNamesTheClass()
         {
             var c = new GradeClass { ClassName = "2班" };
