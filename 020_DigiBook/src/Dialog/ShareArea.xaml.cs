@@ -181,7 +181,7 @@ namespace DigiBook.Dialog
                     }
                 }
 
-                var otherOneShared = BookReaderApi.ListResFromOtherOne(DigiContext.CurrentUser.UserName, myBookFullNameList);
+                var otherOneShared = BookReaderApi.ListResFromOtherOne(DigiContext.CurrentUser.Uuid, myBookFullNameList);
                 foreach (var kv in otherOneShared)
                 {
                     // Entries whose key matches no local book Uuid are skipped.
