@@ -1,6 +1,6 @@
 // Stands in for the back end's object storage (/obs/<bucket>/<key>) and file service
 // (/filesvc/upload/file, /filesvc/files/...). Objects come from the data file's "objects"
-// (key "<bucket>/<key>", text content) and from uploads.
+// (key "<bucket>/<key>", text content, or "base64:" and the bytes) and from uploads.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,9 +18,15 @@ namespace StubServer
         {
             if (Data["objects"] is JObject seed)
                 foreach (var p in seed.Properties())
-                    Objects[p.Name] = Encoding.UTF8.GetBytes((string)p.Value);
+                    Objects[p.Name] = ((string)p.Value).StartsWith("base64:") ? Convert.FromBase64String(((string)p.Value).Substring(7)) : Encoding.UTF8.GetBytes((string)p.Value);
 
             Map("GET", "/obs/*", c => Get(c, c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length)));
+            // the online reader's size probe: the length without the bytes
+            Map("HEAD", "/obs/*", c =>
+            {
+                Reply r = Get(c, c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length));
+                return new Reply { Status = r.Status, ContentType = r.ContentType, Length = r.Body.Length };
+            });
             Map("PUT", "/obs/*", c =>
             {
                 Objects[Uri.UnescapeDataString(c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length))] = c.Body;
@@ -44,18 +50,21 @@ namespace StubServer
             });
         }
 
-        /// <summary>The stored bytes, from the Range header's start when one is given (206).</summary>
+        /// <summary>The stored bytes; with a Range header "bytes=from-[to]", those bytes (206).</summary>
         private Reply Get(Call c, string key)
         {
             if (!Objects.TryGetValue(Uri.UnescapeDataString(key), out byte[] data))
                 return new Reply { Status = 404, ContentType = "text/plain", Body = Encoding.UTF8.GetBytes("no such object") };
             string range = c.Context.Request.Headers["Range"];
             if (range != null && range.StartsWith("bytes=") && long.TryParse(range.Substring(6).Split('-')[0], out long from) && from < data.Length)
+            {
+                long to = long.TryParse(range.Substring(6).Split('-')[1], out long end) ? Math.Min(end, data.Length - 1) : data.Length - 1;
                 return new Reply
                 {
-                    Status = 206, ContentType = "application/octet-stream", Body = data.Skip((int)from).ToArray(),
-                    Headers = new Dictionary<string, string> { ["Content-Range"] = "bytes " + from + "-" + (data.Length - 1) + "/" + data.Length },
+                    Status = 206, ContentType = "application/octet-stream", Body = data.Skip((int)from).Take((int)(to - from + 1)).ToArray(),
+                    Headers = new Dictionary<string, string> { ["Content-Range"] = "bytes " + from + "-" + to + "/" + data.Length },
                 };
+            }
             return new Reply { ContentType = "application/octet-stream", Body = data };
         }
 

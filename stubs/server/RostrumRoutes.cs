@@ -5,6 +5,9 @@
 // StudentRoutes (refused for both clients).
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -13,7 +16,9 @@ namespace StubServer
     public partial class Server
     {
         private readonly HashSet<string> smsSent = new HashSet<string>();
-        private readonly Dictionary<string, bool> captchas = new Dictionary<string, bool>();
+
+        /// <summary>Issued captchas: id -> the code its image shows (each is used once, by /authe-center/ulogin).</summary>
+        public Dictionary<string, string> Captchas { get; } = new Dictionary<string, string>();
 
         private void RegisterRostrum()
         {
@@ -37,14 +42,17 @@ namespace StubServer
             });
             Map("GET", "/authe-center/common/captcha", c =>
             {
-                string id = Guid.NewGuid().ToString("N");
-                captchas[id] = true;
-                return new { captchaId = id, imageString = (string)Data["captchaImage"] };
+                string id = Guid.NewGuid().ToString("N"), code = new string(Enumerable.Range(0, 4).Select(i => "23456789ABCDEFGHJKMNPQRSTUVWXYZ"[random.Next(31)]).ToArray());
+                lock (Captchas)
+                    Captchas[id] = code;
+                return new { captchaId = id, imageString = Convert.ToBase64String(CaptchaImage(code)) };
             });
-            // QR code: a WeChat/QQ account of the data file bound to a user signs that user in
+            // QR code: the token id a scan handed out (QrCodeRoutes), once, for the WeChat account bound to a user
             Map("POST", "/authe-center/generate-token-login", c =>
             {
-                string openId = (string)c.Json["openId"];
+                string openId = (string)c.Json["openId"], tokenId = (string)c.Json["tokenId"] ?? "";
+                if (!scanTokens.TryGetValue(tokenId, out string scanned) || scanned != openId || !scanTokens.Remove(tokenId))
+                    throw new Fail(20002, "二维码登录已失效");
                 JToken wx = List("wechatUsers").FirstOrDefault(w => (string)w["openId"] == openId && !string.IsNullOrEmpty((string)w["userId"]))
                     ?? throw new Fail(20002, "该账号未绑定用户");
                 return new { token = NewToken(UserById((string)wx["userId"])) };
@@ -87,6 +95,23 @@ namespace StubServer
 
             // partner validation is a licence check: this stand-in knows no licensed partner
             Map("GET", "/app/auth/uuas-app/v1/rule/find/partner", c => { throw new Fail(403, "合作方未授权"); });
+        }
+
+        private readonly Random random = new Random();
+
+        /// <summary>A PNG of the code (the captcha image the sign-in pages show).</summary>
+        private static byte[] CaptchaImage(string code)
+        {
+            using (var bmp = new Bitmap(100, 36))
+            using (var g = Graphics.FromImage(bmp))
+            using (var font = new Font(FontFamily.GenericMonospace, 18, FontStyle.Bold))
+            using (var ms = new MemoryStream())
+            {
+                g.Clear(Color.White);
+                g.DrawString(code, font, Brushes.DarkBlue, 6, 4);
+                bmp.Save(ms, ImageFormat.Png);
+                return ms.ToArray();
+            }
         }
 
         private JToken Phone(string phone, int code, string message)

@@ -16,6 +16,12 @@ namespace StubServer
             Map("POST", "/authe-center/ulogin", c =>
             {
                 JToken b = c.Json;
+                // the programs' sign-in form carries a captcha (id and code, used once); the SDK's account sign-in has none
+                if (b["captchaId"] != null || b["captcha"] != null)
+                    lock (Captchas)
+                        if (!Captchas.TryGetValue((string)b["captchaId"] ?? "", out string code) || !Captchas.Remove((string)b["captchaId"])
+                            || !string.Equals(code, (string)b["captcha"], StringComparison.OrdinalIgnoreCase))
+                            throw new Fail(20003, "验证码错误");
                 JObject user = List("users").Cast<JObject>().FirstOrDefault(u => (string)u["username"] == (string)b["username"] && (string)u["password"] == (string)b["password"]);
                 if (user == null)
                     throw new Fail(20002, "用户名或密码错误");

@@ -1,15 +1,17 @@
-// Stands in for the product's back end (REST + object storage). It answers from the data file
-// it is given and from the requests it has seen; nothing is a fixed reply.
+// Stands in for the product's back end (REST + object storage + WebSocket). It answers from the data file
+// it is given and from the requests it has seen; nothing is a fixed reply. It listens with websocket-sharp's
+// HttpListener, which (unlike System.Net's under Mono) can upgrade a request to a WebSocket.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using WebSocketSharp;
+using WebSocketSharp.Net;
 
 namespace StubServer
 {
@@ -18,12 +20,14 @@ namespace StubServer
     /// Endpoints are added by partial-class files: every instance method named Register* (no
     /// parameters) is called at start and adds its routes with Map. A handler's return value is
     /// sent as {code: 200, message, data}; a Reply is sent as it is; a Fail exception becomes
-    /// {code, message}.
+    /// {code, message}. WebSocket requests go to the handler MapSocket gave their path prefix.
+    /// String values of the data file may hold "{server}", which becomes this server's address.
     /// </summary>
     public partial class Server : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly Dictionary<string, Func<Call, object>> routes = new Dictionary<string, Func<Call, object>>();
+        private readonly Dictionary<string, Action<WebSocket, string>> sockets = new Dictionary<string, Action<WebSocket, string>>();
 
         /// <summary>The data file's content; handlers read and change it (changes are not saved).</summary>
         public JObject Data { get; private set; }
@@ -49,9 +53,16 @@ namespace StubServer
             routes[key] = handler;
         }
 
+        /// <summary>WebSocket requests whose path starts with prefix: handler(socket, rest of the path).</summary>
+        public void MapSocket(string prefix, Action<WebSocket, string> handler)
+        {
+            sockets.Add(prefix, handler);
+        }
+
         public void Start(int port)
         {
             Port = port;
+            Place(Data, "http://127.0.0.1:" + port);
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             listener.BeginGetContext(OnContext, null);
@@ -82,6 +93,13 @@ namespace StubServer
             lock (Tokens)
                 Tokens[token] = user;
             return token;
+        }
+
+        /// <summary>Replaces "{server}" in the data's strings by the address.</summary>
+        private static void Place(JObject data, string address)
+        {
+            foreach (JValue v in data.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.String))
+                v.Value = ((string)v.Value).Replace("{server}", address);
         }
 
         /// <summary>Adds the keys of a data file beside the program to Data (keys Data has win).</summary>
@@ -135,6 +153,20 @@ namespace StubServer
 
         private void Handle(HttpListenerContext ctx)
         {
+            string path = ctx.Request.Url.AbsolutePath;
+            if (ctx.Request.IsWebSocketRequest)
+            {
+                string prefix = sockets.Keys.FirstOrDefault(path.StartsWith);
+                if (prefix == null)
+                {
+                    Send(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("no such socket: " + path));
+                    return;
+                }
+                WebSocket ws = ctx.AcceptWebSocket(null).WebSocket;
+                ws.Accept();
+                sockets[prefix](ws, path.Substring(prefix.Length));
+                return;
+            }
             string key = ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath;
             Func<Call, object> handler;
             if (!routes.TryGetValue(key, out handler))
@@ -165,7 +197,7 @@ namespace StubServer
             if (r.Headers != null)
                 foreach (var h in r.Headers)
                     ctx.Response.AddHeader(h.Key, h.Value);
-            Send(ctx, r.Status, r.ContentType, r.Body);
+            Send(ctx, r.Status, r.ContentType, r.Body, r.Length);
         }
 
         public static Reply Envelope(int code, string message, object data)
@@ -173,11 +205,11 @@ namespace StubServer
             return Reply.Json(new JObject { ["code"] = code, ["message"] = message, ["data"] = data == null ? null : JToken.FromObject(data) });
         }
 
-        private static void Send(HttpListenerContext ctx, int status, string contentType, byte[] body)
+        private static void Send(HttpListenerContext ctx, int status, string contentType, byte[] body, long? length = null)
         {
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = contentType;
-            ctx.Response.ContentLength64 = body.Length;
+            ctx.Response.ContentLength64 = length ?? body.Length;
             ctx.Response.OutputStream.Write(body, 0, body.Length);
             ctx.Response.OutputStream.Close();
         }
@@ -227,6 +259,8 @@ namespace StubServer
         public int Status = 200;
         public string ContentType = "application/json;charset=UTF-8";
         public byte[] Body = new byte[0];
+        /// <summary>The Content-Length to send when it is not the body's (a HEAD reply).</summary>
+        public long? Length;
         public Dictionary<string, string> Headers;
 
         public static Reply Json(JToken json, int status = 200)

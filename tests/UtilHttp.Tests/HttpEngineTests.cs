@@ -60,12 +60,16 @@ namespace UtilHttp.Tests
             Assert.True(HttpEngine.BookApi.Find(Maths, out Book book, out string msg));
             Assert.Equal("数学 七年级 上册", book.BookName);
             Assert.Equal(38, book.PdfFileSize);
+            // what the shelf reads: chapters and page ranges from chapterInfo, the cover at pic
+            Assert.Equal(2, JObject.Parse(book.ChapterInfo)["chapters"].ToObject<List<Chapter>>().Count);
+            Assert.Equal(2, JObject.Parse(book.ChapterInfo)["chapterInfo"].ToObject<List<CurrentBookChapterInfo>>().Single(c => c.chapterId == "ch-m7-02").pageStart);
+            Assert.NotEmpty(new System.Net.WebClient().DownloadData(book.Pic));
 
             Assert.True(HttpEngine.BookApi.ListByIds(new List<string> { Physics, "unknown" }, out List<Book> books, out msg));
             Assert.Equal(Physics, books.Single().Uuid);
 
             Assert.True(HttpEngine.BookApi.GetTextbookRecommend(out books, out msg));
-            Assert.Equal(new[] { Maths }, books.Select(b => b.Uuid));
+            Assert.Equal(new[] { Maths, Physics }, books.Select(b => b.Uuid));
 
             Assert.False(HttpEngine.BookApi.Find("unknown", out book, out msg));
             Assert.Equal("书籍不存在", msg);
@@ -158,7 +162,7 @@ namespace UtilHttp.Tests
 
             var resp = new BadgeScoreDataResp();
             string err = null;
-            var req = new BadgeScoreDataReq { ActionKey = "open_book", UserId = stand.Teacher.Uuid };
+            var req = new BadgeScoreDataReq { ActionKey = "student_open_app", UserId = stand.Teacher.Uuid };
             Assert.True(HttpEngine.BuryDataApi.PostBadgeData(req, ref resp, ref err));
             Assert.Equal(1, resp.IsUnlockNewBadge);
             Assert.Equal(2, resp.AddScore);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
@@ -65,10 +66,11 @@ namespace UtilHttp.Tests
         public void Download_ResumesAPartFileWithRange()
         {
             var cover = Obj(ObsConstant.ResourceBucketName, "covers/a1b2c3d4e5f60718293a4b5c6d7e8f90.png", "cover.png");
-            File.WriteAllText(cover.ObsInfo.DownloadUploadFile + ".tmp", "cover ");
+            byte[] png = stand.Server.Objects[ObsConstant.ResourceBucketName + "/covers/a1b2c3d4e5f60718293a4b5c6d7e8f90.png"];
+            File.WriteAllBytes(cover.ObsInfo.DownloadUploadFile + ".tmp", png.Take(6).ToArray());
             var states = Run(BookDownloadEngine.CreateBookObjectDownloadWithoutProgressReport("cover", new List<BookObject> { cover }));
             Assert.Equal(DownloadUploadCompleteState.正常结束, states[states.Count - 1].State);
-            Assert.Equal("cover bytes", File.ReadAllText(cover.ObsInfo.DownloadUploadFile));
+            Assert.Equal(png, File.ReadAllBytes(cover.ObsInfo.DownloadUploadFile));
         }
 
         [Fact]
