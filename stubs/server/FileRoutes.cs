@@ -21,12 +21,8 @@ namespace StubServer
                     Objects[p.Name] = ((string)p.Value).StartsWith("base64:") ? Convert.FromBase64String(((string)p.Value).Substring(7)) : Encoding.UTF8.GetBytes((string)p.Value);
 
             Map("GET", "/obs/*", c => Get(c, c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length)));
-            // the online reader's size probe: the length without the bytes
-            Map("HEAD", "/obs/*", c =>
-            {
-                Reply r = Get(c, c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length));
-                return new Reply { Status = r.Status, ContentType = r.ContentType, Length = r.Body.Length };
-            });
+            // the online reader's size probe (the listener sends a HEAD reply's headers only)
+            Map("HEAD", "/obs/*", c => Get(c, c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length)));
             Map("PUT", "/obs/*", c =>
             {
                 Objects[Uri.UnescapeDataString(c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length))] = c.Body;

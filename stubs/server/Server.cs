@@ -197,7 +197,7 @@ namespace StubServer
             if (r.Headers != null)
                 foreach (var h in r.Headers)
                     ctx.Response.AddHeader(h.Key, h.Value);
-            Send(ctx, r.Status, r.ContentType, r.Body, r.Length);
+            Send(ctx, r.Status, r.ContentType, r.Body);
         }
 
         public static Reply Envelope(int code, string message, object data)
@@ -205,11 +205,11 @@ namespace StubServer
             return Reply.Json(new JObject { ["code"] = code, ["message"] = message, ["data"] = data == null ? null : JToken.FromObject(data) });
         }
 
-        private static void Send(HttpListenerContext ctx, int status, string contentType, byte[] body, long? length = null)
+        private static void Send(HttpListenerContext ctx, int status, string contentType, byte[] body)
         {
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = contentType;
-            ctx.Response.ContentLength64 = length ?? body.Length;
+            ctx.Response.ContentLength64 = body.Length;
             ctx.Response.OutputStream.Write(body, 0, body.Length);
             ctx.Response.OutputStream.Close();
         }
@@ -259,8 +259,6 @@ namespace StubServer
         public int Status = 200;
         public string ContentType = "application/json;charset=UTF-8";
         public byte[] Body = new byte[0];
-        /// <summary>The Content-Length to send when it is not the body's (a HEAD reply).</summary>
-        public long? Length;
         public Dictionary<string, string> Headers;
 
         public static Reply Json(JToken json, int status = 200)

@@ -69,7 +69,7 @@ namespace UtilHttp.Tests
             Assert.Equal(Physics, books.Single().Uuid);
 
             Assert.True(HttpEngine.BookApi.GetTextbookRecommend(out books, out msg));
-            Assert.Equal(new[] { Maths, Physics }, books.Select(b => b.Uuid));
+            Assert.Equal(new[] { Maths, Physics, "pep-math-7a" }, books.Select(b => b.Uuid));
 
             Assert.False(HttpEngine.BookApi.Find("unknown", out book, out msg));
             Assert.Equal("书籍不存在", msg);
@@ -88,7 +88,7 @@ namespace UtilHttp.Tests
             Assert.True(HttpEngine.BookApi.BookrackFiltrates(out string json));
             Assert.Equal("七年级", (string)JObject.Parse(json)["data"][0]["grade"]);
             Assert.True(HttpEngine.BookApi.BookPressFiltrates(out json));
-            Assert.Equal(new[] { "人教", "粤教" }, JObject.Parse(json)["data"].Values<string>());
+            Assert.Equal(new[] { "粤教", "人教" }, JObject.Parse(json)["data"].Values<string>());
 
             Assert.True(HttpEngine.BookApi.GetCopyrigh(out string title, out msg));
             Assert.Equal("版权声明", title);

@@ -1,6 +1,7 @@
 // Stand-in for the partner SDK's download/transfer data access and parameters (JXP.Data, JXP.LantevanDtp.*,
 // JXP.LantevanUtility, JXP.OsInfo, JXP.Cef.Utils, lantevan.sdk.books.Book, lantevan.sdk.transfer.model) as
-// 020_DigiBook calls them. Data comes from the SDK's local store; the partner's web API is not part of it.
+// 020_DigiBook calls them. Data comes from the SDK's local store; the partner's web API answers from the partner
+// catalogue shipped beside the program.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -13,7 +14,9 @@ using lantevan.sdk.books.Common;
 using lantevan.sdk.core;
 using lantevan.sdk.reader.BLL;
 using lantevan.sdk.utility;
+using lantevan.sdk.transfer.model;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace JXP.Data
 {
@@ -77,15 +80,42 @@ namespace JXP.LantevanDtp.Common
         public static void Info(string message) { System.Diagnostics.Trace.TraceInformation(message); }
     }
 
-    /// <summary>The partner's web API (relative paths such as textbook/clist.json) is not part of the
-    /// stand-in: every request answers empty, which the callers treat as a failed request.</summary>
+    /// <summary>The partner's web API (paths relative to its host), answered from the partner catalogue beside the
+    /// program (lantevan.sdk/Data/catalog.json): a textbook's chapter list (textbook/clist.json?ids=) and the update check
+    /// (textbook/check_tbrenew.json, a textbook is updated when the catalogue has another version). Any other path answers
+    /// empty, which the callers treat as a failed request.</summary>
     public static class WebRequestHelper
     {
-        public static string HttpGetRequest(string api, int timeout, int retry, bool withToken) { return string.Empty; }
+        public static string HttpGetRequest(string api, int timeout, int retry, bool withToken)
+        {
+            string[] parts = api.Split(new[] { '?' }, 2);
+            if (parts[0] != "textbook/clist.json") return string.Empty;
+            string[] ids = (parts.Length > 1 ? parts[1] : string.Empty).Split('&').Where(p => p.StartsWith("ids="))
+                .SelectMany(p => Uri.UnescapeDataString(p.Substring(4)).Split(',')).ToArray();
+            var chapters = Catalogue().Where(tb => ids.Contains((string)tb["id"])).SelectMany(tb => tb["chapters"].ToObject<List<ChaptersModel>>());
+            return JsonConvert.SerializeObject(new ChaptersResultModel { Result = "110", Chapterlist = new ChaptersModelList(chapters) });
+        }
 
         public static string HttpPostRequest(string api, Dictionary<string, string> parameters, int timeout, int retry, bool withToken, bool isForm)
         {
-            return string.Empty;
+            if (api != "textbook/check_tbrenew.json" || parameters == null || !parameters.TryGetValue("tb_list", out string list)) return string.Empty;
+            var books = Catalogue();
+            var asked = JsonConvert.DeserializeObject<List<TBVersionParameterModel>>(list);
+            return JsonConvert.SerializeObject(new TBIsUpdateResultModel
+            {
+                Result = "110",
+                LstTbUpdate = asked.Select(p => new TBIsUpdateModel
+                {
+                    TBID = p.Tbid,
+                    IsUpdate = books.Any(b => (string)b["id"] == p.Tbid && (string)b["tbVersion"] != p.TBVersion),
+                }).ToList(),
+            });
+        }
+
+        private static JArray Catalogue()
+        {
+            string path = Path.Combine(SdkSysTool.GetAppDir(), "lantevan.sdk", "Data", "catalog.json");
+            return File.Exists(path) ? JArray.Parse(File.ReadAllText(path)) : new JArray();
         }
     }
 
