@@ -36,6 +36,7 @@ namespace StubServer
                         qrCodes[qrId] = Tuple.Create(ws, student);
                     }
                     string content = "http://127.0.0.1:" + Port + "/authe-center/qrcode/scan?qrId=" + qrId;
+                    Console.WriteLine("QR code shown: " + content);
                     ws.Send(new JObject { ["type"] = "refresh", ["message"] = content, ["interval"] = "120" }.ToString(Formatting.None));
                 };
                 ws.OnMessage += (s, e) => { if (e.Data == "wechat:refresh") refresh(); };
