@@ -511,12 +511,15 @@ namespace DigiBook.Utils
                     // UnZipMelnetorBooks sets it, and is stored so (a plain PDF is never unpacked).
                     // If unpacking is still running for this book, listeners see "unzipping"
                     // instead; the unzip task stores and sends the final one.
-                    status = DigiUtil.IsBookFinishedOrPartFinished(bookId) ? "finished" : "part_finished";
                     if (DigiUtil.IsUnzipping(bookId, true))
                     {
                         status = "unzipping";
                     }
-                    else DBEngine.BookDao.UpdateStatus(bookId, status, out msg);
+                    else
+                    {
+                        status = DigiUtil.IsBookFinishedOrPartFinished(bookId) ? "finished" : "part_finished";
+                        DBEngine.BookDao.UpdateStatus(bookId, status, out msg);
+                    }
                     // Creates the per-user client folders the reader expects under the book's
                     // folder.
                     Directory.CreateDirectory(DigiContext.BookDownloadDir + "/" + bookId + "/client/" + DigiContext.CurrentUser.Uuid);
