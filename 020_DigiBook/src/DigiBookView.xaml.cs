@@ -200,11 +200,13 @@ namespace DigiBook
                         return;
                     }
                     // The page count is stored before BuildPageNavigation runs, because that
-                    // method reads it.
+                    // method reads it; the index is the page loaded, which previous/next move from.
                     this.bookStorePageCount = this.GetTotalPageCount(count, bookStorePageSize);
+                    this.bookStoreIndex = page;
                     ResetBookStoreList(books);
                     this.BuildPageNavigation(page);
-                    //使页面回到最上方; the earlier page or filter's items go, this query's replace them
+                    //使页面回到最上方
+                    // The earlier page or filter's items go, this query's replace them.
                     bookStore.Dispatcher.Invoke(new Action(() =>
                     {
                         BookStoreCollection.Clear();

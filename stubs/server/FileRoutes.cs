@@ -21,7 +21,7 @@ namespace StubServer
                     Objects[p.Name] = ((string)p.Value).StartsWith("base64:") ? Convert.FromBase64String(((string)p.Value).Substring(7)) : Encoding.UTF8.GetBytes((string)p.Value);
 
             Map("GET", "/obs/*", c => Get(c, c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length)));
-            // the online reader's size probe (the listener sends a HEAD reply's headers only)
+            // the online reader's size probe: the GET reply's headers, sent without the body (Server.Send)
             Map("HEAD", "/obs/*", c => Get(c, c.Context.Request.Url.AbsolutePath.Substring("/obs/".Length)));
             Map("PUT", "/obs/*", c =>
             {

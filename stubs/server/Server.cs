@@ -210,8 +210,26 @@ namespace StubServer
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = contentType;
             ctx.Response.ContentLength64 = body.Length;
-            ctx.Response.OutputStream.Write(body, 0, body.Length);
+            if (ctx.Request.HttpMethod == "HEAD")
+                SendHeadersOnly(ctx.Response);
+            else
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
             ctx.Response.OutputStream.Close();
+        }
+
+        /// <summary>
+        /// A HEAD reply: the GET reply's headers, Content-Length included, and no body. The listener sends
+        /// only a body as long as the Content-Length it states, so the headers are written here through the
+        /// response stream's own writer, and the response is marked as having sent them.
+        /// </summary>
+        private static void SendHeadersOnly(HttpListenerResponse response)
+        {
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            var head = new MemoryStream();
+            typeof(HttpListenerResponse).GetMethod("WriteHeadersTo", hidden).Invoke(response, new object[] { head });
+            var write = (Action<byte[], int, int>)response.OutputStream.GetType().GetField("_write", hidden).GetValue(response.OutputStream);
+            write(head.GetBuffer(), (int)head.Position, (int)(head.Length - head.Position));
+            typeof(HttpListenerResponse).GetProperty("HeadersSent", hidden).SetValue(response, true);
         }
     }
 

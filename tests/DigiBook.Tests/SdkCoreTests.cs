@@ -162,5 +162,14 @@ namespace DigiBook.Tests
             Assert.Equal(BookIEMng.IE_STATUS_NOT_OK, other.IEStatus);
             Assert.False(DBEngine.BookDao.Exist("b3", out msg));
         }
+
+        [Fact]
+        public void Deleting_a_book_clears_the_users_notes_kept_under_the_user_id()
+        {
+            string notes = DigiContext.BookDownloadDir + "/b4/client/u1/res";
+            Directory.CreateDirectory(notes);
+            DigiUtil.RemoveClientRes(NewBook("b4"));
+            Assert.False(Directory.Exists(DigiContext.BookDownloadDir + "/b4/client/u1"));
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace Util.Http
             public static Book viewmodelbook;
 
             /// <summary>
-            /// Opens the book's online PDF (on the file service) with the system's viewer.
+            /// Opens the book's online PDF (at FilePDFEndPoint, as the shelf's online open reads it) with the system's viewer.
             /// 0: opened; -1: no book; -2: the book has no online PDF; -3: it could not be opened.
             /// </summary>
             public static int StartView()
@@ -31,7 +31,7 @@ namespace Util.Http
                     return -2;
                 string url = book.OnlinePdf.StartsWith("http", StringComparison.OrdinalIgnoreCase)
                     ? book.OnlinePdf
-                    : BusinessUrl.FILESVCENDPOINT + "/" + book.OnlinePdf.TrimStart('/');
+                    : BusinessUrl.FilePDFEndPointUrl + book.OnlinePdf;
                 try
                 {
                     Process.Start(url);

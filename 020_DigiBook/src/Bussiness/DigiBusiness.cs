@@ -20,7 +20,7 @@ namespace DigiBook.Bussiness
     public class DigiUtil
     {
         /// <summary>
-        /// Shared across callers and keyed by string; nothing here adds to or reads from it.
+        /// Each partner book's chapter list, keyed by its TbId: the shelf fills it, the chapter download dialog reads it.
         /// </summary>
         public static Dictionary<string, ChaptersModelList> DicLantevanChaDL { get; set; } =
             new Dictionary<string, ChaptersModelList>();
@@ -397,7 +397,7 @@ namespace DigiBook.Bussiness
             string msg = "";
             try
             {
-                string clientDir = DigiUtil.GetBookClientDir(DigiContext.CurrentUser.UserName, book.Uuid); ;
+                string clientDir = DigiUtil.GetBookClientDir(DigiContext.CurrentUser.Uuid, book.Uuid); ;
                 Directory.Delete(clientDir, true);
             }
             catch (Exception ex)

@@ -20,7 +20,7 @@ namespace DigiBook.Controls
     {
         private readonly StackPanel list = new StackPanel();
         private Book book;
-        private Chapter[] chapters;
+        private Chapter[] bookChapters;
         private ChaptersModelList lantevanChapters;
 
         public ChapterDownloadDialog()
@@ -47,7 +47,10 @@ namespace DigiBook.Controls
         public void Show(Book book, Chapter[] chapters, ChaptersModelList lantevanChapters, bool auto = false)
         {
             this.book = book;
-            this.chapters = chapters;
+            bookChapters = chapters;
+            // A partner book shown without its chapter list takes the one the shelf keeps for it.
+            if (lantevanChapters == null)
+                DigiUtil.DicLantevanChaDL.TryGetValue(book.Uuid, out lantevanChapters);
             this.lantevanChapters = lantevanChapters;
             if (auto)
             {
@@ -70,15 +73,18 @@ namespace DigiBook.Controls
             Visibility = Visibility.Collapsed;
             // The book and its chapters go into the local store first, as the other download
             // paths do, so the picked chapters show on the shelf.
-            DigiUtil.Save(book, this.chapters.ToList(), chapters.ToList());
+            DigiUtil.Save(book, bookChapters.ToList(), chapters.ToList());
             if (lantevanChapters == null)
             {
                 DigiSDKContext.DownloadMELNETORBook(book, chapters);
                 return;
             }
-            var ids = new HashSet<string>(chapters.Select(c => c.Uuid));
-            foreach (var m in lantevanChapters)
-                m.IsChecked = ids.Contains(m.Id);
+            // The shelf puts a partner chapter's id in ChapterId, or in Uuid when it opens the book;
+            // a whole-book download picks none and keeps the checks the shelf set.
+            var ids = new HashSet<string>(chapters.Select(c => c.ChapterId ?? c.Uuid));
+            if (ids.Count > 0)
+                foreach (var m in lantevanChapters)
+                    m.IsChecked = ids.Contains(m.Id);
             DigiSDKContext.DownloadLANTEVANBook(book.Uuid, lantevanChapters.All(m => m.IsChecked == true) ? 0 : 1, lantevanChapters);
         }
     }
