@@ -667,7 +667,9 @@ namespace Student
                         // unbound one first goes through the binding page below.
                         if (success_data.bind)
                         {
-                            LoginAsync(true, success_data.token);
+                            // LoginAsync opens the main window after its await, so it starts on
+                            // the UI thread, not the socket's.
+                            Application.Current.Dispatcher.Invoke(() => LoginAsync(true, success_data.token));
                         }
                         else
                         {
