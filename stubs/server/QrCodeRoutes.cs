@@ -1,7 +1,7 @@
 // Stands in for the back end's QR-code sign-in: the WebSocket both clients open at
 // /authe-center/ws/qrcode/<uuid>/<agent> (Base64 JSON of the client), and the phone app that scans a code,
-// which here is one HTTP call: POST /authe-center/qrcode/scan?qrId=<id shown in the code>&openId=<WeChat openId>.
-// The WeChat accounts come from the data file ("wechatUsers"); a bound one signs its user in.
+// which here is one HTTP call: POST /authe-center/qrcode/scan?qrId=<id shown in the code>&openId=<WeChat or QQ openId>.
+// The WeChat and QQ accounts come from the data file ("wechatUsers", "qqUsers"); a bound one signs its user in.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,45 +14,48 @@ namespace StubServer
 {
     public partial class Server
     {
-        /// <summary>QR codes shown now: id -> the socket showing it, and whether that client is the student program.</summary>
-        private readonly Dictionary<string, Tuple<WebSocket, bool>> qrCodes = new Dictionary<string, Tuple<WebSocket, bool>>();
+        /// <summary>QR codes shown now: id -> the socket showing it, whether that client is the student program, and the kind of code ("wechat" or "qq").</summary>
+        private readonly Dictionary<string, Tuple<WebSocket, bool, string>> qrCodes = new Dictionary<string, Tuple<WebSocket, bool, string>>();
 
-        /// <summary>Token ids handed to the teacher client by a scan, for /authe-center/generate-token-login: tokenId -> openId.</summary>
-        private readonly Dictionary<string, string> scanTokens = new Dictionary<string, string>();
+        /// <summary>Token ids handed to the teacher client by a scan, for /authe-center/generate-token-login: tokenId -> (kind, openId).</summary>
+        private readonly Dictionary<string, Tuple<string, string>> scanTokens = new Dictionary<string, Tuple<string, string>>();
 
         private void RegisterQrCode()
         {
-            // on connect and on each "wechat:refresh": a new code; it stays valid for "interval" seconds
+            // on connect a WeChat code ("refresh"), on each "wechat:refresh" or "qq:refresh" a new code of that kind, answered
+            // as "refresh" or "qq:refresh"; a code stays valid until it is scanned, the next refresh replaces it or its socket
+            // closes ("interval" only tells the client when to show it as expired)
             MapSocket("/authe-center/ws/qrcode/", (ws, rest) =>
             {
                 bool student = ClientOf(rest) == "Student";
                 string qrId = null;
-                Action refresh = () =>
+                Action<string> refresh = kind =>
                 {
                     lock (qrCodes)
                     {
                         if (qrId != null) qrCodes.Remove(qrId);
                         qrId = Guid.NewGuid().ToString("N");
-                        qrCodes[qrId] = Tuple.Create(ws, student);
+                        qrCodes[qrId] = Tuple.Create(ws, student, kind);
                     }
                     string content = "http://127.0.0.1:" + Port + "/authe-center/qrcode/scan?qrId=" + qrId;
                     Console.WriteLine("QR code shown: " + content);
-                    ws.Send(new JObject { ["type"] = "refresh", ["message"] = content, ["interval"] = "120" }.ToString(Formatting.None));
+                    ws.Send(new JObject { ["type"] = kind == "qq" ? "qq:refresh" : "refresh", ["message"] = content, ["interval"] = "120" }.ToString(Formatting.None));
                 };
-                ws.OnMessage += (s, e) => { if (e.Data == "wechat:refresh") refresh(); };
+                ws.OnMessage += (s, e) => { if (e.Data == "wechat:refresh" || e.Data == "qq:refresh") refresh(e.Data.Split(':')[0]); };
                 ws.OnClose += (s, e) => { lock (qrCodes) qrCodes.Remove(qrId); };
-                refresh();
+                refresh("wechat");
             });
 
-            // the phone app: the WeChat account scans the code; its socket gets "success" in the shape its client reads
+            // the phone app: the WeChat or QQ account (the code's kind) scans the code; its socket gets "success" in the shape its client reads
             Map("POST", "/authe-center/qrcode/scan", c =>
             {
-                JToken wx = WeChat(c.Arg("openId"));
-                Tuple<WebSocket, bool> shown;
+                JToken wx;
+                Tuple<WebSocket, bool, string> shown;
                 lock (qrCodes)
                 {
                     if (!qrCodes.TryGetValue(c.Arg("qrId"), out shown))
                         throw new Fail(404, "二维码已失效");
+                    wx = ThirdParty(c.Arg("openId"), shown.Item3);
                     qrCodes.Remove(c.Arg("qrId"));
                 }
                 var user = (JObject)List("users").FirstOrDefault(u => (string)u["uuid"] == (string)wx["userId"]);
@@ -65,7 +68,7 @@ namespace StubServer
                 else if (user != null)
                 {
                     string tokenId = Guid.NewGuid().ToString("N");
-                    scanTokens[tokenId] = (string)wx["openId"];
+                    scanTokens[tokenId] = Tuple.Create(shown.Item3, (string)wx["openId"]);
                     success["userId"] = new JArray(user["uuid"]);
                     success["userInfo"] = new JArray(new JObject { ["tokenId"] = tokenId, ["realName"] = user["realName"] });
                 }

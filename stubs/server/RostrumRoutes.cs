@@ -47,13 +47,13 @@ namespace StubServer
                     Captchas[id] = code;
                 return new { captchaId = id, imageString = Convert.ToBase64String(CaptchaImage(code)) };
             });
-            // QR code: the token id a scan handed out (QrCodeRoutes), once, for the WeChat account bound to a user
+            // QR code: the token id a scan handed out (QrCodeRoutes), once, for the WeChat (wechat_web) or QQ (qq_web) account bound to a user
             Map("POST", "/authe-center/generate-token-login", c =>
             {
-                string openId = (string)c.Json["openId"], tokenId = (string)c.Json["tokenId"] ?? "";
-                if (!scanTokens.TryGetValue(tokenId, out string scanned) || scanned != openId || !scanTokens.Remove(tokenId))
+                string openId = (string)c.Json["openId"], tokenId = (string)c.Json["tokenId"] ?? "", kind = ((string)c.Json["thirdPartyType"] ?? "").Replace("_web", "");
+                if (!scanTokens.TryGetValue(tokenId, out var scanned) || !scanned.Equals(Tuple.Create(kind, openId)) || !scanTokens.Remove(tokenId))
                     throw new Fail(20002, "二维码登录已失效");
-                JToken wx = List("wechatUsers").FirstOrDefault(w => (string)w["openId"] == openId && !string.IsNullOrEmpty((string)w["userId"]))
+                JToken wx = List(kind + "Users").FirstOrDefault(w => (string)w["openId"] == openId && !string.IsNullOrEmpty((string)w["userId"]))
                     ?? throw new Fail(20002, "该账号未绑定用户");
                 return new { token = NewToken(UserById((string)wx["userId"])) };
             });

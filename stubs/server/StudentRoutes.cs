@@ -42,7 +42,7 @@ namespace StubServer
             // WeChat scan: the WeChat accounts of the data file; a bound one signs its user in
             Map("POST", "/authe-center/thirdparty-login", c =>
             {
-                JToken wx = WeChat((string)c.Json["openId"]);
+                JToken wx = ThirdParty((string)c.Json["openId"]);
                 JToken user = List("users").FirstOrDefault(u => (string)u["uuid"] == (string)wx["userId"]);
                 return new { openId = wx["openId"], unionId = wx["unionId"], bind = user != null, userId = (string)wx["userId"] ?? "", token = user == null ? null : NewToken((JObject)user) };
             });
@@ -50,7 +50,7 @@ namespace StubServer
             Map("POST", "/opengateway/authe-center/thirdparty-bind", c =>
             {
                 JToken b = c.Json;
-                JToken wx = WeChat((string)b["openId"]);
+                JToken wx = ThirdParty((string)b["openId"]);
                 JObject user = null;
                 lock (Tokens)
                     Tokens.TryGetValue((string)b["token"] ?? "", out user);
@@ -68,9 +68,10 @@ namespace StubServer
             return user["userAuths"]?.FirstOrDefault(a => (int?)a["orgType"] == 2 && a["classId"] != null) ?? throw new Fail(404, "未加入班级");
         }
 
-        private JToken WeChat(string openId)
+        /// <summary>The WeChat (kind "wechat") or QQ ("qq") account of an openId in the data file; Fail 404 when there is none.</summary>
+        private JToken ThirdParty(string openId, string kind = "wechat")
         {
-            return List("wechatUsers").FirstOrDefault(w => (string)w["openId"] == openId) ?? throw new Fail(404, "微信账号不存在");
+            return List(kind + "Users").FirstOrDefault(w => (string)w["openId"] == openId) ?? throw new Fail(404, (kind == "qq" ? "QQ" : "微信") + "账号不存在");
         }
     }
 }
