@@ -32,6 +32,9 @@ namespace Rostrum.BusinessContext
         public string UserName { get; set; }
         public string UserRole { get; set; }
         public string Token { get; set; }
+        public string RealName { get; set; }
+        /// <summary>Org of the current role (Account.OrgId).</summary>
+        public string OrgId { get; set; }
         public string Subject { get; set; }
         public string CurrentGrade { get; set; }
         public string CurrentClass { get; set; }

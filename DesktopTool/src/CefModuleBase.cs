@@ -4,6 +4,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms.Integration;
 using System.Windows.Interop;
+using Newtonsoft.Json;
+using Rostrum.BusinessContext;
 using Rostrum.Entity;
 using Xilium.CefGlue;
 
@@ -63,6 +65,30 @@ namespace DesktopTool
         public virtual IntPtr MainWindowProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
         {
             return IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// Answers the page's "getcefdata" (the signed-in user, BusinessContext.CurrentUser) and "getmethodnamelist"
+        /// (methodNameList) by running script in it; false for any other tag.
+        /// </summary>
+        protected bool AnswerPage(string tag)
+        {
+            string js;
+            Userinfo user = BusinessContext.CurrentUser;
+            if (tag == "getcefdata")
+            {
+                js = $@"getCefData('{user.Uuid}','{user.Token}','{user.UserRole}','{user.OrgId}','{System.Web.HttpUtility.JavaScriptStringEncode(user.RealName)}')";
+            }
+            else if (tag == "getmethodnamelist")
+            {
+                js = $@"SetMethodNameList('{JsonConvert.SerializeObject(methodNameList)}')";
+            }
+            else
+            {
+                return false;
+            }
+            browser.ExecuteJavaScript(js, browser.Browser?.GetFocusedFrame()?.Url, 0);
+            return true;
         }
 
         /// <summary>Opens url in the page, or makes it the start page while there is no browser yet.</summary>

@@ -7,7 +7,7 @@ namespace DesktopTool
     /// <summary>
     /// The teacher's pages (password reset, links opened from a page): "InfoModified" "1" (password changed) raises
     /// "AterForgetPWD", "closeWindow" closes the window the module sits in, and the preview / new-window tags go to
-    /// the program's message hub (CefMessage.HubMessages).
+    /// the program's message hub (CefMessage.HubMessages); "getCefData" and "getMethodNameList" are answered by AnswerPage.
     /// </summary>
     public class ClassPrepareModule : CefModuleBase
     {
@@ -26,7 +26,7 @@ namespace DesktopTool
                 if (CefMessage.IsFor(msg, wParam, ModeuleIdentity))
                 {
                     TagContent tagContent = CefMessage.Decode(lParam);
-                    if (tagContent == null)
+                    if (tagContent == null || AnswerPage(tagContent.tag))
                     {
                         return IntPtr.Zero;
                     }

@@ -6,7 +6,8 @@ namespace DesktopTool
 {
     /// <summary>
     /// The profile-completion page shown after login (LoginViewModel.FurtherLogin): when the page reports
-    /// "InfoModified", its content ("0" profile done, "1" password changed) goes to the "CompleteUserInfo" handler.
+    /// "InfoModified", its content ("0" profile done, "1" password changed) goes to the "CompleteUserInfo" handler;
+    /// "getCefData" and "getMethodNameList" are answered by AnswerPage.
     /// </summary>
     public class LoginModule : CefModuleBase
     {
@@ -24,7 +25,11 @@ namespace DesktopTool
                 if (CefMessage.IsFor(msg, wParam, ModeuleIdentity))
                 {
                     TagContent tagContent = CefMessage.Decode(lParam);
-                    if (tagContent != null && tagContent.tag == "infomodified")
+                    if (tagContent == null || AnswerPage(tagContent.tag))
+                    {
+                        return IntPtr.Zero;
+                    }
+                    if (tagContent.tag == "infomodified")
                     {
                         logger.Info("CompleteUserInfo:" + tagContent.content);
                         MessageHub.Execute("CompleteUserInfo", tagContent.content);

@@ -6,7 +6,8 @@ namespace DesktopTool
 {
     /// <summary>
     /// A preview window's page (ApplicationViewModel preview slots): "closeWindow" closes the window, and the preview /
-    /// new-window tags go to the program's message hub like in ClassPrepareModule.
+    /// new-window tags go to the program's message hub and "getCefData" / "getMethodNameList" are answered like in
+    /// ClassPrepareModule.
     /// </summary>
     public class PreviewModule : CefModuleBase
     {
@@ -24,7 +25,7 @@ namespace DesktopTool
                 if (CefMessage.IsFor(msg, wParam, ModeuleIdentity))
                 {
                     TagContent tagContent = CefMessage.Decode(lParam);
-                    if (tagContent == null)
+                    if (tagContent == null || AnswerPage(tagContent.tag))
                     {
                         return IntPtr.Zero;
                     }

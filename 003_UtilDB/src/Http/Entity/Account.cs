@@ -46,6 +46,12 @@ namespace Util.Http.Entity
         public string Subject { get; set; }
 
         /// <summary>
+        /// Org id of the first auth flagged IsCurrentRole (the role the host set); null when there is none.
+        /// </summary>
+        [JsonIgnore]
+        public string OrgId => UserAuths?.Find(a => a.IsCurrentRole)?.OrgId;
+
+        /// <summary>
         /// teacher=1, student=0, appbianji=2, appchushen=3, appzhongshen=4, machine-test=5, any
         /// other role=100, from the first auth flagged IsCurrentRole; 0 when there is none.
         /// </summary>
