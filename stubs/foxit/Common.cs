@@ -1,5 +1,6 @@
 // Stand-in for the Foxit PDF SDK for .NET (foxit.common): licence start/stop, error codes, rotation,
-// the ink path type. Written from the callers in 009/010/007; there is no PDF engine behind it.
+// the ink path type and the page renderer. Written from the callers in 009/010/007; there is no PDF
+// engine behind it, so the renderer draws nothing (the bitmap stays as the caller made it).
 namespace foxit.common
 {
     public enum ErrorCode
@@ -26,6 +27,18 @@ namespace foxit.common
         }
 
         public static void Release()
+        {
+        }
+    }
+
+    /// <summary>Draws pages into a bitmap; the stand-in has no engine and draws nothing.</summary>
+    public class Renderer
+    {
+        public Renderer(System.Drawing.Bitmap bitmap, bool is_rgb_order)
+        {
+        }
+
+        public void StartRender(foxit.pdf.PDFPage page, fxcrt.Matrix2D matrix, object pause)
         {
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
@@ -17,7 +18,8 @@ namespace BookUI.WPF.Reader
     /// <summary>
     /// Page view of the reader: one PDF page at a time (two side by side in double-page mode)
     /// through the Foxit engine, with the book's annotations laid over it and an ink layer. Book
-    /// page indices equal PDF page indices (the book carries no page map the view could read).
+    /// page indices equal PDF page indices (the shelf keeps bookPageMap.json beside the book, but
+    /// the view doesn't read it).
     /// </summary>
     public class PDFPageViewControl : UserControl, IPDFPageViewControl
     {
@@ -30,11 +32,13 @@ namespace BookUI.WPF.Reader
         private readonly List<AnnotInfo> annots = new List<AnnotInfo>();
         private readonly HashSet<string> hidden = new HashSet<string>();
         private readonly Canvas page = new Canvas { Background = Brushes.White };
+        private readonly Image pageImage = new Image();
         private readonly Canvas annotLayer = new Canvas();
         private readonly InkCanvas ink = new InkCanvas { Background = Brushes.Transparent, EditingMode = InkCanvasEditingMode.None };
 
         public PDFPageViewControl()
         {
+            page.Children.Add(pageImage);
             page.Children.Add(ink);
             page.Children.Add(annotLayer);
             page.MouseLeftButtonDown += (s, e) => PageLeftBtnDown?.Invoke(toolMode);
@@ -105,6 +109,7 @@ namespace BookUI.WPF.Reader
         {
             doc = null;
             fileName = null;
+            pageImage.Source = null;
             annots.Clear();
             ink.Strokes.Clear();
             annotLayer.Children.Clear();
@@ -277,15 +282,15 @@ namespace BookUI.WPF.Reader
             ShowAnnots();
         }
 
-        /// <summary>Display matrix of a book page at the current zoom, null when it is not loaded.</summary>
-        private Matrix2D PageMatrix(int bookPage)
+        /// <summary>Display matrix of a book page at the current zoom, left device pixels from the view's left; null when it is not loaded.</summary>
+        private Matrix2D PageMatrix(int bookPage, int left = 0)
         {
             PDFPage p = Page(bookPage);
             if (p == null) return null;
             if (!p.IsParsed()) p.StartParse(0, null, false);
             int w = (int)(p.GetWidth() / 72 * DpiX * scale);
             int h = (int)(p.GetHeight() / 72 * DpiY * scale);
-            return p.GetDisplayMatrix(0, 0, w, h, Rotation.e_Rotation0);
+            return p.GetDisplayMatrix(left, 0, w, h, Rotation.e_Rotation0);
         }
 
         /// <summary>The loaded PDF page at that index, null when there is none.</summary>
@@ -307,7 +312,26 @@ namespace BookUI.WPF.Reader
             page.Height = p == null ? 0 : p.GetHeight() / 72 * DpiY * scale;
             ink.Width = page.Width;
             ink.Height = page.Height;
+            pageImage.Source = RenderPages();
             ShowAnnots();
+        }
+
+        /// <summary>The pages shown, side by side, drawn by the engine at their display matrices; null when none is loaded.</summary>
+        private ImageSource RenderPages()
+        {
+            if ((int)page.Width <= 0 || (int)page.Height <= 0) return null;
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap((int)page.Width, (int)page.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            using (MemoryStream ms = new MemoryStream()) {
+                Renderer renderer = new Renderer(bmp, false);
+                double left = 0;
+                for (int i = curPage; i < curPage + PagesShown && Page(i) != null; left += PageWidth(i++))
+                    renderer.StartRender(Page(i), PageMatrix(i, (int)left), null);
+                // PNG keeps the alpha, so the canvas's white shows where the engine drew nothing.
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                ms.Position = 0;
+                return System.Windows.Media.Imaging.BitmapFrame.Create(ms, System.Windows.Media.Imaging.BitmapCreateOptions.None,
+                    System.Windows.Media.Imaging.BitmapCacheOption.OnLoad);
+            }
         }
 
         /// <summary>One marker per visible annotation of the pages shown, at its place on its page.</summary>
