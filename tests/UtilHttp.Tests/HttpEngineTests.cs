@@ -99,7 +99,7 @@ namespace UtilHttp.Tests
         public void ResourceCenter_TypesFoldersRecommendDetail()
         {
             Assert.True(HttpEngine.BookApi.GetResourceFiletype(out List<FileTypeModel> types, out string msg));
-            Assert.Equal("11", types[0].id2);
+            Assert.Equal("10", types[0].id2);
 
             Assert.True(HttpEngine.BookApi.GetUserResource(1, 10, null, 0, null, "f-100", out PageResult<MyResourceFile> page, out msg));
             Assert.Equal(2, page.Total);
@@ -108,14 +108,14 @@ namespace UtilHttp.Tests
             Assert.Equal("r-102", page.Records.Single().resourceId);
 
             Assert.True(HttpEngine.BookApi.GetLabel("ch-m7-01", out string label, out msg));
-            Assert.True(HttpEngine.BookApi.GetRecommendResource(Maths, label, 1, 10, null, "12", out page, out msg));
+            Assert.True(HttpEngine.BookApi.GetRecommendResource(Maths, label, 1, 10, null, "9", out page, out msg));
             Assert.Equal("r-200", page.Records.Single().resourceId);
 
             var detail = new Dictionary<string, object>();
             string err = null;
             Assert.True(HttpEngine.FileTransferApi.GetResDetail("2024090112300512_r-200", ref detail, ref err));
             Assert.Equal("有理数微课.mp4", detail["name"]);
-            Assert.Equal("12", detail["fileTypeId"]);
+            Assert.Equal("9", detail["fileTypeId"]);
         }
 
         [Fact]
