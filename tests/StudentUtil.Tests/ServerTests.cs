@@ -82,6 +82,7 @@ namespace StudentUtil.Tests
             Assert.Equal("李同学", a.RealName);
             Assert.False(string.IsNullOrEmpty(a.Token));
             Assert.Equal("student", a.UserAuths[0].RoleId);
+            Assert.Equal("org-3001", a.UserAuths[0].OrgId);
             Assert.True(new AuthApi().QueryUserInfo(a.Uuid, out StudentAccount again, out string msg), msg);
             Assert.Equal("student01", again.UserName);
 

@@ -34,6 +34,7 @@ namespace UtilHttp.Tests
             Assert.Equal("300101", a.sixId);
             Assert.Equal(1, a.UserType);
             Assert.Equal("cls-701", a.ClassUserAuths.Single().ClassId);
+            Assert.Equal("org-3001", a.OrgId);
             Assert.False(string.IsNullOrEmpty(a.Token));
 
             Assert.Equal(20002, HttpEngine.UuasApi.Login("teacher01", "wrong", out Account none, out string msg));

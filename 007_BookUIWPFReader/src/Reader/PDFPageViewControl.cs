@@ -184,7 +184,9 @@ namespace BookUI.WPF.Reader
 
         public void GoToPrePage()
         {
-            GoToPage(curPage - PagesShown);
+            // Fewer pages than are shown lie before: back to the first page.
+            if (curPage > 0)
+                GoToPage(Math.Max(0, curPage - PagesShown));
         }
 
         public void GoToNextPage()

@@ -28,7 +28,13 @@ namespace DigiBook.Controls
             Visibility = Visibility.Collapsed;
             var ok = new Button { Content = "下载", Width = 90, Margin = new Thickness(0, 0, 20, 0) };
             var cancel = new Button { Content = "取消", Width = 90 };
-            ok.Click += (s, e) => { Download(list.Children.OfType<CheckBox>().Where(c => c.IsChecked == true).Select(c => (Chapter)c.Tag).ToArray()); };
+            ok.Click += (s, e) =>
+            {
+                // Partner chapters listed by themselves carry their ticks; Download keeps them.
+                foreach (var c in list.Children.OfType<CheckBox>().Where(c => c.Tag is ChaptersModel))
+                    ((ChaptersModel)c.Tag).IsChecked = c.IsChecked == true;
+                Download(list.Children.OfType<CheckBox>().Where(c => c.IsChecked == true).Select(c => c.Tag).OfType<Chapter>().ToArray());
+            };
             cancel.Click += (s, e) => Visibility = Visibility.Collapsed;
             var buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Center, Margin = new Thickness(0, 15, 0, 0) };
             buttons.Children.Add(ok);
@@ -60,6 +66,10 @@ namespace DigiBook.Controls
             list.Children.Clear();
             foreach (var c in chapters)
                 list.Children.Add(new CheckBox { Content = c.Name, Tag = c, IsChecked = c.Status != DLStatus.finished.ToString(), Margin = new Thickness(0, 4, 0, 4) });
+            // A partner book handed no Chapter entries lists its partner chapters to tick.
+            if (chapters.Length == 0 && lantevanChapters != null)
+                foreach (var m in lantevanChapters)
+                    list.Children.Add(new CheckBox { Content = m.Name, Tag = m, IsChecked = !m.IsDownloaded, Margin = new Thickness(0, 4, 0, 4) });
             Visibility = Visibility.Visible;
         }
 
@@ -80,7 +90,7 @@ namespace DigiBook.Controls
                 return;
             }
             // The shelf puts a partner chapter's id in ChapterId, or in Uuid when it opens the book;
-            // a whole-book download picks none and keeps the checks the shelf set.
+            // a whole-book download or a pick from the partner list hands none and keeps the checks set.
             var ids = new HashSet<string>(chapters.Select(c => c.ChapterId ?? c.Uuid));
             if (ids.Count > 0)
                 foreach (var m in lantevanChapters)
