@@ -112,6 +112,8 @@ namespace DigiBook.Tests
 
                 string expected = taken == 2 ? "finished" : "part_finished";
                 Assert.True(SpinWait.SpinUntil(() => Status(id) == expected, 5000), Status(id));
+                // The chapter's task may report before the book's task has moved the PDF in.
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(DigiUtil.GetBookPDFullName(id)), 5000));
                 Assert.Equal("pdf " + id, File.ReadAllText(DigiUtil.GetBookPDFullName(id)));
                 Assert.False(File.Exists(DigiUtil.GetBookPDFZipFullName(id)));
                 Assert.True(SpinWait.SpinUntil(() => !File.Exists(pack), 5000));
