@@ -209,7 +209,7 @@ namespace WeldeRo
 
             Task.Factory.StartNew(() =>
             {
-                VlcControl.SourceProvider.MediaPlayer.Pause();
+                VlcControl.SourceProvider.MediaPlayer.SetPause(true);
             });
         }
 

@@ -25,6 +25,7 @@ namespace Vlc.DotNet.Core
 
         public void Play() { }
         public void Pause() { }
+        public void SetPause(bool doPause) { }
 
         public void Stop()
         {
