@@ -204,9 +204,14 @@ public class LocalStoreTests : IDisposable
         Assert.True(settings.Exist("5", out msg));
         Assert.True(settings.DeleteByUserId("5", out msg), msg);
         Assert.False(settings.Exist("5", out msg));
+        using (var c = Open())
+            new SQLiteCommand("insert into bury_record_book default values", c).ExecuteNonQuery();
         Assert.True(settings.truncate(out msg));
         using (var c = Open())
-            Assert.Equal(2L, new SQLiteCommand("select last_update_time from app_settings where DbVersion='4'", c).ExecuteScalar());
+        {
+            Assert.Equal(0L, new SQLiteCommand("select count(*) from app_settings", c).ExecuteScalar());
+            Assert.Equal(1L, new SQLiteCommand("select count(*) from bury_record_book", c).ExecuteScalar());
+        }
     }
 
     SQLiteConnection Open()

@@ -91,7 +91,7 @@ namespace Util.DB.Dao
         public bool truncate(out string msg)
         {
             msg = string.Empty;
-            var sql = "DELETE FROM [bury_record_book]";
+            var sql = "DELETE FROM [app_settings]";
             List<AppSettings> buryRecordBooks = sqlSugarClient.SqlQuery<AppSettings>(sql, null);
             return true;
         }
