@@ -47,7 +47,7 @@ namespace Util.DB.Dao
                 }
                 else
                 {
-                    return result.ToString() == "true";
+                    return !string.Equals(result.ToString(), "false", StringComparison.OrdinalIgnoreCase);
                 }
             }
             catch (System.Exception ex)
@@ -616,7 +616,7 @@ namespace Util.DB.Dao
             string tablename = "'"+ tableMapAttr.TableName+ "'";
             string sql = string.Format("drop table {0}",tablename);
             var result = sqlSugarClient.ExecuteCommand(sql);
-            if (result == 1)
+            if (result != -1)
             {
                 return true;
             }
