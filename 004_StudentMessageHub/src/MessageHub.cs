@@ -112,10 +112,10 @@ namespace Student.MessageHub
             {
                 if (MessagePool.ContainsKey(tag) && MessagePool[tag]!=null)
                 {
-                    // Handlers run while the lock is held, so a handler that calls Register or
-                    // UnRegister for this same tag changes the list mid-loop and throws
-                    // InvalidOperationException.
-                    foreach (var item in MessagePool[tag])
+                    // Handlers run while the lock is held, over a copy of the list, so a handler
+                    // that calls Register or UnRegister for this same tag does not change the
+                    // loop in progress.
+                    foreach (var item in new List<Operation>(MessagePool[tag]))
                     {
                         if (item != null)
                         {
