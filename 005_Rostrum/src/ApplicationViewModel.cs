@@ -439,7 +439,8 @@ namespace Rostrum
                         var values = GetQueryDictionary(path);
                         // Key and value match case-sensitively, so "thirdlink=1" or
                         // "thirdLink=true" opens the link unchanged.
-                        if (values.Keys.Contains("thirdLink") && values["thirdLink"] == "1")
+                        if (values.Keys.Contains("thirdLink") && values["thirdLink"] == "1"
+                            && !(values.Keys.Contains("openNewWindow") && values["openNewWindow"] == "1"))
                         {
                             if (sessionID == null)
                             {
@@ -453,6 +454,13 @@ namespace Rostrum
                         }
                         else if (values.Keys.Contains("openNewWindow") && values["openNewWindow"] == "1" && values.Keys.Contains("thirdLink") && values["thirdLink"] == "1")
                         {
+                            if (sessionID == null)
+                            {
+                                if (!HttpEngine.loginApi.QueryCompetitionSessionIdByToken(GlobalData.User.Token, out sessionID, out msg))
+                                {
+                                    return false;
+                                }
+                            }
                             path = path.Replace("openNewWindow=1", string.Empty);
                             path = path.Replace("thirdLink=1", string.Empty);
                             //大赛需求新增第三方地址
