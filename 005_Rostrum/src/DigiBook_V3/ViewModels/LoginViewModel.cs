@@ -493,6 +493,7 @@ namespace DigiBook_V3.ViewModels
                             refreshQRCode(data.message);
                             // interval is in seconds; a period of -1 makes the timer fire only
                             // once. Example: interval "120" expires the code after 120000 ms.
+                            DisposeQRCodeTimer?.Dispose();
                             DisposeQRCodeTimer = new System.Threading.Timer(timeCycle, null,
                             Convert.ToInt32(data.interval) * 1000, -1);
                         }
