@@ -48,8 +48,10 @@ namespace Rostrum
                                 this.ParetnWin.DialogResult = true;
                             }));
                         }
-
-                        this.ParetnWin.Close();
+                        else
+                        {
+                            this.ParetnWin.Close();
+                        }
                     }
                 }
             }
