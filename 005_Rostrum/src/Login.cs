@@ -221,7 +221,7 @@ namespace Rostrum
             };
             this.frameWindow.Show();
             this.CurViewModel.DGUserinfo.PassWord = "";
-            MessageHub.MessageHub.UnRegister("AterForgetPWD", new Operation(this.AterForgetPWD));
+            this.frameWindow.Closed += (s, args) => MessageHub.MessageHub.UnRegister("AterForgetPWD", new Operation(this.AterForgetPWD));
         }
 
         private bool AterForgetPWD(params object[] i)
