@@ -370,7 +370,7 @@ namespace Rostrum.ViewModels
                     }
 
                 }));
-            }))).Start();
+            })) { IsBackground = true }).Start();
         }
 
         /// <summary>
