@@ -77,8 +77,11 @@ namespace Student.Util
             try
             {
                 var settings = LoadAllSetting();
-                // Null means no file or an unreadable one, so the list is rebuilt holding only
-                // this user.
+                // Null with no file or an empty one means the list is rebuilt holding only
+                // this user; a file that has content but cannot be read is left untouched.
+                string SettingPath = Path.Combine(GlobalData.GetCurrentPath(), "Users", "UserSettings.json");
+                if (settings == null && File.Exists(SettingPath) && File.ReadAllText(SettingPath).Trim().Length > 0)
+                    return false;
                 if (settings == null)
                 {
                     settings = new List<UserSettings>()
