@@ -58,8 +58,8 @@ namespace Rostrum.MessageHub
 
 
         /// <summary>
-        /// Handlers run inside the lock, so a handler that registers or unregisters on this tag
-        /// changes the list being enumerated and throws.
+        /// Handlers run inside the lock over a copy of the tag's list, so a handler may register
+        /// or unregister on this tag without disturbing the enumeration.
         /// </summary>
         public static void Execute(string tag, params object[] args)
         {
@@ -67,7 +67,7 @@ namespace Rostrum.MessageHub
             {
                 if (MessagePool.ContainsKey(tag) && MessagePool[tag] != null)
                 {
-                    foreach (var item in MessagePool[tag])
+                    foreach (var item in new List<Operation>(MessagePool[tag]))
                     {
                         // Each handler's bool result is ignored.
                         item?.Invoke(args);
