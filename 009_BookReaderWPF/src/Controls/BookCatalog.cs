@@ -179,13 +179,13 @@ namespace BookReader.WPF.Controls
         }
 
         /// <summary>
-        /// Preview runs before the click changes the selection, so this reports the item selected
-        /// so far. A click on the already selected chapter is still reported this way.
+        /// Preview runs before the click changes the selection, so only a click on the chapter
+        /// already selected is reported here; SelectedItemChanged reports any other chapter.
         /// </summary>
         private void Tv_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             TreeViewItem curSelItem = tv.SelectedItem as TreeViewItem;
-            if (curSelItem == null)
+            if (curSelItem == null || FindClickedItem(e.OriginalSource as DependencyObject) != curSelItem)
             {
                 return;
             }
@@ -199,6 +199,23 @@ namespace BookReader.WPF.Controls
             {
                 this.CatalogSelectedChanged(this, catalog.Clone());
             }
+        }
+
+        private static TreeViewItem FindClickedItem(DependencyObject source)
+        {
+            while (source != null)
+            {
+                if (source is ToggleButton)
+                {
+                    return null;
+                }
+                if (source is TreeViewItem)
+                {
+                    return (TreeViewItem)source;
+                }
+                source = source is Visual ? VisualTreeHelper.GetParent(source) : LogicalTreeHelper.GetParent(source);
+            }
+            return null;
         }
     }
 }
