@@ -28,7 +28,7 @@ namespace BookReader.WPF.Dialog
 
         /// <summary>
         /// Payload handed to OnSubmit. This dialog always sends Page 0, and Classes holds the
-        /// string form of each checked box's DataContext.
+        /// ClassId of each checked class box.
         /// </summary>
         public class TopicArgs
         {
@@ -54,6 +54,11 @@ namespace BookReader.WPF.Dialog
         /// </summary>
         private DispatcherTimer timer = null;
         public Action<TopicArgs> OnSubmit = null;
+
+        /// <summary>
+        /// Raised on every Close, so delayed submit callbacks from an earlier opening are ignored.
+        /// </summary>
+        private int submitVersion = 0;
 
         public EditTopic()
         {
@@ -81,6 +86,7 @@ namespace BookReader.WPF.Dialog
         /// </summary>
         public void Close()
         {
+            submitVersion++;
             this.Visibility = Visibility.Collapsed;
             MainPage.Visibility = Visibility.Visible;
             LoadingPage.Visibility = Visibility.Collapsed;
@@ -148,7 +154,7 @@ namespace BookReader.WPF.Dialog
             class_list.Children.Clear();
             foreach (var gc in GradeClasses)
             {
-                CheckBox chk = new CheckBox { Content = gc.FullClassName, Tag = gc };
+                CheckBox chk = new CheckBox { Content = gc.FullClassName, DataContext = gc.ClassId };
                 class_list.Children.Add(chk);
             }
         }
@@ -218,12 +224,14 @@ namespace BookReader.WPF.Dialog
                 }
                 MainPage.Visibility = Visibility.Collapsed;
                 LoadingPage.Visibility = Visibility.Visible;
+                int version = submitVersion;
 
                 // After 1 s the success state is shown on the UI thread. The inner call closes the
                 // dialog and raises OnSubmit 2 s later, about 3 s after the click.
                 Invoke(() =>
                 {
               
+                    if (version != submitVersion) return;
                     timer.Stop();
                     // ResetImage also restores the loading picture, so it must run before the
                     // completion picture is set below.
@@ -236,6 +244,7 @@ namespace BookReader.WPF.Dialog
                     TopicArgs args = new TopicArgs() { Page = 0, Content = content, Images = new List<string>(this.PicList), Classes = classes };
                     Invoke(() =>
                     {
+                        if (version != submitVersion) return;
                         Close();
                         OnSubmit?.Invoke(args);
                     }, 2);
