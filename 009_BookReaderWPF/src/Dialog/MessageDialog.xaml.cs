@@ -37,8 +37,9 @@ namespace BookReader.WPF.Dialog
 
         private void Window_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            // Lets the window be dragged by pressing anywhere on it.
-            this.DragMove();
+            // Lets the window be dragged by pressing the left button anywhere on it.
+            if (e.ChangedButton == MouseButton.Left && e.LeftButton == MouseButtonState.Pressed)
+                this.DragMove();
         }
     }
 }
