@@ -88,7 +88,7 @@ public class AsyncFileRead_url : AsyncReaderCallback
         HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url);
         request.Method = "HEAD";
         // Only a HEAD request is sent, to learn the length. On success the response is closed, but
-        // the field still holds it for GetSize.
+        // the field still holds it.
         return Task<bool>.Factory.FromAsync(request.BeginGetResponse, asyncResult => {
             try
             {
@@ -98,7 +98,7 @@ public class AsyncFileRead_url : AsyncReaderCallback
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     long? value = response.ContentLength;
-                    if (value != null)
+                    if (value != null && value.Value >= 0)
                     {
                         //---Network connection is not timeout and PDF file information is valid.
                         totalSize = value.Value;
@@ -134,9 +134,9 @@ public class AsyncFileRead_url : AsyncReaderCallback
     /// <returns>The total size of the file stream.</returns>
     public override long GetSize()
     {
-        // Reads the length from the HEAD response kept by loadFile, so loadFile must have
+        // Returns the length stored by loadFile, so loadFile must have
         // completed first.
-        var size = response.ContentLength;
+        var size = totalSize;
         return size;
     }
 
