@@ -18,6 +18,7 @@ namespace BookCore.Entity
             Catalog ret = new Catalog();
             ret.Page = this.Page;
             ret.Title = this.Title;
+            ret.Uuid = this.Uuid;
             ret.Children = new List<Catalog>();
             if (this.Children != null)
             {
