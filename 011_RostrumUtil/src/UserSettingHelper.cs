@@ -95,7 +95,12 @@ namespace Rostrum.Util
                 lock (Instance)
                 {
                     List<UserSettings> UserSettings = LoadAllSetting();
-                    // Null here means either no file or a file that failed to read, and in both
+                    string userSettingsFile = Path.Combine(GlobalData.GetCurrentPath(), "Users", "UserSettings.json");
+                    if (UserSettings == null && File.Exists(userSettingsFile))
+                    {
+                        UserSettings = JsonConvert.DeserializeObject<List<UserSettings>>(File.ReadAllText(userSettingsFile));
+                    }
+                    // Null here means either no file or a file holding no list, and in both
                     // cases the saved file will hold only this one user.
                     if (UserSettings == null)
                     {

@@ -115,6 +115,13 @@ namespace Rostrum.Tests
             UserSettingHelper.Instance.MakeSetting("other", new Settings());
             Assert.True(UserSettingHelper.Instance.LoadSetting(uuid).Setting.NeverShowAD);
             Assert.False(UserSettingHelper.Instance.LoadSetting("other").Setting.NeverShowAD);
+
+            // a file that is there but can't be read is left as it is, not rewritten with one user
+            string file = Path.Combine(Dir, "Users", "UserSettings.json");
+            File.WriteAllText(file, "[{\"UserID\":");
+            Assert.False(UserSettingHelper.Instance.MakeSetting(uuid, new Settings()));
+            Assert.Equal("[{\"UserID\":", File.ReadAllText(file));
+            File.Delete(file);
         }
 
         private static int FreePort()
