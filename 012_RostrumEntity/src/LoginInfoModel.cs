@@ -51,13 +51,9 @@ namespace Rostrum.Entity
             }
             try
             {
-                // Returns 0 when obj's LoginDate is larger. Any parse failure, or obj not being a
-                // LoginInfoModel, lands in the catch and returns 1.
-                if (long.Parse((obj as LoginInfoModel).LoginDate) > long.Parse(LoginDate))
-                {
-                    return 0;
-                }
-                return 1;
+                // Returns positive when obj's LoginDate is larger, negative when smaller, 0 when equal.
+                // Any parse failure, or obj not being a LoginInfoModel, lands in the catch and returns 1.
+                return long.Parse((obj as LoginInfoModel).LoginDate).CompareTo(long.Parse(LoginDate));
             }
             catch (Exception)
             {
