@@ -45,6 +45,7 @@ namespace Student
             Rect rc = System.Windows.SystemParameters.WorkArea;
             this.Width = rc.Width;
             this.Height = this.Width * 0.541666;
+            rcnormal = new Rect(0, 0, Width, Height);
         }
 
         /// <summary>
