@@ -106,7 +106,7 @@ namespace Student
             // CefWebBrowser at that point, or the as-cast yields null and the Dispose call throws.
             _OnClassModule.Unloaded += (s, e) =>
             {
-                ((_OnClassModule.wfhBrowser.Child) as Xilium.CefGlue.WindowsForms.CefWebBrowser).Dispose();
+                ((((OnClassModule)s).wfhBrowser.Child) as Xilium.CefGlue.WindowsForms.CefWebBrowser).Dispose();
             };
             return _OnClassModule;
         }
@@ -186,7 +186,7 @@ namespace Student
             {
                 try
                 {
-                    (_MissionModule.wfhBrowser.Child as Xilium.CefGlue.WindowsForms.CefWebBrowser).Dispose();
+                    (((MissionModule)s).wfhBrowser.Child as Xilium.CefGlue.WindowsForms.CefWebBrowser).Dispose();
                 }
                 catch (Exception ex1)
                 { 
