@@ -97,6 +97,7 @@ namespace Student
             result = MessageBoxResult.No;
             CloseEvent?.Invoke(result);
             AppViewModel.Main.CurrentUcMsg = null;
+            Close();
 
         }
 
