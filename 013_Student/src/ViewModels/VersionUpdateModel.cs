@@ -489,7 +489,7 @@ namespace Student.ViewModels
                     }
 
                 }));
-            })).Start();
+            })) { IsBackground = true }.Start();
         }
 
         /// <summary>
