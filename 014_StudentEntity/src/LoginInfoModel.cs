@@ -34,7 +34,7 @@ namespace Student.Entity
 
         /// <summary>
         /// A null argument, a non-LoginInfoModel argument or a date that fails to parse all yield
-        /// 1. The result is 0 only when the other record's timestamp is strictly later.
+        /// 1. Otherwise the result orders records by their timestamps, latest first.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -44,11 +44,7 @@ namespace Student.Entity
                 LoginInfoModel logModel = obj as LoginInfoModel;
                 long objDate = long.Parse(logModel.LoginDate);
                 long mDate = long.Parse(LoginDate);
-                if (objDate > mDate)
-                {
-                    return 0;
-                }
-                return 1;
+                return objDate.CompareTo(mDate);
             }
             catch (Exception)
             {
