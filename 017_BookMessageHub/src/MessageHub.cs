@@ -82,7 +82,7 @@ namespace MyMessageHub
                 {
                     // Callbacks run in registration order while the lock is held, and their bool
                     // results are ignored.
-                    foreach (Operation func in MessagePool[tag])
+                    foreach (Operation func in MessagePool[tag].ToArray())
                     {
                         func?.Invoke(args);
                     }
