@@ -109,7 +109,7 @@ namespace DigiBook
                 }
 
                 // Prefixes known grade names with their order digit so OrderBy sorts them 1 to 9,
-                // with "其他" first as "0". Any grade not in this list gets no prefix.
+                // with "其他" first as "0". Any grade not in this list gets "A" and sorts after them.
                 for (int i = 0; i < listGrade.Count; i++)
                 {
                     if (listGrade[i] == "一年级")
@@ -132,6 +132,8 @@ namespace DigiBook
                         listGrade[i] = "9" + listGrade[i];
                     else if (listGrade[i] == "其他")
                         listGrade[i] = "0" + listGrade[i];
+                    else
+                        listGrade[i] = "A" + listGrade[i];
                 }
                 // Ordinal string sort on the prefixed values. For example "3三年级" sorts before
                 // "7七年级", and "0其他" sorts before both.
@@ -139,8 +141,7 @@ namespace DigiBook
                 listGrade = new List<string>();
                 for (int i = 0; i < listGradeNew.Count(); i++)
                 {
-                    // Removes the first character unconditionally, so a grade that received no
-                    // prefix above loses its real first character here.
+                    // Removes the one-character sort prefix that every grade received above.
                     listGrade.Add(listGradeNew[i].Substring(1, listGradeNew[i].Length - 1));
                 }
 
