@@ -220,6 +220,7 @@ namespace DigiBook.Controls
                 return;
             // "defult" is the marker value for an empty slot; it shows the bundled placeholder and
             // marks the control as empty, which turns a cover click into a jump to the book store.
+            IsEmpty = false;
             if (Source == "defult")
             {
                 IsEmpty = true;
@@ -580,9 +581,8 @@ namespace DigiBook.Controls
             // elsewhere and is released here does nothing.
             if (coverLeftBtnDown)
             {
-                // IsEmpty is set only in ShowCover when Source is "defult" and is never reset, so
-                // after a cover has once shown the placeholder, later clicks on it still go to the
-                // book store.
+                // IsEmpty is set in ShowCover and is true only while Source is "defult", so
+                // clicks on the placeholder go to the book store.
                 if (IsEmpty)
                 {
                     MessagingCenter.Send<object, string>(this, "ToBookStore", "");
