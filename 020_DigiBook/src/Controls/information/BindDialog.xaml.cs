@@ -221,13 +221,12 @@ namespace DigiBook.Controls.information
                 timer.Add(tag, entity);
             }
             entity.TimeCount = 0;
+            // Remembers the address this type's code was sent to; confirm reports this, not
+            // whatever the box holds now.
             entity.Content = content.Text;
             entity.IsRunning = true;
             entity.Timer.Start();
             this.SendCaptcha.Content = "已发送(60s)";
-            // Remembers the address the code was sent to; confirm reports this, not whatever the
-            // box holds now.
-            this.SendCaptcha.Tag = content.Text;
         }
 
         private void Confirm_btnClick(object sender, RoutedEventArgs e)
@@ -235,7 +234,7 @@ namespace DigiBook.Controls.information
             if (OnConfirmEvent?.Invoke(sender, new BindEventArgs
             {
                 Event = e,
-                EmialOrPhone = this.SendCaptcha.Tag?.ToString(),
+                EmialOrPhone = timer.ContainsKey(tag) ? timer[tag].Content : null,
                 Content = content,
                 Captcha = captcha,
                 IsBind = !content.IsEnabled,
