@@ -94,8 +94,8 @@ namespace DigiBook.Controls.information
             }
             this.classes_lb.Items.Clear();
             ListBoxItem classItem = null;
-            // Classes 1 to 60 are fixed; row index 1 is selected in both branches, so the default
-            // class does not change the selection.
+            // Classes 1 to 60 are fixed; the matching default class is selected, otherwise row
+            // index 1.
             for (int i = 1; i <= 60; i++)
             {
                 ListBoxItem item = new ListBoxItem();
@@ -109,7 +109,7 @@ namespace DigiBook.Controls.information
             this.classes_lb.UpdateLayout();
             if (classItem != null)
             {
-                SetSelect(this.classes_lb, 1);
+                SetSelect(this.classes_lb, this.classes_lb.Items.IndexOf(classItem));
             }
             else
             {
@@ -160,7 +160,7 @@ namespace DigiBook.Controls.information
                         Tag = subject.Value
                     };
                     this.subjects_lb.Items.Add(item);
-                    // A matching default subject is found, but both branches select SubjectIndex,
+                    // A matching default subject is selected; otherwise SubjectIndex,
                     // row 1 when there are more than two subjects.
                     if (defValue != null && defValue == subject.Value)
                     {
@@ -175,7 +175,7 @@ namespace DigiBook.Controls.information
             this.subjects_lb.UpdateLayout();
             if (subjectItem != null)
             {
-                SetSelect(this.subjects_lb, SubjectIndex);
+                SetSelect(this.subjects_lb, this.subjects_lb.Items.IndexOf(subjectItem));
             }
             else
             {
@@ -328,8 +328,9 @@ namespace DigiBook.Controls.information
             var list = item.Parent as ListBox;
             var viewer = VisualTreeHelper.GetChild(list, 0) as ScrollViewer;
             int index = list.Items.IndexOf(sender);
-            // Clicking a row scrolls it to the top, and the scroll handler then selects it.
-            viewer.ScrollToVerticalOffset(index * 30);
+            // Clicking a row records its offset, selects it and scrolls it to the top.
+            viewer.Tag = index * 30.0;
+            SetSelect(list, index);
         }
         #endregion
 
