@@ -96,14 +96,15 @@ namespace DigiBook.Db
                 // Parameters are cleared so the same command can run the DROP and CREATE
                 // statements that follow without leftover parameters.
                 cmd.Parameters.Clear();
-                // Throws when the table row is missing. That exception is caught below and logged,
-                // and collectSql stays null, which reads as "field missing".
+                // Throws when the table row is missing. That exception is logged below and passed
+                // on to the caller, so the table is left as it is.
                 DataRow row = ds.Tables[0].Rows[0];
                 collectSql = Common.toString(row, "sql", "");
             }
             catch (Exception error)
             {
             	logger.Error(error);
+            	throw;
             }
             
             //如果sql 语句返回的数据中包含我们的参数，则表示存在
@@ -605,10 +606,13 @@ namespace DigiBook.Db
                             {
                                 int index = fields.IndexOf(item.Key.Trim());
                                 // Keys that are not declared columns are skipped. A declared
-                                // column that has no value in this row is left without a bound
-                                // parameter.
+                                // column that has no value in this row is bound to null.
                                 if (index < 0) continue;
                                 cmd.Parameters.Add(new SQLiteParameter("@p" + index, item.Value));
+                            }
+                            for (int i = 0; i < fields.Count; i++)
+                            {
+                                if (!cmd.Parameters.Contains("@p" + i)) cmd.Parameters.Add(new SQLiteParameter("@p" + i, DBNull.Value));
                             }
                             cmd.Connection = connt;
                             if (cmd.ExecuteNonQuery() != 1)
