@@ -52,8 +52,8 @@ namespace DigiBook.Db
         public static string GetValue(string name)
         {
             RegistryKey root = (RegistryKey)getRegistryKey(REGISTRY_KEY);
-            RegistryKey software = root.OpenSubKey(REGISTRY_PATH, true);
-            RegistryKey appKey = software.CreateSubKey(SOFTWARE_NAME);
+            RegistryKey software = root.OpenSubKey(REGISTRY_PATH);
+            RegistryKey appKey = software?.OpenSubKey(SOFTWARE_NAME);
             if (appKey == null)
             {
                 return null;
@@ -83,7 +83,7 @@ namespace DigiBook.Db
             //检查注册表项是否存在
             RegistryKey root = (RegistryKey)getRegistryKey(REGISTRY_KEY);
             //HKEY_LOCAL_MACHINE
-            RegistryKey software = root.OpenSubKey(REGISTRY_PATH, true);
+            RegistryKey software = root.OpenSubKey(REGISTRY_PATH);
             // A missing SOFTWARE key is treated the same as a missing subkey.
             if (software == null || software.OpenSubKey(key)==null)
                 return false;
