@@ -114,12 +114,14 @@ namespace DigiBook.Dialog
         /// </summary>
         public static bool operator ==(DialogHandler a, DialogControl b)
         {
+            if ((object)a == null || a.dialog == null || (object)b == null)
+                return (object)a == null && (object)b == null;
             return a.dialog.GetType() == b.GetType();
         }
 
         public static bool operator !=(DialogHandler a, DialogControl b)
         {
-            return a.dialog.GetType()!= b.GetType();
+            return !(a == b);
         }
 
         #endregion
