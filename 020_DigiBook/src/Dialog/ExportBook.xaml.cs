@@ -146,20 +146,24 @@ namespace DigiBook.Dialog
                 logger.Info("导出人教教材arg=null");
                 return;
             }
+            bool allExported = true;
             foreach (Book tbMdl in (args[0] as List<Book>))
             {
                 logger.Info("导出人教教材" + tbMdl.Uuid + " " + tbMdl.BookName);
-                // A selected Book is matched to the LANTEVAN catalogue by Uuid equal to ID; books
-                // absent from TextbookList are skipped silently, and a false result from
-                // LantevanExportBook is not checked, so DoWork still reports true.
+                // A selected Book is matched to the LANTEVAN catalogue by Uuid equal to ID; a book
+                // absent from TextbookList or a false result from LantevanExportBook makes DoWork
+                // report false.
                 var book = TextbookList.FirstOrDefault(p => p.ID == tbMdl.Uuid);
-                if (book != null)
-                    LantevanExportBook(book, args[1].ToString());
+                if (book == null || !LantevanExportBook(book, args[1].ToString()))
+                {
+                    logger.Error("导出人教教材失败:" + tbMdl.Uuid);
+                    allExported = false;
+                }
             }
             // RunWorkerCompleted treats only a Result that parses as true as success; if DoWork
             // returns early, Result stays null and no message or timer is started, so the loading
             // panel stays visible.
-            e.Result = true;
+            e.Result = allExported;
         }
         private void MExportBookWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
