@@ -422,10 +422,11 @@ namespace DigiBook
                     }
                     catch (Exception eee)
                     {
-                        // An exception is logged here and not rethrown. The completion handler
-                        // then sees no Error and goes on to read the local textbook list.
+                        // An exception is logged here and rethrown, so the completion handler
+                        // sees it as Error and reports the import as failed.
                         logger.Error("出错DKContext.Instance.InportBook:" + eee.Message);
                         logger.Error(string.Format("人教登录状态：{0} {1}", JXP.LantevanDtp.Paramter.CommonParamter.Instance.IsLogin, JXP.LantevanDtp.Paramter.CommonParamter.Instance.LoginStatus));
+                        throw;
                     }
 
 
@@ -460,6 +461,7 @@ namespace DigiBook
                     List<TransferTextbookModel> Lotextbook = SDKContext.Instance.GetLocalMyTextbookList();
                     if (Lotextbook.Count == 0)
                     {
+                        this.ShowOrHideLoading(false);
                         Toast.Show(gridMain, null, "导入教材失败");
                         return;
                     }
