@@ -187,13 +187,12 @@ namespace DigiBook
         /// </summary> 
         private void OpenMELNETORDelaytimer_Tick(object sender, EventArgs e)
         {
-            // The loop below exits only when a reader window exists and its file is on disk; if
-            // neither window is set or the file is not yet present it keeps spinning on the UI
-            // thread.
+            // Each tick checks once; if a reader window exists but its file is not yet on disk,
+            // the timer is started again to check on a later tick.
             OpenMELNETORDelaytimer.Stop();
             bool IsCompleted = true;
 
-            while (IsCompleted)
+            if (IsCompleted)
             {
 
                 if (mw != null)
@@ -251,6 +250,11 @@ namespace DigiBook
                     }
 
                 }
+            }
+
+            if (IsCompleted && (mw != null || BookUtil.mw != null))
+            {
+                OpenMELNETORDelaytimer.Start();
             }
 
           
