@@ -291,9 +291,24 @@ namespace DigiBook
                 }
                 List<Chapter> chaptersTmp = new List<Chapter>();
                 chaptersTmp.AddRange(chapters);
+                if (chaptersTmp.Count == 0)
+                {
+                    var firstMdl = chapterMdlList[0];
+                    chaptersTmp.Add(new Chapter()
+                    {
+                        Uuid = firstMdl.TbId + firstMdl.updateTime,
+                        PdfPath = firstMdl.TbId,
+                        Url = firstMdl.Url,
+                        UpdateTime = firstMdl.updateTime ?? 0,
+                        B = firstMdl.B,
+                        V = firstMdl.V,
+                        C = firstMdl.C,
+                        ChapterId = firstMdl.TbId,
+                    });
+                }
                 // Only the first chapter is marked "selected" and passed as the download list, so
                 // the download starts with that one chapter. chapters holds only
-                // already-downloaded entries, so this index needs at least one of them.
+                // already-downloaded entries, so when there are none the first listed chapter is used.
                 chaptersTmp[0].Status = "selected";
 
                 List<Chapter> chapterTmpLst = new List<Chapter>();
