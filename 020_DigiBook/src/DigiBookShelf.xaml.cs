@@ -512,6 +512,12 @@ namespace DigiBook
                                 }
                                 else//在线阅读的进来、下载异常、下载暂停的都统一ID
                                 {
+                                    if (findbookMy == null)
+                                    {
+                                        if ((book as Book).TextbookEdition.Trim() == "人教") this.isOpeningLANTEVANBook = false;
+                                        else this.isDowndingMELNETORBook = false;
+                                        return;
+                                    }
                                     //离线下载暂停功能重启
                                     if (findbookMy.Status == "paused")
                                     {
