@@ -364,6 +364,17 @@ namespace DigiBook.Utils
         }
 
         /// <summary>
+        /// Whether a download task for the book is still in the list, read under the list's lock.
+        /// </summary>
+        private bool HasDownloadTask(string bookId)
+        {
+            lock (bookResDownloadList)
+            {
+                return bookResDownloadList.Exists(b => (b.BookObjects[0].UserData as Util.DB.Entity.Book).Uuid == bookId);
+            }
+        }
+
+        /// <summary>
         /// Progress may come from the book's PDF object or a chapter object; both are mapped to the
         /// book id so listeners see one progress value per book.
         /// </summary>
@@ -381,10 +392,14 @@ namespace DigiBook.Utils
             }
 
 
-            // This reads the list without taking its lock.
-            List<BookObjectDownloadUpload> blist = (from o in bookResDownloadList
-                                                    where (o.BookObjects[0].UserData as Util.DB.Entity.Book).Uuid == bookId
-                                                    select o).ToList();
+            // The list is read under its lock.
+            List<BookObjectDownloadUpload> blist;
+            lock (bookResDownloadList)
+            {
+                blist = (from o in bookResDownloadList
+                         where (o.BookObjects[0].UserData as Util.DB.Entity.Book).Uuid == bookId
+                         select o).ToList();
+            }
 
 
             // No progress is reported while any task for the book is stopped, so a late event
@@ -646,7 +661,7 @@ namespace DigiBook.Utils
                         {
                             logger.Error("pdf final file does not exists" + pdfFinalFullName);
                         }
-                        if (!bookResDownloadList.Exists(b => (b.BookObjects[0].UserData as Util.DB.Entity.Book).Uuid == bookId))
+                        if (!HasDownloadTask(bookId))
                         {//同一本书，下载完 和解压完 一起更新为最终状态
                             Debug.WriteLine("下载完再更新解压状态....");
                             DLStatusArgs statusargs = new DLStatusArgs();
@@ -698,7 +713,7 @@ namespace DigiBook.Utils
                                 logger.Error("unzip return false " + bookId + "--" + chapterId);
                             }
 
-                            if (!bookResDownloadList.Exists(b => (b.BookObjects[0].UserData as Util.DB.Entity.Book).Uuid == bookId))
+                            if (!HasDownloadTask(bookId))
                             {
                                 string status = DigiUtil.IsBookFinishedOrPartFinished(bookId) ? "finished" : "part_finished";
                                 DBEngine.BookDao.UpdateStatus(bookId, status, out msg);
