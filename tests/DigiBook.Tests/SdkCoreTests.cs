@@ -153,6 +153,16 @@ namespace DigiBook.Tests
             Run(m => m.ImportAsync(new[] { package }), again);
             Assert.Equal(BookIEMng.IE_STATUS_BOOK_EXISTS, again.IEStatus);
 
+            // another user importing the package while the book is still stored here: refused,
+            // and the stored book stays
+            DBEngine.UserBookDao.DeleteByUserAndBook("u1", "b3", out msg);
+            Rostrum.BusinessContext.BusinessContext.CurrentUser.Uuid = "u2";
+            var refused = new BookIEMng();
+            Run(m => m.ImportAsync(new[] { package }), refused);
+            Assert.Equal(BookIEMng.IE_STATUS_NOT_OK, refused.IEStatus);
+            Assert.True(DBEngine.BookDao.Exist("b3", out msg));
+            Rostrum.BusinessContext.BusinessContext.CurrentUser.Uuid = "u1";
+
             // a package of another user's book is refused
             DigiUtil.RemoveBook(book, out msg, true);
             DBEngine.UserBookDao.DeleteByUserAndBook("u1", "b3", out msg);

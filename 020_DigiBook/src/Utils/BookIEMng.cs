@@ -193,7 +193,7 @@ namespace DigiBook.Utils
                 }
                 catch (Exception ex)
                 {
-
+                    IEStatus = IE_STATUS_BOOK_EXCEPTION;
                     logger.Error(ex);
                 }
             }
@@ -331,8 +331,15 @@ namespace DigiBook.Utils
             }
             //删除教材数据
             bool success = false;
+            Util.DB.Entity.Book oldBook = null;
+            List<Util.DB.Entity.Chapter> oldChapters = null;
             if (bookExists)
             {
+                if (!Util.DB.DBEngine.BookDao.Get(bookId, out oldBook, out outtxt) || !Util.DB.DBEngine.ChapterDao.ListByBook(bookId, out oldChapters, out outtxt))
+                {
+                    this.IEStatus = IE_STATUS_DB_ERROR;
+                    return false;
+                }
                 Util.DB.Entity.Book book = new Util.DB.Entity.Book();
                 book.Uuid = bookId;
                 success = Util.DB.DBEngine.BookDao.Delete(book, out outtxt);
@@ -353,6 +360,8 @@ namespace DigiBook.Utils
             if (!success)
             {
                 logger.Error("插入数据库数据错误");
+                if (bookExists && oldBook != null)
+                    RestoreBook(oldBook, oldChapters);
                 return false;
             }
             return true;
@@ -509,6 +518,18 @@ namespace DigiBook.Utils
         {
             string pdf = DigiUtil.GetBookPDFullName(bookId);
             return System.IO.Path.GetDirectoryName(pdf);
+        }
+
+        private void RestoreBook(Util.DB.Entity.Book oldBook, List<Util.DB.Entity.Chapter> oldChapters)
+        {
+            string outtxt = "";
+            Util.DB.DBEngine.BookDao.Delete(oldBook, out outtxt);
+            Util.DB.DBEngine.ChapterDao.DeleteByBook(oldBook.Uuid, out outtxt);
+            if (!Util.DB.DBEngine.BookDao.Insert(oldBook, out outtxt)
+                || (oldChapters != null && oldChapters.Count > 0 && !Util.DB.DBEngine.ChapterDao.Inserts(oldChapters.ToArray(), out outtxt)))
+            {
+                logger.Error(outtxt);
+            }
         }
     }
 }
