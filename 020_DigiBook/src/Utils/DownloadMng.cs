@@ -208,12 +208,18 @@ namespace DigiBook.Utils
                         fileMode = FileMode.Append;
                     }
                 }
-                if (lStartPosition < contentLength)
+                if (contentLength <= 0 || lStartPosition < contentLength)
                 {
                     using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                     {
                         if (response != null)
                         {
+                            if (fileMode == FileMode.Append && response.StatusCode != HttpStatusCode.PartialContent)
+                            {
+                                fileMode = FileMode.Create;
+                                lStartPosition = 0;
+                                userState["receSize"] = 0;
+                            }
                             using (Stream stream = response.GetResponseStream())
                             {
                                 byte[] buffer = new byte[DownloadMng._bufferSize];
@@ -229,7 +235,7 @@ namespace DigiBook.Utils
                                         fs.Write(buffer, 0, bytesSize);
                                         lStartPosition += bytesSize;
                                         userState["receSize"] = lStartPosition;
-                                        this.bgWorker.ReportProgress((int)(((double)lStartPosition / (double)contentLength) * 100), userState);
+                                        this.bgWorker.ReportProgress(contentLength > 0 ? (int)(((double)lStartPosition / (double)contentLength) * 100) : 0, userState);
                                     }
                                 }
                             }
@@ -258,7 +264,8 @@ namespace DigiBook.Utils
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
                     InitByServer(response);
-                    if (this.supportAcceptRange)
+                    bool modified = DoesRemoteFileModified(response, fileName);
+                    if (this.supportAcceptRange && !modified)
                     {
                         return true;
                     }
