@@ -176,14 +176,19 @@ namespace DigiBook.DataTrack
             Task.Factory.StartNew(() =>
             {
                 // The flag is checked and set without a lock, so two overlapping tasks can both
-                // pass. If the upload throws, the flag stays true and later on-demand uploads are
-                // skipped.
+                // pass. The flag is cleared even if the upload throws.
                 if (isUplaoding)
                     return;
                 isUplaoding = true;
-                logger.Info("开始上传埋点数据...");
-                imp.UploadTackedData();
-                isUplaoding = false;
+                try
+                {
+                    logger.Info("开始上传埋点数据...");
+                    imp.UploadTackedData();
+                }
+                finally
+                {
+                    isUplaoding = false;
+                }
             });
         }
     }
