@@ -250,9 +250,9 @@ namespace Rostrum.Controls
             }
             finally
             {
-                // Unlike the text overload this has no null check, so an exception thrown while
-                // constructing the window reaches Close on the previous or null instance.
-                messageBox.Close();
+                // An exception thrown while constructing the window reaches Close on the previous
+                // instance, if there is one.
+                messageBox?.Close();
             }
         }
         /// <summary>
