@@ -578,9 +578,9 @@ namespace lantevan.sdk.sdkContext
             {
                 DataAnalyticsService.Instance.UserAction(new JXP.DataAnalytics.Model.UserActionBuilder()
                     .Setup(Constant.UserAction_Main_DetBook, "", ReferenceData.Content_Type_App).Build());
-                // The book list is loaded once and kept; later calls reuse it, so books added
-                // after the first load are not seen here.
-                if (myBookList == null) myBookList = LocalBookShelf.Instance.GetMyTextBookListByUser(ProductCatalogMgr.GetUserId(), true);
+                // The book list is loaded again on each call, so books added since an earlier
+                // call are seen here.
+                myBookList = LocalBookShelf.Instance.GetMyTextBookListByUser(ProductCatalogMgr.GetUserId(), true);
                 MetaMyBookInfo metaMyBookInfo = myBookList.FirstOrDefault(item => item.BookId == tbId);
                 if (null != metaMyBookInfo)
                 {
@@ -623,7 +623,7 @@ namespace lantevan.sdk.sdkContext
             {
                 try
                 {
-                    if (myBookList == null) myBookList = LocalBookShelf.Instance.GetMyTextBookListByUser(ProductCatalogMgr.GetUserId(), true);
+                    myBookList = LocalBookShelf.Instance.GetMyTextBookListByUser(ProductCatalogMgr.GetUserId(), true);
                     MetaMyBookInfo metaMyBook = myBookList.FirstOrDefault(item => item.BookId == tbId);
                     if (null != metaMyBook)
                     {
