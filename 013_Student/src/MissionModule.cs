@@ -117,23 +117,28 @@ namespace Student
                         if (ClickTimes <= 1 && !IsOpenBook)
                         {
                             IsOpenBook = true;
-
-                            this.teachInfo = JsonConvert.DeserializeObject<TeachInfoModel>(tagContent.content);
-                            System.Windows.Window ownerWindow;
-                            
-                            DigiSDKContext.OpenBook(
-                           this.teachInfo.BookID, null, out ownerWindow, DigiBook.Entity.OpenWay.Webview, Convert.ToInt32(this.teachInfo.Page));
-                            OpenedLantevanReadeIntPtr = 0;
-                            OpenedLantevanReadeIntPtr = FindWindow(null, "人教阅读");
-                            if (OpenedLantevanReadeIntPtr != 0)
+                            try
                             {
-                                Task.Run(() =>
+                                this.teachInfo = JsonConvert.DeserializeObject<TeachInfoModel>(tagContent.content);
+                                System.Windows.Window ownerWindow;
+                            
+                                DigiSDKContext.OpenBook(
+                               this.teachInfo.BookID, null, out ownerWindow, DigiBook.Entity.OpenWay.Webview, Convert.ToInt32(this.teachInfo.Page));
+                                OpenedLantevanReadeIntPtr = 0;
+                                OpenedLantevanReadeIntPtr = FindWindow(null, "人教阅读");
+                                if (OpenedLantevanReadeIntPtr != 0)
                                 {
-                                    string code;
-                                    ClassApi.CompleteOpenBookTask(this.teachInfo.StudentTaskId, out code);
-                                });
+                                    Task.Run(() =>
+                                    {
+                                        string code;
+                                        ClassApi.CompleteOpenBookTask(this.teachInfo.StudentTaskId, out code);
+                                    });
+                                }
                             }
-                            IsOpenBook = false;
+                            finally
+                            {
+                                IsOpenBook = false;
+                            }
                         }
                     }
                     else if (tagContent.tag == "getUserBooks".ToLower())
