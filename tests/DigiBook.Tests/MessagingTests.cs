@@ -61,6 +61,17 @@ namespace DigiBook.Tests
             DigiNotifier.UnRegister("download_book_start", d);
             DigiNotifier.Notify("download_book_start", "B2");
             Assert.Equal(1, calls);
+
+            // a handler may unregister itself while it is notified; the one after it still runs
+            int others = 0;
+            DigiNotifyDelegate once = null;
+            once = a => DigiNotifier.UnRegister("download_book_start", once);
+            DigiNotifyDelegate other = a => others++;
+            DigiNotifier.Register("download_book_start", once);
+            DigiNotifier.Register("download_book_start", other);
+            DigiNotifier.Notify("download_book_start", "B3");
+            DigiNotifier.UnRegister("download_book_start", other);
+            Assert.Equal(1, others);
         }
     }
 }

@@ -41,8 +41,8 @@ namespace DigiBook.Bussiness
         }
 
         /// <summary>
-        /// Handlers run synchronously on the caller's thread while the lock is held; a handler that
-        /// registers or unregisters on that thread changes the list during enumeration and throws.
+        /// Handlers run synchronously on the caller's thread while the lock is held, over a copy of
+        /// the tag's list, so a handler may register or unregister on that tag.
         /// </summary>
         public static void Notify(string tag ,object data)
         {
@@ -54,7 +54,7 @@ namespace DigiBook.Bussiness
             {
                 if (notifyDeleDic.ContainsKey(tag) && notifyDeleDic[tag] != null)
                 {
-                    foreach (var d in notifyDeleDic[tag])
+                    foreach (var d in notifyDeleDic[tag].ToArray())
                     {
                         if (d == null) continue;
                         d(args);
