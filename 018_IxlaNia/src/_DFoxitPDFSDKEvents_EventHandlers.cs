@@ -157,7 +157,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnCurPageIndexChangedEventHandler(Int32 curPageIdx, Int32 newPageIdx);
 
     /// <summary>
-    /// OnDbClick fires when the user double-clicks the mouse on the control in Evviria PDF SDK Control.
+    /// OnDbClick fires when the user double-clicks the mouse on the control in Foxit PDF SDK Control.
     /// </summary>
     /// <param name="hWnd">Specify the Windows handle of the control that has been double-clicked.</param>
     /// <param name="ClientX">Specify the x-coordinate or the client-window.</param>
@@ -166,7 +166,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnDbClickEventHandler(Int32 hWnd, Int32 ClientX, Int32 ClientY);
 
     /// <summary>
-    /// OnDbClickEx fires when the user double-clicks the mouse on the control in Evviria PDF SDK Control.
+    /// OnDbClickEx fires when the user double-clicks the mouse on the control in Foxit PDF SDK Control.
     /// </summary>
     /// <param name="hWnd">Specify the Windows handle of the control that has been double-clicked.</param>
     /// <param name="ClientX">Specify the x-coordinate or the client-window.</param>
@@ -316,7 +316,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnHyperLinkEventHandler([MarshalAs(UnmanagedType.BStr)] String linktype, [MarshalAs(UnmanagedType.BStr)] String linkdata, [MarshalAs(UnmanagedType.Interface)] Link_Dest dest, ref bool cancel);
 
     /// <summary>
-    /// OnKeyDown fires when the user presses a key while an object or control has focus in Evviria PDF SDK Control.
+    /// OnKeyDown fires when the user presses a key while an object or control has focus in Foxit PDF SDK Control.
     /// </summary>
     /// <param name="KeyCode">Specify the key code that was pressed, refer <see cref="VirtualKeyCode"/></param>
     /// <param name="Shift">Specify the SHIFT key is pressed or not.</param>
@@ -326,7 +326,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnKeyDownEventHandler(Int16 KeyCode, bool Shift, bool Alt, bool Control);
 
     /// <summary>
-    /// OnKeyUp fires when release a key pressed on Evviria PDF SDK Control. 
+    /// OnKeyUp fires when release a key pressed on Foxit PDF SDK Control. 
     /// </summary>
     /// <param name="KeyCode">Specify the key code that was pressed, can be VK_LEFT, VK_RIGHT, VK_PRIOR, VK_NEXT, VK_HOME, VK_END, VK_TAB, VK_BACK</param>
     /// <param name="Shift">Specify the SHIFT key is pressed or not.</param>
@@ -343,7 +343,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnKillFocusEventHandler(Int32 hWnd);
 
     /// <summary>
-    /// OnMouseDown fires when the user presses the mouse button while an object or control has the focus in Evviria PDF SDK Control.
+    /// OnMouseDown fires when the user presses the mouse button while an object or control has the focus in Foxit PDF SDK Control.
     /// </summary>
     /// <param name="Button">Specify the mouse button that was pressed, could be left mouse button, right mouse button or the middle mouse button.</param>
     /// <param name="x">X-axis position of the mouse cursor in pixels.</param>
@@ -352,7 +352,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnMouseDownEventHandler(Int16 Button, [ComAliasName("stdole.OLE_XPOS_PIXELS")] Int32 x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] Int32 y);
 
     /// <summary>
-    /// OnMouseMove fires when the mouse is moved while over an object or control on Evviria PDF SDK Control.
+    /// OnMouseMove fires when the mouse is moved while over an object or control on Foxit PDF SDK Control.
     /// </summary>
     /// <param name="Button">Trigger by the mouse button that was pressed, could be left mouse button, right mouse button and the middle mouse button. It will be 0 if no any mouse button was pressed.</param>
     /// <param name="x">X-axis position in page coordinate.</param>
@@ -361,7 +361,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnMouseMoveEventHandler(Int16 Button, [ComAliasName("stdole.OLE_XPOS_PIXELS")] Int32 x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] Int32 y);
 
     /// <summary>
-    /// OnMouseUp fires when the user releases the mouse button while an object or control has the focus in Evviria PDF SDK Control.
+    /// OnMouseUp fires when the user releases the mouse button while an object or control has the focus in Foxit PDF SDK Control.
     /// </summary>
     /// <param name="Button">Specify the mouse button that was pressed, could be left mouse button, right mouse button or the middle mouse button.</param>
     /// <param name="x">X-axis position in page coordinate.</param>
@@ -406,7 +406,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnPagesContextMenuIndexEventHandler(Int16 nIndex, [MarshalAs(UnmanagedType.Struct)] ref Object pageArray);
 
     /// <summary>
-    /// OnRButtonClick fires when the user presses and releases the right mouse button on an object or control in Evviria PDF SDK Control.
+    /// OnRButtonClick fires when the user presses and releases the right mouse button on an object or control in Foxit PDF SDK Control.
     /// </summary>
     /// <param name="hWnd">Specify the Windows handle of the control that has been clicked with the right mouse button.</param>
     /// <param name="ClientX">Specifies the x-coordinate or the client-window.</param>
@@ -415,7 +415,7 @@ namespace IxlaNia
     public delegate void _DFoxitPDFSDKEvents_OnRButtonClickEventHandler(Int32 hWnd, Int32 ClientX, Int32 ClientY);
 
     /// <summary>
-    /// OnRButtonClickEx fires when the user presses and releases the right mouse button on an object or control in Evviria PDF SDK Control.
+    /// OnRButtonClickEx fires when the user presses and releases the right mouse button on an object or control in Foxit PDF SDK Control.
     /// </summary>
     /// <param name="hWnd">Specify the Windows handle of the control that has been clicked with the right mouse button.</param>
     /// <param name="ClientX">Specifies the x-coordinate or the client-window.</param>
