@@ -136,8 +136,7 @@ public class AsyncFileRead_url : AsyncReaderCallback
     {
         // Returns the length stored by loadFile, so loadFile must have
         // completed first.
-        var size = totalSize;
-        return size;
+        return totalSize;
     }
 
     /**
