@@ -192,64 +192,60 @@ namespace DigiBook
             OpenMELNETORDelaytimer.Stop();
             bool IsCompleted = true;
 
-            if (IsCompleted)
+            if (mw != null)
             {
-
-                if (mw != null)
+                if(File.Exists(mw.BookInfo.FullName))
                 {
-                    if(File.Exists(mw.BookInfo.FullName))
+                    ShowOrHideLoading(false);
+                    IsCompleted = false;
+                    mw.Close();
+                    // On success the book moves to the head of the user's list and the shelf,
+                    // so the most recently opened book shows first.
+                    Window bw = BookUtil.OpenMelnetorBook(openingGepbookId, Application.Current.MainWindow, OpenWay.BookStore, 1);
+
+                    Book userBook1 = userBookList.FirstOrDefault(p => p.Uuid == openingGepbookId);
+
+                    if (bw != null && userBook1 != null)
                     {
-                        ShowOrHideLoading(false);
-                        IsCompleted = false;
-                        mw.Close();
-                        // On success the book moves to the head of the user's list and the shelf,
-                        // so the most recently opened book shows first.
-                        Window bw = BookUtil.OpenMelnetorBook(openingGepbookId, Application.Current.MainWindow, OpenWay.BookStore, 1);
-
-                        Book userBook1 = userBookList.FirstOrDefault(p => p.Uuid == openingGepbookId);
-
-                        if (bw != null && userBook1 != null)
-                        {
-                            userBookList.Remove(userBook1);
-                            userBookList.Insert(0, userBook1);
-                        }
-                        else
-                        {
-                            logger.Info("取消打开教材");
-                            return;
-                        }
-
-                        ResetTheFirstMyBook(openingGepbook);
+                        userBookList.Remove(userBook1);
+                        userBookList.Insert(0, userBook1);
+                    }
+                    else
+                    {
+                        logger.Info("取消打开教材");
+                        return;
                     }
 
+                    ResetTheFirstMyBook(openingGepbook);
                 }
 
-                if (BookUtil.mw != null)
+            }
+
+            if (BookUtil.mw != null)
+            {
+                if (File.Exists(BookUtil.mw.BookInfo.FullName))
                 {
-                    if (File.Exists(BookUtil.mw.BookInfo.FullName))
+                    ShowOrHideLoading(false);
+                    IsCompleted = false;
+                    BookUtil.mw.Close();
+                    Window bw = BookUtil.OpenMelnetorBook(openingGepbookId, Application.Current.MainWindow, OpenWay.BookStore, 1);
+
+                    Book userBook1 = userBookList.FirstOrDefault(p => p.Uuid == openingGepbookId);
+
+                    if (bw != null && userBook1 != null)
                     {
-                        ShowOrHideLoading(false);
-                        IsCompleted = false;
-                        BookUtil.mw.Close();
-                        Window bw = BookUtil.OpenMelnetorBook(openingGepbookId, Application.Current.MainWindow, OpenWay.BookStore, 1);
-
-                        Book userBook1 = userBookList.FirstOrDefault(p => p.Uuid == openingGepbookId);
-
-                        if (bw != null && userBook1 != null)
-                        {
-                            userBookList.Remove(userBook1);
-                            userBookList.Insert(0, userBook1);
-                        }
-                        else
-                        {
-                            logger.Info("取消打开教材");
-                            return;
-                        }
-
-                        ResetTheFirstMyBook(openingGepbook);
+                        userBookList.Remove(userBook1);
+                        userBookList.Insert(0, userBook1);
+                    }
+                    else
+                    {
+                        logger.Info("取消打开教材");
+                        return;
                     }
 
+                    ResetTheFirstMyBook(openingGepbook);
                 }
+
             }
 
             if (IsCompleted && (mw != null || BookUtil.mw != null))
