@@ -92,7 +92,7 @@ namespace Util.DB.Dao
         {
             msg = string.Empty;
             var sql = "DELETE FROM [app_settings]";
-            List<AppSettings> buryRecordBooks = sqlSugarClient.SqlQuery<AppSettings>(sql, null);
+            sqlSugarClient.SqlQuery<AppSettings>(sql, null);
             return true;
         }
         /// <summary>
