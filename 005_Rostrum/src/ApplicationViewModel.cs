@@ -439,28 +439,22 @@ namespace Rostrum
                         var values = GetQueryDictionary(path);
                         // Key and value match case-sensitively, so "thirdlink=1" or
                         // "thirdLink=true" opens the link unchanged.
+                        // Both third-party branches below need the session id, fetched once.
+                        if (values.Keys.Contains("thirdLink") && values["thirdLink"] == "1" && sessionID == null)
+                        {
+                            if (!HttpEngine.loginApi.QueryCompetitionSessionIdByToken(GlobalData.User.Token, out sessionID, out msg))
+                            {
+                                return false;
+                            }
+                        }
                         if (values.Keys.Contains("thirdLink") && values["thirdLink"] == "1"
                             && !(values.Keys.Contains("openNewWindow") && values["openNewWindow"] == "1"))
                         {
-                            if (sessionID == null)
-                            {
-                                if (!HttpEngine.loginApi.QueryCompetitionSessionIdByToken(GlobalData.User.Token, out sessionID, out msg))
-                                {
-                                    return false;
-                                }
-                            }
                             path = path.Replace("thirdLink=1", "session_id=" + HttpUtility.UrlEncode(sessionID));
                             System.Diagnostics.Process.Start(path);
                         }
                         else if (values.Keys.Contains("openNewWindow") && values["openNewWindow"] == "1" && values.Keys.Contains("thirdLink") && values["thirdLink"] == "1")
                         {
-                            if (sessionID == null)
-                            {
-                                if (!HttpEngine.loginApi.QueryCompetitionSessionIdByToken(GlobalData.User.Token, out sessionID, out msg))
-                                {
-                                    return false;
-                                }
-                            }
                             path = path.Replace("openNewWindow=1", string.Empty);
                             path = path.Replace("thirdLink=1", string.Empty);
                             //大赛需求新增第三方地址
