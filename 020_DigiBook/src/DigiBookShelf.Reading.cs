@@ -221,22 +221,19 @@ namespace DigiBook
                     chapterMdlList.Insert(0, choosechapter);
                 }
 
-                chapterMdlList.ToList().FindAll(p => p.IsDownloaded == true).ForEach(chp =>
+                Chapter ToChapter(ChaptersModel chp) => new Chapter()
                 {
-                    Chapter chapter = new Chapter()
-                    {
-                        Uuid = chp.TbId + chp.updateTime,
-                        PdfPath = chp.TbId,
-                        Url = chp.Url,
-                        UpdateTime = chp.updateTime ?? 0,
-                        B = chp.B,
-                        V = chp.V,
-                        C = chp.C,
-                        Status = chp.IsDownloaded ? "finished" : null,
-                        ChapterId = chp.TbId,
-                    };
-                    chapters.Add(chapter);
-                });
+                    Uuid = chp.TbId + chp.updateTime,
+                    PdfPath = chp.TbId,
+                    Url = chp.Url,
+                    UpdateTime = chp.updateTime ?? 0,
+                    B = chp.B,
+                    V = chp.V,
+                    C = chp.C,
+                    Status = chp.IsDownloaded ? "finished" : null,
+                    ChapterId = chp.TbId,
+                };
+                chapterMdlList.ToList().FindAll(p => p.IsDownloaded == true).ForEach(chp => chapters.Add(ToChapter(chp)));
 
                 SelectedBook.ChapterInfo = JsonHelper.Instance.SerializeString(chapterMdlList);
 
@@ -293,18 +290,7 @@ namespace DigiBook
                 chaptersTmp.AddRange(chapters);
                 if (chaptersTmp.Count == 0)
                 {
-                    var firstMdl = chapterMdlList[0];
-                    chaptersTmp.Add(new Chapter()
-                    {
-                        Uuid = firstMdl.TbId + firstMdl.updateTime,
-                        PdfPath = firstMdl.TbId,
-                        Url = firstMdl.Url,
-                        UpdateTime = firstMdl.updateTime ?? 0,
-                        B = firstMdl.B,
-                        V = firstMdl.V,
-                        C = firstMdl.C,
-                        ChapterId = firstMdl.TbId,
-                    });
+                    chaptersTmp.Add(ToChapter(chapterMdlList[0]));
                 }
                 // Only the first chapter is marked "selected" and passed as the download list, so
                 // the download starts with that one chapter. chapters holds only
