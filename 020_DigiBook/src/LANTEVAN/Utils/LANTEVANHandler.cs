@@ -27,6 +27,9 @@ namespace DigiBook.LANTEVAN.Utils
             if (name == null || password == null) return false;
             try
             {
+                // The partner login takes only the user id, so the password is checked with the
+                // account service first.
+                if (Util.Http.HttpEngine.UuasApi.Login(name, password, out Util.Http.Entity.Account account, out string msg) != 0) return false;
                 var result = HttpUtils.GetNewLoginResult(name);
                 if (result != null && result.DataMap != null)
                 {
