@@ -10,7 +10,7 @@ namespace DigiBook.Models.UserEnter
         /// <summary>
         ///检查用户卡密登录是否能用能用登录
         /// </summary>
-        public class Request : RequestBase, IPlatformApplication, IMethodGet, IServicePublic, IDataTypeQuery
+        public class Request : RequestBase, IPlatformApplication, IMethodPost, IServicePublic, IDataTypeBodyForm
         {
             [JsonProperty("nameOrEmailOrPhone")]
             public string NameOrEmailOrPhone { get; set; }
