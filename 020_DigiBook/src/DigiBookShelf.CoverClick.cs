@@ -587,9 +587,7 @@ namespace DigiBook
                             userBookList.Insert(0, bookInList);
                         }
                         ResetTheFirstMyBook(BtnDownload.DataContext as Book);
-                        // This uses the shelf entry found just above. The book must therefore be
-                        // in userBookList for this call.
-                        if (!Util.DB.DBEngine.UserBookDao.UpdateLastUpdateTime(DigiContext.CurrentUser.Uuid, bookInList.Uuid, DigiUtil.ConvertDateTimeToInt(DateTime.Now), out msg))
+                        if (!Util.DB.DBEngine.UserBookDao.UpdateLastUpdateTime(DigiContext.CurrentUser.Uuid, book.Uuid, DigiUtil.ConvertDateTimeToInt(DateTime.Now), out msg))
                         {
                             logger.Error("Util.DB.DBEngine.UserBookDao.UpdateLastUpdateTime error " + msg);
                         }
