@@ -200,7 +200,7 @@ namespace DigiBook.Controls.information
                 Subject = subjectItem.Content?.ToString(),
                 SubjectId = subjectItem.Tag?.ToString(),
                 ClassBy = classItem.Content?.ToString(),
-                GradeBy = (int)gradeItem.Tag,
+                GradeBy = (gradeItem.Tag as int?) ?? 0,
                 SchoolId = SchoolId
             };
             Shut();
