@@ -264,10 +264,10 @@ namespace DigiBook.Dialog
         }
 
         /// <summary>
-        /// These forward to Window.Show and Window.Close, so DialogHandler can drive this Window
-        /// like its UserControl dialogs.
+        /// These forward to Window.ShowDialog and Window.Close, so DialogHandler can drive this
+        /// Window like its UserControl dialogs. It is shown modally, as clearing sets DialogResult.
         /// </summary>
-        void DialogControl.Show() => this.Show();
+        void DialogControl.Show() => this.ShowDialog();
         void DialogControl.Close() => this.Close();
     }
 }
