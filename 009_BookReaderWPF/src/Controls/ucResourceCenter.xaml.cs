@@ -147,7 +147,8 @@ namespace BookReader.WPF.Controls
         public void SearchMyTray(int pageNo, int? FilterCode = null, string parentId = "", bool IsReturn = false, int pageSize = 10)
         {
             // Only one tray query runs at a time. A call made while one is in flight returns
-            // without loading, and its page number is not rolled back.
+            // without loading, and its page number is not rolled back. A search text typed
+            // meanwhile is queried once the running query ends.
             if (VM.IsBusy) { return; }
             // A folder id passed in by the caller wins. Otherwise the search runs inside the last
             // folder of the breadcrumb, or inside its parent (second from last) when going back.
@@ -173,13 +174,14 @@ namespace BookReader.WPF.Controls
             }));
             var res = "";
             VM.IsBusy = true;
+            var searchText = VM.SearchMyTrayText;
 
             taskFactory = new TaskFactory();
             taskFactory.StartNew(() =>
             {
                 PageResult<MyResourceFile> pageResult = null;
 
-                if (Util.Http.HttpEngine.BookApi.GetUserResource(pageNo, pageSize, VM.SearchMyTrayText, 0, FilterCode, parentId, out pageResult, out res))
+                if (Util.Http.HttpEngine.BookApi.GetUserResource(pageNo, pageSize, searchText, 0, FilterCode, parentId, out pageResult, out res))
                 {
                     if (pageResult == null)
                         VM.TrayListTotalCount = 0;
@@ -243,6 +245,7 @@ namespace BookReader.WPF.Controls
                         // The count is what is shown after duplicates were dropped, not the server
                         // total as used for recommended resources.
                         VM.TrayListTotalCount = VM.TrayList.Count;
+                        totalCountMyTray = pageResult.Total;
                     }
                 }
                 Application.Current.Dispatcher.Invoke(new Action(() =>
@@ -265,6 +268,8 @@ namespace BookReader.WPF.Controls
                     // The busy flag is cleared only here, on the UI thread, after the empty-state
                     // panel and filtering are done.
                     VM.IsBusy = false;
+                    if (searchText != VM.SearchMyTrayText)
+                        SearchMyTray(1, (FilterCodeMyTray != null) ? System.Convert.ToInt32(FilterCodeMyTray) : (int?)null);
                 }));
             });
         }
@@ -519,7 +524,7 @@ namespace BookReader.WPF.Controls
                 tList = VM.OriInnerList.ToList().FindAll(p => p.strType == FilterCodeInner);
             if (!string.IsNullOrEmpty(VM.SearchInnerText))
             {
-                tList = tList.ToList().FindAll(p => p.strTitle.Contains(VM.SearchInnerText));
+                tList = tList.ToList().FindAll(p => p.strTitle != null && p.strTitle.Contains(VM.SearchInnerText));
             }
             if (tList.Count == 0)
                 InnerListNull.Visibility = Visibility.Visible;
@@ -771,7 +776,7 @@ namespace BookReader.WPF.Controls
                 tList = VM.OriBookList.ToList().FindAll(p => p.strType == FilterCodeMyBook);
             if (!string.IsNullOrEmpty(VM.SearchMyBookText)) 
             {
-                tList = tList.ToList().FindAll(p => p.strTitle.Contains(VM.SearchMyBookText));
+                tList = tList.ToList().FindAll(p => p.strTitle != null && p.strTitle.Contains(VM.SearchMyBookText));
             }
             if (tList.Count == 0)
                 BookListNull.Visibility = Visibility.Visible;
@@ -856,8 +861,8 @@ namespace BookReader.WPF.Controls
         ScrollViewer scrollViewerRecommand;
         private void ScrollViewer_ScrollChanged(object sender, ScrollChangedEventArgs e)
         {
-            // totalCountMyTray is compared with the shown count; no more pages are requested once
-            // they are equal.
+            // totalCountMyTray, the server total of the last tray page, is compared with the shown
+            // count; no more pages are requested once they are equal.
             if (VM.TrayList.Count < totalCountMyTray)
             {
                 scrollViewerMyTray = this.FindSimpleVisualChild<ScrollViewer>(TrayList);
@@ -1117,6 +1122,8 @@ namespace BookReader.WPF.Controls
                 SearchMyTray(1, null, "", false);
                 SearchRecommand(1, null, true);
             }).ContinueWith(t=> {
+                // Page 2 waits for page 1, which is still loading, so the busy check does not drop it.
+                System.Threading.SpinWait.SpinUntil(() => !VM.IsBusy);
                 CurrentPageNoMyTray++;
                 SearchMyTray(CurrentPageNoMyTray, null, "", false);
                 CurrentPageNoRecommand++;
