@@ -53,6 +53,11 @@ namespace BookReader.WPF.Dialog
         /// </summary>
         private List<string> SelectSources = null;
 
+        /// <summary>
+        /// 选中资源的总大小，由各选中项 Tag 中 AnnotInfo 的 Size 累加
+        /// </summary>
+        private decimal SelectSize = 0;
+
         private List<CheckBox> AllCheck;
 
         private DispatcherTimer timer = null;
@@ -219,6 +224,7 @@ namespace BookReader.WPF.Dialog
             this.Resource_Item_02.Children.Clear();
             this.Resource_Item_03.Children.Clear();
             SelectSources.Clear();
+            SelectSize = 0;
         }
 
         private void Close_btnClick(object sender, RoutedEventArgs e)
@@ -242,7 +248,7 @@ namespace BookReader.WPF.Dialog
                     MessageDialog.Show("请选择需要分享的资源");
                     return;
                 }
-                if (this.SelectSources.Sum(source => source?.Length) > MAXIMUM_SHARE_SIZE)
+                if (this.SelectSize > MAXIMUM_SHARE_SIZE)
                 {
                     MessageDialog.Show("分享的资源最大不超出60MB");
                     return;
@@ -387,7 +393,7 @@ namespace BookReader.WPF.Dialog
             {
                 var cb = sender as CheckBox;
                 SelectSources.Add(cb.Content.ToString());
-                decimal size = (decimal)SelectSources.Sum(source => source?.Length).Value;
+                decimal size = SelectSize += (cb.Tag as AnnotInfo)?.Size ?? 0;
                 // The 0 in the format is a digit placeholder and the rest is literal: 3 items
                 // gives "已选择3条，共" before the size.
                 this.Select_Tip.Text = SelectSources.Count.ToString("已选择0条，共") + ConvertHex(size);
@@ -412,8 +418,8 @@ namespace BookReader.WPF.Dialog
                 // Remove drops only the first equal string, so items with the same name are
                 // counted separately.
                 SelectSources.Remove(cb.Content.ToString());
-                int? size = SelectSources.Sum(source => source?.Length);
-                this.Select_Tip.Text = SelectSources.Count.ToString("已选择0条，共") + ConvertHex(size.Value);
+                decimal size = SelectSize -= (cb.Tag as AnnotInfo)?.Size ?? 0;
+                this.Select_Tip.Text = SelectSources.Count.ToString("已选择0条，共") + ConvertHex(size);
                 if (size > MAXIMUM_SHARE_SIZE)
                 {
                     Select_Alarm.Visibility = Visibility.Visible;
