@@ -27,7 +27,7 @@ namespace DigiBook.Models.UserEnter
             /// <summary>
             /// 学校uuid
             /// </summary>
-            [JsonProperty("SchoolId")]
+            [JsonProperty("schoolId")]
             public string schoolId { get; set; }
             /// <summary>
             /// 年级
