@@ -29,7 +29,7 @@ namespace DigiBook.LANTEVAN.Utils
             {
                 // The partner login takes only the user id, so the password is checked with the
                 // account service first.
-                if (Util.Http.HttpEngine.UuasApi.Login(name, password, out Util.Http.Entity.Account account, out string msg) != 0) return false;
+                if (Util.Http.HttpEngine.UuasApi.Login(name, password, out _, out _) != 0) return false;
                 var result = HttpUtils.GetNewLoginResult(name);
                 if (result != null && result.DataMap != null)
                 {
